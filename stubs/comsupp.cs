@@ -1,0 +1,16 @@
+// Stand-in for the compiler's COM support library: _bstr_t and its shared, counted data block
+// (wide string at 0, narrow copy at 4, reference count at 8).
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct _bstr_t
+{
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct Data_t { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 16)] [NativeCppClass] internal struct _GUID { }
+
+internal unsafe partial class Module1
+{
+    internal static void bpb(uint data) => throw new NotImplementedException("issue 4");
+}

@@ -1,0 +1,18 @@
+using System;
+
+// Test helpers: text in the low heap, as the program's CStrings and wide strings hold it.
+internal static unsafe class Native
+{
+    // A CString (a 4-byte field in the low heap) holding text.
+    internal static ATL.ck* CString(string text)
+    {
+        char* chars = (char*)Module1.@new((uint)(text.Length + 1) * 2u);
+        for (int i = 0; i < text.Length; i++)
+            chars[i] = text[i];
+        ATL.ck* field = (ATL.ck*)Module1.@new(4u);
+        *(int*)field = (int)chars;
+        return field;
+    }
+
+    internal static string Text(ATL.ck* field) => new string(Module1.dnd((ATL.cl*)field));
+}
