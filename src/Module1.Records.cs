@@ -2,14 +2,57 @@ using System;
 
 internal unsafe partial class Module1
 {
-    internal static void bjl(deviceparcer.channeldata* self, deviceparcer.channeldata* other) => throw new NotImplementedException("issue 6");
-    internal static void boj(deviceparcer.channeldata* self, uint flags) => throw new NotImplementedException("issue 6");
-    internal static void biw(CChannel* self, CChannel* other) => throw new NotImplementedException("issue 6");
-    internal static void bix(CChannel* self) => throw new NotImplementedException("issue 6");
-    internal static int dee(CZdtConverter* self, byte* data, int size) => throw new NotImplementedException("issue 6");
-    internal static bool ckv(CDescriptorFileHelper* self, ATL.ck* sDirectory, CChannel* channel) => throw new NotImplementedException("issue 6");
-    internal static bool chc(CDescriptorFileHelperImpl* self, ATL.ck* sDirectory, CChannel* channel) => throw new NotImplementedException("issue 6");
-    internal static void cll(mg* self) => throw new NotImplementedException("issue 6");
+    // The channel record holds plain values only: a copy is a byte copy.
+    internal static void bjl(deviceparcer.channeldata* self, deviceparcer.channeldata* other) => memmove(self, other, 136u);
+
+    // Nothing is owned inside; bit 0 of the flags frees the record itself.
+    internal static void boj(deviceparcer.channeldata* self, uint flags)
+    {
+        if ((flags & 1u) != 0u)
+            delete(self);
+    }
+
+    internal static void biw(CChannel* self, CChannel* other) => memmove(self, other, 88u);
+
+    internal static void bix(CChannel* self)
+    {
+    }
+
+    // Writes to the output file whose handle is at offset 4; -1 when the write fails.
+    internal static int dee(CZdtConverter* self, byte* data, int size)
+    {
+        uint written = 0u;
+        return WriteFile((uint)*(int*)((nint)self + 4), data, (uint)size, &written, null) != 0 ? (int)written : -1;
+    }
+
+    // CDescriptorFileHelperImpl is the only implementation of the helper.
+    internal static bool ckv(CDescriptorFileHelper* self, ATL.ck* sDirectory, CChannel* channel) => chc((CDescriptorFileHelperImpl*)self, sDirectory, channel);
+
+    /// <summary>
+    /// Writes the channel's 88 parameter bytes to desc.dat in the directory, replacing any older
+    /// file; false when the file cannot be created or not fully written.
+    /// </summary>
+    internal static bool chc(CDescriptorFileHelperImpl* self, ATL.ck* sDirectory, CChannel* channel)
+    {
+        string directory = new string(dnd((ATL.cl*)sDirectory));
+        if (!directory.EndsWith("/") && !directory.EndsWith("\\"))
+            directory += "/";
+        uint file;
+        fixed (char* name = directory + "desc.dat")
+            file = CreateFileW(name, 0x40000000u/*GENERIC_WRITE*/, 0u, null, 2u/*CREATE_ALWAYS*/, 128u, 0u);
+        if (file == uint.MaxValue)
+            return false;
+        uint written = 0u;
+        int result = WriteFile(file, (byte*)channel, 88u, &written, null);
+        CloseHandle(file);
+        return result != 0 && written == 88u;
+    }
+
+    internal static void cll(mg* self)
+    {
+        cka((CDriveCheckerImpl*)self);
+        delete(self);
+    }
 
     // Copies the 16-byte time.
     internal static CCallavioTime* dmr(CCallavioTime* self, CCallavioTime* other)

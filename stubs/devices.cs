@@ -1,6 +1,7 @@
 // Stand-in for the recording devices' libraries: their ADC description record, file checks and
 // exclusive-use release. There is no device on this machine.
 using System;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -8,6 +9,8 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static int zfFileExistsW(char* fileName) => throw new NotImplementedException("issue 6");
-    internal static int ZExclusive1Close(int type, int number) => throw new NotImplementedException("issue 6");
+    internal static int zfFileExistsW(char* fileName) => File.Exists(LocalPath(fileName)) ? 1 : 0;
+
+    // No device is held, so there is nothing to release.
+    internal static int ZExclusive1Close(int type, int number) => 0;
 }
