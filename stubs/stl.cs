@@ -153,53 +153,442 @@ namespace std
 
 internal unsafe partial class Module1
 {
-    internal static void dmk(std._Container_base0* self) => throw new NotImplementedException("issue 3");
-    internal static void dmi(std._Container_base0* self, std._Container_base0* other) => throw new NotImplementedException("issue 3");
-    internal static void bln(std.dt* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void bme(std.dy* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void bpw(std.dq* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void bsk(std.gv* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void cdy(std.jz* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void cxo(std.ok* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void cxq(std.ol* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void bli(std.dr* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void cxu(std.oi* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static void cib(std.lc* self, uint count) => throw new NotImplementedException("issue 3");
-    internal static std.dr* bnp(std.dr* self, std.dr* right) => throw new NotImplementedException("issue 3");
-    internal static std.dr* bnm(std.dr* self, std.dr* right) => throw new NotImplementedException("issue 3");
-    internal static void bls(std.du* self) => throw new NotImplementedException("issue 3");
-    internal static std.eg* bnc(std.eh* self) => throw new NotImplementedException("issue 3");
-    internal static std.qy* dif(std.qz* self) => throw new NotImplementedException("issue 3");
-    internal static std.rb* dig(std.rc* self) => throw new NotImplementedException("issue 3");
-    internal static std.go* brt(std.gp* self, int next, int prev) => throw new NotImplementedException("issue 3");
-    internal static std.gk* brs(std.gl* self, int next, int prev) => throw new NotImplementedException("issue 3");
-    internal static std.ri* cpq(std.nk* self, int next, int prev) => throw new NotImplementedException("issue 3");
-    internal static void bkj(std.ds* self) => throw new NotImplementedException("issue 3");
-    internal static void bri(std.gf* self) => throw new NotImplementedException("issue 3");
-    internal static std.gf* brg(std.gf* self, std.gf* right) => throw new NotImplementedException("issue 3");
-    internal static void ddb(std.gf* self, std.gc where, std.gf* right, std.gc first, std.gc last, uint count) => throw new NotImplementedException("issue 3");
-    internal static void brd(std.gg* self) => throw new NotImplementedException("issue 3");
-    internal static std.gg* dct(std.gg* self, std.gg* right) => throw new NotImplementedException("issue 3");
-    internal static void bpk(std.dp* self, bool built, uint newSize) => throw new NotImplementedException("issue 3");
-    internal static std.dp* bow(std.dp* self, char* ptr, uint count) => throw new NotImplementedException("issue 3");
-    internal static std.dp* bow(std.dp* self, std.dp* right, uint offset, uint count) => throw new NotImplementedException("issue 3");
-    internal static std.dp* bys(std.dp* self, std.dp* right) => throw new NotImplementedException("issue 3");
-    internal static char* dol(std.ho* self) => throw new NotImplementedException("issue 3");
-    internal static char* dom(std.ho* self) => throw new NotImplementedException("issue 3");
-    internal static char* dop(std.ho* self) => throw new NotImplementedException("issue 3");
-    internal static char* doo(std.ho* self) => throw new NotImplementedException("issue 3");
-    internal static char* dos(std.ho* self) => throw new NotImplementedException("issue 3");
-    internal static void doq(std.ho* self, int count) => throw new NotImplementedException("issue 3");
-    internal static void dor(std.ho* self, char* first, char* next, char* last) => throw new NotImplementedException("issue 3");
-    internal static void dou(std.ho* self, char* first, char* last) => throw new NotImplementedException("issue 3");
-    internal static void cci(std.ig* self, char* text, uint count, int state) => throw new NotImplementedException("issue 3");
-    internal static void cbu(std.ie* self) => throw new NotImplementedException("issue 3");
-    internal static void dog(std.hp* self) => throw new NotImplementedException("issue 3");
-    internal static void czr(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred) => throw new NotImplementedException("issue 3");
-    internal static void czt(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred) => throw new NotImplementedException("issue 3");
-    internal static void czv(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred) => throw new NotImplementedException("issue 3");
-    internal static void czx(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred) => throw new NotImplementedException("issue 3");
-    internal static void czz(int* first, int* mid, int* last, f.__l27.od pred) => throw new NotImplementedException("issue 3");
-    internal static void dah(std.om* first, std.om* last, w.__l46.nz pred, int unused) => throw new NotImplementedException("issue 3");
-    internal static void djn(byte* first, byte* mid, byte* last, int unused1, int unused2) => throw new NotImplementedException("issue 3");
+    // Debug-iterator bookkeeping: nothing in a release build.
+    internal static void dmk(std._Container_base0* self) { }
+    internal static void dmi(std._Container_base0* self, std._Container_base0* other) { }
+
+    // Gives a full vector of size-byte elements a new block, grown by half and by at least count.
+    // Plain elements are moved and the old block freed; otherwise the old first is returned for
+    // the caller to copy the elements from, destroy them and free it.
+    private static byte* StlGrow(void* self, uint count, uint size, bool plain)
+    {
+        byte* old = (byte*)*(int*)self;
+        uint used = (uint)(*(int*)((nint)self + 4) - (int)old), room = (uint)(*(int*)((nint)self + 8) - (int)old) / size;
+        room += room / 2u;
+        if (room < used / size + count)
+            room = used / size + count;
+        byte* block = (byte*)@new(room * size);
+        if (block == null)
+            dng();
+        if (plain)
+        {
+            memmove(block, old, used);
+            delete(old);
+        }
+        *(int*)self = (int)block;
+        *(int*)((nint)self + 4) = (int)block + (int)used;
+        *(int*)((nint)self + 8) = (int)block + (int)(room * size);
+        return old;
+    }
+
+    internal static void bln(std.dt* self, uint count)
+    {
+        byte* old = StlGrow(self, count, 32u, false), to = (byte*)*(int*)self, from = old;
+        for (; to != (byte*)*(int*)((nint)self + 4); from += 32, to += 32)
+        {
+            *(int*)to = *(int*)from;
+            *(long*)(to + 8) = *(long*)(from + 8);
+            to[16] = from[16];
+            bnp((std.dr*)(to + 20), (std.dr*)(from + 20));
+        }
+        blm(self, (WMInfo*)old, (WMInfo*)from);
+        delete(old);
+    }
+
+    internal static void bme(std.dy* self, uint count) => StlGrow(self, count, 4u, true);
+
+    internal static void bpw(std.dq* self, uint count)
+    {
+        byte* old = StlGrow(self, count, 136u, false), to = (byte*)*(int*)self, from = old;
+        for (; to != (byte*)*(int*)((nint)self + 4); from += 136, to += 136)
+            bjl((deviceparcer.channeldata*)to, (deviceparcer.channeldata*)from);
+        blh(self, (deviceparcer.channeldata*)old, (deviceparcer.channeldata*)from);
+        delete(old);
+    }
+
+    internal static void bsk(std.gv* self, uint count) => StlGrow(self, count, 4u, true);
+    internal static void cdy(std.jz* self, uint count) => StlGrow(self, count, 8u, true);
+    internal static void cxo(std.ok* self, uint count) => StlGrow(self, count, 16u, true);
+    internal static void cxq(std.ol* self, uint count) => StlGrow(self, count, 16u, true);
+    internal static void bli(std.dr* self, uint count) => StlGrow(self, count, 4u, true);
+    internal static void cxu(std.oi* self, uint count) => StlGrow(self, count, 4u, true);
+
+    internal static void cib(std.lc* self, uint count)
+    {
+        byte* old = StlGrow(self, count, 88u, false), to = (byte*)*(int*)self, from = old;
+        for (; to != (byte*)*(int*)((nint)self + 4); from += 88, to += 88)
+            biw((CChannel*)to, (CChannel*)from);
+        cil(self, (CChannel*)old, (CChannel*)from);
+        delete(old);
+    }
+
+    // Copy-constructs an int vector, with storage for exactly right's elements.
+    internal static std.dr* bnp(std.dr* self, std.dr* right)
+    {
+        int bytes = *(int*)((nint)right + 4) - *(int*)right, block = 0;
+        if (bytes != 0)
+        {
+            block = (int)@new((uint)bytes);
+            if (block == 0)
+                dng();
+            memmove((void*)block, (void*)*(int*)right, (uint)bytes);
+        }
+        *(int*)self = block;
+        *(int*)((nint)self + 4) = *(int*)((nint)self + 8) = block + bytes;
+        return self;
+    }
+
+    // Int vector assignment: reuses the storage when right's elements fit in it.
+    internal static std.dr* bnm(std.dr* self, std.dr* right)
+    {
+        if (self == right)
+            return self;
+        int bytes = *(int*)((nint)right + 4) - *(int*)right;
+        if (bytes > *(int*)((nint)self + 8) - *(int*)self)
+        {
+            blj(self);
+            return bnp(self, right);
+        }
+        memmove((void*)*(int*)self, (void*)*(int*)right, (uint)bytes);
+        *(int*)((nint)self + 4) = *(int*)self + bytes;
+        return self;
+    }
+
+    internal static void bls(std.du* self)
+    {
+        if (*(int*)self != 0)
+        {
+            delete(*(int*)self);
+            *(int*)self = *(int*)((nint)self + 4) = *(int*)((nint)self + 8) = 0;
+        }
+    }
+
+    // A tree's head node: linked to itself, black (1) and marked nil.
+    private static void* StlTreeHead(void* node)
+    {
+        *(int*)node = *(int*)((nint)node + 4) = *(int*)((nint)node + 8) = (int)node;
+        *(byte*)((nint)node + 12) = 1;
+        *(byte*)((nint)node + 13) = 1;
+        return node;
+    }
+
+    internal static std.eg* bnc(std.eh* self) => (std.eg*)StlTreeHead(bng(1u, null));
+    internal static std.qy* dif(std.qz* self) => (std.qy*)StlTreeHead(dim(1u, null));
+    internal static std.rb* dig(std.rc* self) => (std.rb*)StlTreeHead(din(1u, null));
+
+    // A list node of size bytes linked to next and prev; 0 links it to itself, as for a head.
+    private static int StlNode(uint size, int next, int prev)
+    {
+        int node = (int)@new(size);
+        if (node == 0)
+            dng();
+        *(int*)node = next != 0 ? next : node;
+        *(int*)(node + 4) = prev != 0 ? prev : node;
+        return node;
+    }
+
+    internal static std.go* brt(std.gp* self, int next, int prev) => (std.go*)StlNode(40u, next, prev);
+    internal static std.gk* brs(std.gl* self, int next, int prev) => (std.gk*)StlNode(12u, next, prev);
+    internal static std.ri* cpq(std.nk* self, int next, int prev) => (std.ri*)StlNode(12u, next, prev);
+
+    internal static void bkj(std.ds* self)
+    {
+        int head = *(int*)self;
+        blk(self, (std.eg*)*(int*)(head + 4));
+        *(int*)head = *(int*)(head + 4) = *(int*)(head + 8) = head;
+        *(int*)((nint)self + 4) = 0;
+    }
+
+    // Unlinks a list node, destroys its value (a CFileParam's CString when param) and frees it;
+    // gives the next node.
+    private static int StlErase(void* list, int node, bool param)
+    {
+        int next = *(int*)node, prev = *(int*)(node + 4);
+        *(int*)prev = next;
+        *(int*)(next + 4) = prev;
+        if (param)
+            dmc((ATL.ck*)(node + 8));
+        delete(node);
+        --*(int*)((nint)list + 4);
+        return next;
+    }
+
+    // Destroys a list of CFileParam (param) or of int: its nodes, then its head.
+    private static void StlFree(void* list, bool param)
+    {
+        int head = *(int*)list;
+        for (int node = *(int*)head; node != head;)
+            node = StlErase(list, node, param);
+        delete(head);
+        *(int*)list = 0;
+    }
+
+    // List assignment: right's values go over self's nodes, then nodes are added or erased so the
+    // two lists match.
+    private static void StlAssign(void* self, void* right, bool param)
+    {
+        if (self == right)
+            return;
+        int head = *(int*)self, node = *(int*)head, end = *(int*)right;
+        for (int from = *(int*)end; from != end; from = *(int*)from)
+        {
+            if (node == head)
+            {
+                int prev = *(int*)(head + 4);
+                node = StlNode(param ? 40u : 12u, head, prev);
+                *(int*)prev = *(int*)(head + 4) = node;
+                ++*(int*)((nint)self + 4);
+                if (param)
+                    dma((ATL.ck*)(node + 8));
+            }
+            if (param)
+                cuo((CFileParam*)(node + 8), (CFileParam*)(from + 8));
+            else
+                *(int*)(node + 8) = *(int*)(from + 8);
+            node = *(int*)node;
+        }
+        while (node != head)
+            node = StlErase(self, node, param);
+    }
+
+    internal static void bri(std.gf* self) => StlFree(self, true);
+
+    internal static std.gf* brg(std.gf* self, std.gf* right)
+    {
+        StlAssign(self, right, true);
+        return self;
+    }
+
+    // Moves the nodes first..last (last excluded) of right in before where.
+    internal static void ddb(std.gf* self, std.gc where, std.gf* right, std.gc first, std.gc last, uint count)
+    {
+        int at = *(int*)&where, from = *(int*)&first, to = *(int*)&last;
+        if (self != right)
+        {
+            *(int*)((nint)self + 4) += (int)count;
+            *(int*)((nint)right + 4) -= (int)count;
+        }
+        if (from != to && at != to)
+        {
+            int before = *(int*)(from + 4), final = *(int*)(to + 4), after = *(int*)(at + 4);
+            *(int*)before = to;
+            *(int*)(to + 4) = before;
+            *(int*)after = from;
+            *(int*)(from + 4) = after;
+            *(int*)final = at;
+            *(int*)(at + 4) = final;
+        }
+    }
+
+    internal static void brd(std.gg* self) => StlFree(self, false);
+
+    internal static std.gg* dct(std.gg* self, std.gg* right)
+    {
+        StlAssign(self, right, false);
+        return self;
+    }
+
+    // A wide string's text: inline below a capacity of 8, else on the heap.
+    private static char* StlText(std.dp* self) => *(uint*)((nint)self + 20) >= 8u ? (char*)*(int*)self : (char*)self;
+
+    internal static void bpk(std.dp* self, bool built, uint newSize)
+    {
+        if (built && *(uint*)((nint)self + 20) >= 8u)
+        {
+            char* heap = (char*)*(int*)self;
+            memmove(self, heap, newSize * 2u);
+            delete(heap);
+        }
+        *(int*)((nint)self + 20) = 7;
+        *(uint*)((nint)self + 16) = newSize;
+        ((char*)self)[newSize] = '\0';
+    }
+
+    internal static std.dp* bow(std.dp* self, char* ptr, uint count)
+    {
+        char* text = StlText(self);
+        if (count > *(uint*)((nint)self + 20))
+        {
+            // The new capacity is count rounded up to 8k - 1, leaving room for the terminator.
+            uint room = count | 7u;
+            text = (char*)@new((room + 1u) * 2u);
+            if (text == null)
+                dng();
+            memmove(text, ptr, count * 2u);
+            bpk(self, true, 0u);
+            *(int*)self = (int)text;
+            *(uint*)((nint)self + 20) = room;
+        }
+        else
+        {
+            // ptr may lie in this string's own text.
+            memmove(text, ptr, count * 2u);
+        }
+        text[count] = '\0';
+        *(uint*)((nint)self + 16) = count;
+        return self;
+    }
+
+    internal static std.dp* bow(std.dp* self, std.dp* right, uint offset, uint count)
+    {
+        uint size = *(uint*)((nint)right + 16);
+        if (offset > size)
+            throw new ArgumentOutOfRangeException(nameof(offset));
+        return bow(self, StlText(right) + offset, Math.Min(count, size - offset));
+    }
+
+    internal static std.dp* bys(std.dp* self, std.dp* right) => bow(self, right, 0u, uint.MaxValue);
+
+    // Read buffer: get area first, next, end at 4, 8, 12; put area first, next, end at 16, 20, 24.
+    internal static char* dol(std.ho* self) => (char*)*(int*)((nint)self + 4);
+    internal static char* dom(std.ho* self) => (char*)*(int*)((nint)self + 8);
+    internal static char* dop(std.ho* self) => (char*)*(int*)((nint)self + 12);
+    internal static char* doo(std.ho* self) => (char*)*(int*)((nint)self + 20);
+    internal static char* dos(std.ho* self) => (char*)*(int*)((nint)self + 24);
+    internal static void doq(std.ho* self, int count) => *(int*)((nint)self + 8) += count * 2;
+
+    internal static void dor(std.ho* self, char* first, char* next, char* last)
+    {
+        *(int*)((nint)self + 4) = (int)first;
+        *(int*)((nint)self + 8) = (int)next;
+        *(int*)((nint)self + 12) = (int)last;
+    }
+
+    internal static void dou(std.ho* self, char* first, char* last)
+    {
+        *(int*)((nint)self + 16) = *(int*)((nint)self + 20) = (int)first;
+        *(int*)((nint)self + 24) = (int)last;
+    }
+
+    internal static void cci(std.ig* self, char* text, uint count, int state)
+    {
+        std.ho* buffer = (std.ho*)self;
+        *(int*)((nint)self + 60) = state;
+        if (count == 0u)
+            return;
+        char* block = (char*)@new(count * 2u);
+        if (block == null)
+            dng();
+        memmove(block, text, count * 2u);
+        char* end = block + count;
+        *(int*)((nint)self + 56) = (int)end;
+        if ((state & 4) == 0)
+            dor(buffer, block, block, end);
+        if ((state & 2) == 0)
+        {
+            dou(buffer, block, end);
+            if ((state & 24) != 0)
+                *(int*)((nint)self + 20) = (int)end;
+        }
+        // Without a get area the block still starts one, with no current position, for ccf.
+        if (dol(buffer) == null)
+            dor(buffer, block, null, block);
+        *(int*)((nint)self + 60) |= 1;
+    }
+
+    // cbr passes the stream's buffer itself (stream + 80).
+    internal static void cbu(std.ie* self) => ccf((std.ig*)self);
+
+    // The buffer base holds nothing of its own.
+    internal static void dog(std.hp* self) { }
+
+    private static void StlSwap(byte* left, byte* right, int size)
+    {
+        for (int i = 0; i < size; i++)
+        {
+            byte value = left[i];
+            left[i] = right[i];
+            right[i] = value;
+        }
+    }
+
+    internal static void czr(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred)
+    {
+        if (pred.Invoke(mid, first))
+            StlSwap((byte*)mid, (byte*)first, 16);
+        if (pred.Invoke(last, mid))
+        {
+            StlSwap((byte*)last, (byte*)mid, 16);
+            if (pred.Invoke(mid, first))
+                StlSwap((byte*)mid, (byte*)first, 16);
+        }
+    }
+
+    internal static void czt(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred)
+    {
+        if (pred.Invoke(mid, first))
+            StlSwap((byte*)mid, (byte*)first, 16);
+        if (pred.Invoke(last, mid))
+        {
+            StlSwap((byte*)last, (byte*)mid, 16);
+            if (pred.Invoke(mid, first))
+                StlSwap((byte*)mid, (byte*)first, 16);
+        }
+    }
+
+    internal static void czv(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred)
+    {
+        if (pred.Invoke(mid, first))
+            StlSwap((byte*)mid, (byte*)first, 16);
+        if (pred.Invoke(last, mid))
+        {
+            StlSwap((byte*)last, (byte*)mid, 16);
+            if (pred.Invoke(mid, first))
+                StlSwap((byte*)mid, (byte*)first, 16);
+        }
+    }
+
+    internal static void czx(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred)
+    {
+        if (pred.Invoke(mid, first))
+            StlSwap((byte*)mid, (byte*)first, 104);
+        if (pred.Invoke(last, mid))
+        {
+            StlSwap((byte*)last, (byte*)mid, 104);
+            if (pred.Invoke(mid, first))
+                StlSwap((byte*)mid, (byte*)first, 104);
+        }
+    }
+
+    internal static void czz(int* first, int* mid, int* last, f.__l27.od pred)
+    {
+        if (pred.Invoke(mid, first))
+            StlSwap((byte*)mid, (byte*)first, 4);
+        if (pred.Invoke(last, mid))
+        {
+            StlSwap((byte*)last, (byte*)mid, 4);
+            if (pred.Invoke(mid, first))
+                StlSwap((byte*)mid, (byte*)first, 4);
+        }
+    }
+
+    // Pops the heap: its top goes to the back, and the value from the back sinks from the top
+    // through the larger children of the rest.
+    internal static void dah(std.om* first, std.om* last, w.__l46.nz pred, int unused)
+    {
+        int count = (int)(last - first) - 1;
+        StlSwap((byte*)first, (byte*)(first + count), 16);
+        for (int at = 0, child; (child = 2 * at + 1) < count; at = child)
+        {
+            if (child + 1 < count && pred.Invoke(first + child, first + child + 1))
+                child++;
+            if (!pred.Invoke(first + at, first + child))
+                break;
+            StlSwap((byte*)(first + at), (byte*)(first + child), 16);
+        }
+    }
+
+    // Rotates so mid comes first: each part reversed, then the whole.
+    internal static void djn(byte* first, byte* mid, byte* last, int unused1, int unused2)
+    {
+        StlReverse(first, mid);
+        StlReverse(mid, last);
+        StlReverse(first, last);
+    }
+
+    private static void StlReverse(byte* first, byte* last)
+    {
+        for (; first < --last; first++)
+            StlSwap(first, last, 1);
+    }
 }

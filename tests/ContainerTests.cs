@@ -1,0 +1,292 @@
+using System;
+using Xunit;
+using static Module1;
+
+// Part B: the C++ containers, wide strings, read buffer and sorting steps.
+public unsafe class ContainerTests
+{
+    private static byte* New(int size) => (byte*)@new((uint)size);
+    private static T* At<T>(void* vector, int i) where T : unmanaged => (T*)*(int*)vector + i;
+    private static int Count(void* vector, int size) => (*(int*)((byte*)vector + 4) - *(int*)vector) / size;
+    private static char* Chars(string text) => (char*)*(int*)Native.CString(text);
+    private static string Str(std.dp* s) => new string(*(int*)((byte*)s + 20) >= 8 ? (char*)*(int*)s : (char*)s);
+
+    // Appends a node holding value to an int list, or to a CFileParam list when name is given.
+    private static int* Push(void* list, int value, string name = null)
+    {
+        int head = *(int*)list, prev = *(int*)(head + 4);
+        int* node = name == null ? (int*)brs((std.gl*)list, head, prev) : (int*)brt((std.gp*)list, head, prev);
+        *(int*)prev = *(int*)(head + 4) = (int)node;
+        ++*(int*)((byte*)list + 4);
+        node[name == null ? 2 : 8] = value;
+        if (name != null)
+            node[2] = *(int*)Native.CString(name);
+        return node;
+    }
+
+    // The list's values and size, checking the links both ways.
+    private static string Dump(void* list, bool param)
+    {
+        string text = "";
+        int head = *(int*)list, last = head;
+        for (int node = *(int*)head; node != head; last = node, node = *(int*)node)
+        {
+            Assert.Equal(last, *(int*)(node + 4));
+            text += param ? Native.Text((ATL.ck*)(node + 8)) + *(int*)(node + 32) : *(int*)(node + 8) + ",";
+        }
+        Assert.Equal(last, *(int*)(head + 4));
+        return text + "|" + *(int*)((byte*)list + 4);
+    }
+
+    private static std.gc Gc(int node) => *(std.gc*)&node;
+
+    [Fact]
+    public void PlainVectorsGrowAndPushTheirOwnElements()
+    {
+        var d = (std.jz*)New(12); var f = (std.dy*)New(12); var n = (std.dr*)New(12); var u = (std.oi*)New(12);
+        var h = (std.gv*)New(12); var g = (std.ok*)New(12); var m = (std.ol*)New(12); byte* v = New(32);
+        for (int i = 0; i < 40; i++)
+        {
+            // The second half pushes the vectors' own elements; storage grows at 28.
+            bool own = i >= 20;
+            int k = i - 20;
+            *(double*)v = i;
+            *(int*)(v + 8) = i;
+            *(float*)(v + 16) = i;
+            double* pd = own ? At<double>(d, k) : (double*)v;
+            float* pf = own ? At<float>(f, k) : (float*)(v + 16);
+            if (i % 2 == 0) { cdt(d, pd); blf(f, pf); } else { dur(d, pd); duo(f, pf); }
+            cxj(n, own ? At<int>(n, k) : (int*)(v + 8));
+            cxk(u, own ? At<uint>(u, k) : (uint*)(v + 8));
+            bsi(h, (HWND__**)(own ? At<int>(h, k) : (int*)(v + 8)));
+            cwx(g, own ? At<std.og>(g, k) : (std.og*)v);
+            cxb(m, own ? At<std.om>(m, k) : (std.om*)v);
+        }
+        for (int j = 0; j < 40; j++)
+        {
+            int e = j % 20;
+            Assert.True(*At<double>(d, j) == e && *At<float>(f, j) == e && *At<int>(n, j) == e && *At<uint>(u, j) == e
+                && *At<int>(h, j) == e && *At<double>(g, 2 * j) == e && *At<int>(g, 4 * j + 2) == e && *At<double>(m, 2 * j) == e);
+        }
+        Assert.True(cdw(d) == 40u && cxm(u) == 40u && bmx(f) == 42u);
+        cov(f);
+        var moved = dup((std.dy*)New(12), f);
+        blt((std.dv*)g, 3u);
+        cdz(d);
+        Assert.True(Count(moved, 4) == 0 && bmx(moved) == 42u && *(int*)f == 0 && Count(g, 16) == 37 && *(int*)d == 0);
+    }
+
+    [Fact]
+    public void InfoVectorCopiesTheIntVectorsItHolds()
+    {
+        var infos = (std.dt*)New(12);
+        byte* info = New(32);
+        for (int i = 0; i < 12; i++)
+        {
+            // Pushes 6 to 11 copy the first six, two of them when the storage is full.
+            *(int*)info = i;
+            *(long*)(info + 8) = i * 10L;
+            bnq((std.dr*)(info + 20));
+            cxj((std.dr*)(info + 20), (int*)info);
+            bkp(infos, i < 6 ? (WMInfo*)info : At<WMInfo>(infos, i - 6));
+        }
+        Assert.Equal(12u, bkn(infos));
+        for (int j = 0; j < 12; j++)
+        {
+            byte* e = (byte*)At<WMInfo>(infos, j);
+            Assert.True(*(int*)e == j % 6 && *(long*)(e + 8) == j % 6 * 10 && Count(e + 20, 4) == 1 && *At<int>(e + 20, 0) == j % 6);
+            Assert.NotEqual(*(int*)(e + 20), *(int*)(info + 20));
+        }
+        byte* first = (byte*)At<WMInfo>(infos, 0);
+        cxj((std.dr*)(first + 116), (int*)info);
+        bnd(At<WMInfo>(infos, 3), At<WMInfo>(infos, 6), (WMInfo*)first);
+        Assert.True(*(int*)first == 3 && Count(first + 20, 4) == 2 && *At<int>(first + 20, 1) == 11 && *At<int>(first + 52, 0) == 4);
+        Assert.NotEqual(*(int*)(first + 20), *(int*)(first + 116));
+        blo(infos);
+        Assert.Equal(0, *(int*)infos);
+    }
+
+    [Fact]
+    public void RecordVectorsCopyTheirRecordsWhenTheyGrow()
+    {
+        // Needs part E's bjl, boj, biw and bix.
+        var c = (std.dq*)New(12); var ch = (std.lc*)New(12); byte* r = New(136);
+        for (int i = 0; i < 10; i++)
+        {
+            *(int*)r = i;
+            bpv(c, i < 5 ? (deviceparcer.channeldata*)r : At<deviceparcer.channeldata>(c, i - 5));
+            cht(ch, i < 5 ? (CChannel*)r : At<CChannel>(ch, i - 5));
+        }
+        Assert.Equal(10u, bkd(c));
+        for (int j = 0; j < 10; j++)
+            Assert.True(*(int*)At<deviceparcer.channeldata>(c, j) == j % 5 && *(int*)At<CChannel>(ch, j) == j % 5);
+        bke(c);
+        Assert.Equal(0u, bkd(c));
+        bpx(c);
+        cjs(ch);
+        Assert.Equal(0, *(int*)c | *(int*)ch);
+    }
+
+    [Fact]
+    public void NodeContainersStartEmptyAndASetClears()
+    {
+        byte* p = New(64);
+        bmk((std.eb*)p, null, null); dia((std.qz*)(p + 8), null); dic((std.rc*)(p + 16), null);
+        bre((std.gf*)(p + 24)); brl((std.gi*)(p + 32), null); bro((std.gl*)(p + 40), null);
+        brp((std.gp*)(p + 48), null); cpo((std.ni*)(p + 56), null);
+        for (int i = 0; i < 64; i += 8)
+        {
+            int* head = (int*)*(int*)(p + i);
+            Assert.True(head[0] == (int)head && head[1] == (int)head && *(int*)(p + i + 4) == 0);
+            if (i < 24)
+                Assert.True(head[2] == (int)head && *(short*)(head + 3) == 0x101);
+        }
+        // A set with two nodes, cleared.
+        byte* s = New(36);
+        bmk((std.eb*)(s + 28), null, null);
+        int* set = (int*)*(int*)(s + 28), root = (int*)bng(1u, null), leaf = (int*)bng(1u, null);
+        set[0] = (int)leaf; set[1] = (int)root; set[2] = (int)root;
+        root[0] = (int)leaf; root[1] = (int)set; root[2] = (int)set;
+        leaf[0] = (int)set; leaf[1] = (int)root; leaf[2] = (int)set;
+        *(int*)(s + 32) = 2;
+        *(int*)(s + 16) = 5;
+        bje((datPpsErrorsStruct*)s);
+        Assert.True(set[0] == (int)set && set[1] == (int)set && set[2] == (int)set && *(int*)(s + 32) == 0 && *(int*)(s + 16) == 0);
+    }
+
+    [Fact]
+    public void FileListsSwapAndSplice()
+    {
+        var a = bre((std.gf*)New(8)); var b = bre((std.gf*)New(8));
+        Push(a, 1, "a"); Push(a, 2, "b"); Push(b, 3, "c"); Push(b, 4, "d"); Push(b, 5, "e");
+        dcz(a, b);
+        Assert.Equal("c3d4e5|3", Dump(a, true));
+        int ha = *(int*)a, hb = *(int*)b;
+        ddc(a, Gc(*(int*)*(int*)ha), b, Gc(*(int*)hb), Gc(hb), 2u);
+        Assert.Equal("c3a1b2d4e5|5|0", Dump(a, true) + Dump(b, true));
+        ddc(a, Gc(*(int*)ha), a, Gc(*(int*)(ha + 4)), Gc(ha), 1u);
+        Assert.Equal("e5c3a1b2d4|5", Dump(a, true));
+    }
+
+    [Fact]
+    public void ConverterAssignmentCopiesItsListsAndDestroyFreesThem()
+    {
+        byte* x = New(120), y = New(120);
+        bro((std.gl*)(x + 16), null); bre((std.gf*)(x + 24));
+        bro((std.gl*)(y + 16), null); bre((std.gf*)(y + 24));
+        Push(x + 24, 9, "old"); Push(x + 24, 8, "gone");
+        Push(y + 16, 1); Push(y + 16, 2);
+        int* file = Push(y + 24, 3, "new");
+        dce((CBasicCallavioConv*)x, (CBasicCallavioConv*)y);
+        Assert.Equal("1,2,|2", Dump(x + 16, false));
+        Assert.Equal("new3|1new3|1", Dump(x + 24, true) + Dump(y + 24, true));
+        Assert.NotEqual(file[2], *(int*)(*(int*)*(int*)(x + 24) + 8));
+        bqm((CBasicCallavioConv*)x);
+        Assert.Equal(0, *(int*)(x + 16) | *(int*)(x + 24));
+    }
+
+    [Fact]
+    public void NodeAllocatorsRefuseCountsPastTheirLimits()
+    {
+        Action[] calls = { () => bng(178956971u, null), () => dim(178956971u, null),
+            () => din(134217728u, null), () => cja(134217728u, null), () => cjb(134217728u, null) };
+        foreach (Action call in calls)
+            Assert.Throws<OutOfMemoryException>(call);
+    }
+
+    [Fact]
+    public void WideStringsAssignShortAndLongText()
+    {
+        var a = bkc((std.dp*)New(24), Chars("short")); var b = bkc((std.dp*)New(24), a);
+        Assert.True(Str(b) == "short" && *(int*)((byte*)b + 20) == 7);
+        bow(a, Chars("a text longer than eight"));
+        cbs(b, a);
+        Assert.True(Str(b) == "a text longer than eight" && *(int*)a != *(int*)b);
+        bow(b, b, 2u, 4u);
+        Assert.Equal("text", Str(b));
+        Assert.Throws<ArgumentOutOfRangeException>(() => bow(a, b, 5u, 1u));
+        bpj(b);
+        cbp((CGpsLogWriter*)a);
+        Assert.True(Str(a) + Str(b) == "" && *(int*)((byte*)a + 20) == 7 && *(int*)((byte*)b + 16) == 0);
+    }
+
+    [Fact]
+    public void ReadBufferTakesTextPeeksAndPutsBack()
+    {
+        var text = bkc((std.dp*)New(24), Chars("xyz"));
+        byte* stream = New(144);
+        var r = (std.ig*)(stream + 80);
+        *(int*)(stream + 140) = ccj(r, 1);
+        duq(r, text);
+        Assert.Equal('x', (char)cbz(r));
+        doq((std.ho*)r, 2);
+        Assert.Equal('\uffff', (char)cby(r, 'q'));
+        Assert.Equal('y', (char)cby(r, 'y'));
+        Assert.Equal('y', (char)cbz(r));
+        cbr((std.ie*)stream);
+        Assert.True(cbz(r) == 65535 && *(int*)(stream + 140) == 2);
+        // Writable: another character may be put back; write-only at end: nothing to read.
+        var w = (std.ig*)New(64);
+        duq(w, text);
+        doq((std.ho*)w, 1);
+        Assert.Equal('q', (char)cby(w, 'q'));
+        Assert.Equal('q', (char)cbz(w));
+        *(int*)((byte*)w + 60) |= ccj(w, 6);
+        duq(w, text);
+        Assert.True(cbz(w) == 65535 && doo((std.ho*)w) == dos((std.ho*)w));
+        ccf(w);
+        Assert.True(dol((std.ho*)w) == null && *(int*)((byte*)w + 60) == 20);
+    }
+
+    [Fact]
+    public void MedianStepsOrderNineOrThreeSamples()
+    {
+        int[] sizes = { 16, 16, 16, 104, 4 }, nine = { 0, 6, 24, 42, 48, 88, 58, 76, 94, 64 }, three = { 0, 1, 2, 98, 99, 100 };
+        for (int kind = 0; kind < 5; kind++)
+            for (int n = 49, size = sizes[kind]; n >= 3; n -= 46)
+            {
+                // Falling values: medians of 0,6,12 | 18,24,30 | 36,42,48, then of 6,24,42.
+                byte* a = New(n * size), mid = a + n / 2 * size, last = a + (n - 1) * size;
+                for (int i = 0; i < n; i++)
+                    if (kind == 4) *(int*)(a + i * size) = 100 - i; else *(double*)(a + i * size) = 100 - i;
+                switch (kind)
+                {
+                    case 0: cyy((std.og*)a, (std.og*)mid, (std.og*)last, default); break;
+                    case 1: czb((std.og*)a, (std.og*)mid, (std.og*)last, default); break;
+                    case 2: cze((std.om*)a, (std.om*)mid, (std.om*)last, default); break;
+                    case 3: czi((std.oh*)a, (std.oh*)mid, (std.oh*)last, default); break;
+                    default: czl((int*)a, (int*)mid, (int*)last, default); break;
+                }
+                int[] want = n == 3 ? three : nine;
+                for (int k = 0; k < want.Length / 2; k++)
+                    Assert.Equal(want[want.Length / 2 + k], kind == 4 ? *(int*)(a + want[k] * size) : *(double*)(a + want[k] * size));
+            }
+    }
+
+    [Fact]
+    public void HeapSortRotateAndByteFind()
+    {
+        int[] heap = { 9, 7, 8, 3, 5, 6, 1 }, sorted = { 1, 3, 5, 6, 7, 8, 9 };
+        byte* h = New(112);
+        for (int i = 0; i < 7; i++)
+        {
+            *(double*)(h + 16 * i) = heap[i];
+            *(int*)(h + 16 * i + 8) = heap[i];
+        }
+        czg((std.om*)h, (std.om*)(h + 112), default);
+        for (int i = 0; i < 7; i++)
+            Assert.True(*(double*)(h + 16 * i) == sorted[i] && *(int*)(h + 16 * i + 8) == sorted[i]);
+        byte* r = New(8);
+        for (int i = 0; i < 7; i++)
+            r[i] = (byte)('a' + i);
+        Assert.True(dje(r, r + 3, r + 7) == r + 4);
+        Assert.Equal("defgabc", new string((sbyte*)r));
+        int* value = (int*)New(4);
+        *value = 'g';
+        Assert.True(diq(r, r + 7, value, default) == r + 3);
+        *value = 'g' + 256;
+        Assert.True(diq(r, r + 7, value, default) == r + 7);
+        *(sbyte*)value = -1;
+        Assert.True(dir(r, r + 7, (sbyte*)value, default) == r + 7);
+    }
+}
