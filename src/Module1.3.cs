@@ -118,7 +118,7 @@ internal partial class Module1 {
     /// Dialog resource IDs are 16-bit. Higher bits of nIDTemplate are dropped before the call.
     /// </summary>
     internal static unsafe int csg(CDialog* self, uint nIDTemplate, CWnd* pParentWnd) {
-        return csg(self, (ushort)nIDTemplate, pParentWnd);
+        return csg(self, (char*)(ushort)nIDTemplate, pParentWnd);
     }
     internal static unsafe void csj(CObject* self) {
     }

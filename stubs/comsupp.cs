@@ -1,6 +1,5 @@
 // Stand-in for the compiler's COM support library: _bstr_t and its shared, counted data block
 // (wide string at 0, narrow copy at 4, reference count at 8).
-using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -12,5 +11,14 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static void bpb(uint data) => throw new NotImplementedException("issue 4");
+    // Release: one reference less; the last one frees both strings and the block.
+    internal static void bpb(uint data)
+    {
+        _bstr_t.Data_t* block = (_bstr_t.Data_t*)(int)data;
+        if (--*(int*)((nint)block + 8) == 0)
+        {
+            bpa(block);
+            delete(block);
+        }
+    }
 }

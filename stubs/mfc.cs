@@ -1,6 +1,8 @@
 // Stand-in for MFC: the window objects, dialogs, runtime classes and message maps that the
 // program's classes derive from, on the window table of user32.cs.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -17,37 +19,179 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static void* AfxGetModuleState() => throw new NotImplementedException("issue 4");
-    internal static void AfxThrowMemoryException() => throw new NotImplementedException("issue 4");
-    internal static void AfxThrowOleException(int hr) => throw new NotImplementedException("issue 4");
-    internal static void AfxThrowInvalidArgException() => throw new NotImplementedException("issue 4");
-    internal static void AfxThrowNotSupportedException() => throw new NotImplementedException("issue 4");
-    internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl) => throw new NotImplementedException("issue 4");
-    internal static CWnd* drd(CWnd* self, int nID) => throw new NotImplementedException("issue 4");
-    internal static CWnd* dqo(int hWnd) => throw new NotImplementedException("issue 4");
-    internal static int dsi(CWnd* self, int bEnable) => throw new NotImplementedException("issue 4");
-    internal static int dsh(CWnd* self, int nCmdShow) => throw new NotImplementedException("issue 4");
-    internal static int dqv(CListCtrl* self, int nItem, uint nState, uint nMask) => throw new NotImplementedException("issue 4");
-    internal static int csg(CDialog* self, char* lpszTemplateName, CWnd* pParentWnd) => throw new NotImplementedException("issue 4");
-    internal static int drf(CDialog* self) => throw new NotImplementedException("issue 4");
-    internal static void dlx(CWnd* self) => throw new NotImplementedException("issue 4");
-    internal static void drb(CWnd* self) => throw new NotImplementedException("issue 4");
-    internal static void dsv(CDialog* self) => throw new NotImplementedException("issue 4");
-    internal static void dto(CWinApp* self) => throw new NotImplementedException("issue 4");
-    internal static int dtv(CWnd* self, char* lpszText, char* lpszCaption, uint nType) => throw new NotImplementedException("issue 4");
-    internal static void* dsl(CWnd* self) => throw new NotImplementedException("issue 4");
-    internal static void dte(CWnd* self, int dwDispID, int vtProp, int value) => throw new NotImplementedException("issue 4");
-    internal static CRuntimeClass* dlv() => throw new NotImplementedException("issue 4");
-    internal static CRuntimeClass* dqq() => throw new NotImplementedException("issue 4");
-    internal static CRuntimeClass* dqz() => throw new NotImplementedException("issue 4");
-    internal static CRuntimeClass* drk() => throw new NotImplementedException("issue 4");
-    internal static CRuntimeClass* drv() => throw new NotImplementedException("issue 4");
-    internal static AFX_MSGMAP* cra() => throw new NotImplementedException("issue 4");
-    internal static AFX_MSGMAP* crk() => throw new NotImplementedException("issue 4");
-    internal static AFX_MSGMAP* csd() => throw new NotImplementedException("issue 4");
-    internal static AFX_MSGMAP* css() => throw new NotImplementedException("issue 4");
-    internal static AFX_MSGMAP* ctu() => throw new NotImplementedException("issue 4");
-    internal static AFX_MSGMAP* cvo() => throw new NotImplementedException("issue 4");
-    internal static AFX_MSGMAP* dat() => throw new NotImplementedException("issue 4");
-    internal static AFX_MSGMAP* dcc() => throw new NotImplementedException("issue 4");
+    private static int moduleState;
+
+    // The module's state, built once: the instance handle at +8, the app name (the process's
+    // name, UTF-16) at +16.
+    internal static void* AfxGetModuleState()
+    {
+        if (moduleState == 0)
+        {
+            string name = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
+            char* text = (char*)@new((uint)(name.Length + 1) * 2u);
+            for (int i = 0; i < name.Length; i++)
+                text[i] = name[i];
+            int* state = (int*)@new(20u);
+            state[2] = ++lastHandle;
+            state[4] = (int)text;
+            moduleState = (int)state;
+        }
+        return (void*)moduleState;
+    }
+
+    internal static void AfxThrowMemoryException() => throw new OutOfMemoryException();
+    internal static void AfxThrowOleException(int hr) => throw new COMException(null, hr);
+    internal static void AfxThrowInvalidArgException() => throw new ArgumentException();
+    internal static void AfxThrowNotSupportedException() => throw new NotSupportedException();
+
+    // The child of a window with a control id; it comes into being on first request, standing in
+    // for the dialog template.
+    private static int Child(int parent, int id)
+    {
+        foreach (KeyValuePair<int, Wnd> window in windows)
+            if (window.Value.Parent == parent && window.Value.Id == id)
+                return window.Key;
+        return NewWindow(parent, id);
+    }
+
+    // Attaches the dialog's child to the control object once: its handle at +32, and the handle
+    // maps to it.
+    internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl)
+    {
+        if (*(int*)((nint)rControl + 32) != 0)
+            return;
+        int hWnd = Child(*(int*)(*(int*)((nint)pDX + 4) + 32), nIDC);
+        *(int*)((nint)rControl + 32) = hWnd;
+        Window(hWnd).Object = (int)rControl;
+    }
+
+    internal static CWnd* drd(CWnd* self, int nID) => dqo(Child(*(int*)((nint)self + 32), nID));
+
+    // The object of a handle: the attached one, else one kept for the handle from then on.
+    internal static CWnd* dqo(int hWnd)
+    {
+        Wnd window = Window(hWnd);
+        if (window == null)
+            return null;
+        if (window.Object == 0)
+        {
+            window.Object = (int)@new((uint)sizeof(CWnd));
+            *(int*)(window.Object + 32) = hWnd;
+        }
+        return (CWnd*)window.Object;
+    }
+
+    internal static int dsi(CWnd* self, int bEnable) => EnableWindow(*(int*)((nint)self + 32), bEnable);
+
+    // ShowWindow: 0 hides, any other command shows; nonzero when it was visible.
+    internal static int dsh(CWnd* self, int nCmdShow)
+    {
+        Wnd window = Window(*(int*)((nint)self + 32));
+        bool wasVisible = window.Visible;
+        window.Visible = nCmdShow != 0;
+        return wasVisible ? 1 : 0;
+    }
+
+    // SetItemState: the state bits within the mask replace the item's.
+    internal static int dqv(CListCtrl* self, int nItem, uint nState, uint nMask)
+    {
+        List<int> items = Window(*(int*)((nint)self + 32)).Items;
+        items[nItem] = (int)((uint)items[nItem] & ~nMask | nState & nMask);
+        return 1;
+    }
+
+    // Creates the dialog's window under the parent's; its controls come with drd and DDX_Control.
+    internal static int csg(CDialog* self, char* lpszTemplateName, CWnd* pParentWnd)
+    {
+        int hWnd = NewWindow(pParentWnd == null ? 0 : *(int*)((nint)pParentWnd + 32), 0);
+        *(int*)((nint)self + 32) = hWnd;
+        Window(hWnd).Object = (int)self;
+        return 1;
+    }
+
+    internal static int drf(CDialog* self) => 1;
+
+    // Destroys a window and its children; the objects standing for them forget their handles.
+    private static void Destroy(int hWnd)
+    {
+        Wnd window = Window(hWnd);
+        if (window == null)
+            return;
+        foreach (int child in windows.Where(w => w.Value.Parent == hWnd).Select(w => w.Key).ToList())
+            Destroy(child);
+        windows.Remove(hWnd);
+        if (window.Object != 0)
+            *(int*)(window.Object + 32) = 0;
+    }
+
+    internal static void dlx(CWnd* self) => Destroy(*(int*)((nint)self + 32));
+    internal static void drb(CWnd* self) => Destroy(*(int*)((nint)self + 32));
+    internal static void dsv(CDialog* self) => Destroy(*(int*)((nint)self + 32));
+
+    // The app's end: the windows still open go with it.
+    internal static void dto(CWinApp* self)
+    {
+        foreach (int hWnd in windows.Keys.ToList())
+            Destroy(hWnd);
+    }
+
+    // The message box: caption (the app name when null) and text to standard error; answers IDOK.
+    internal static int dtv(CWnd* self, char* lpszText, char* lpszCaption, uint nType)
+    {
+        Console.Error.WriteLine(new string(lpszCaption != null ? lpszCaption : AfxGetAppName()) + ": " + new string(lpszText));
+        return 1;
+    }
+
+    internal static void* dsl(CWnd* self) => (void*)*(int*)((nint)self + 108);
+
+    internal static void dte(CWnd* self, int dwDispID, int vtProp, int value) => Window(*(int*)((nint)self + 32)).Properties[dwDispID] = value;
+
+    // Runtime classes and message maps, each built once in the low heap.
+    private static readonly Dictionary<string, int> records = new Dictionary<string, int>();
+
+    // CRuntimeClass: the class name (narrow text) at 0, the object size at 4.
+    private static CRuntimeClass* RuntimeClass(string name, int size)
+    {
+        if (!records.TryGetValue(name, out int record))
+        {
+            byte* text = (byte*)@new((uint)name.Length + 1u);
+            for (int i = 0; i < name.Length; i++)
+                text[i] = (byte)name[i];
+            records[name] = record = (int)@new(8u);
+            *(int*)record = (int)text;
+            *(int*)(record + 4) = size;
+        }
+        return (CRuntimeClass*)record;
+    }
+
+    internal static CRuntimeClass* dlv() => RuntimeClass("CWnd", sizeof(CWnd));
+    internal static CRuntimeClass* dqq() => RuntimeClass("CHeaderCtrl", sizeof(CWnd));
+    internal static CRuntimeClass* dqz() => RuntimeClass("CListCtrl", sizeof(CListCtrl));
+    internal static CRuntimeClass* drk() => RuntimeClass("CDialog", sizeof(CDialog));
+    internal static CRuntimeClass* drv() => RuntimeClass("CProgressCtrl", sizeof(CWnd));
+
+    // AFX_MSGMAP: the base class's map at 0, the entries at 4. Nothing is dispatched through the
+    // maps here, so the entries are the end marker alone (a zeroed 24-byte entry).
+    private static AFX_MSGMAP* MessageMap(string name, AFX_MSGMAP* baseMap)
+    {
+        if (!records.TryGetValue("map " + name, out int record))
+        {
+            records["map " + name] = record = (int)@new(8u);
+            *(int*)record = (int)baseMap;
+            *(int*)(record + 4) = (int)@new(24u);
+        }
+        return (AFX_MSGMAP*)record;
+    }
+
+    private static AFX_MSGMAP* WndMap() => MessageMap("CWnd", MessageMap("CCmdTarget", null));
+    private static AFX_MSGMAP* DialogMap() => MessageMap("CDialog", WndMap());
+
+    internal static AFX_MSGMAP* cra() => MessageMap("CHeaderCtrlEx", MessageMap("CHeaderCtrl", WndMap()));
+    internal static AFX_MSGMAP* crk() => MessageMap("CListCtrlEx2", MessageMap("CListCtrl", WndMap()));
+    internal static AFX_MSGMAP* csd() => MessageMap("CLoadFileProcess", DialogMap());
+    internal static AFX_MSGMAP* css() => MessageMap("CProgressCtrlEx", MessageMap("CProgressCtrl", WndMap()));
+    internal static AFX_MSGMAP* ctu() => MessageMap("CSelectDialog", DialogMap());
+    internal static AFX_MSGMAP* cvo() => MessageMap("CSelectTrendDlg", DialogMap());
+    internal static AFX_MSGMAP* dat() => MessageMap("CSilentConverterApp", MessageMap("CWinApp", MessageMap("CCmdTarget", null)));
+    internal static AFX_MSGMAP* dcc() => MessageMap("CSilentConverterDlg", DialogMap());
 }

@@ -1,6 +1,5 @@
 // Stand-in for MFC's Windows Forms hosting (Microsoft.VisualC.MFC): a hosted control's site keeps
 // a GCHandle to an events helper that holds the real System.Windows.Forms control.
-using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -20,5 +19,18 @@ namespace Microsoft.VisualC.MFC
 
 internal unsafe partial class Module1
 {
-    internal static int cve(Microsoft.VisualC.MFC.nq* self, uint dwStyle, int nID, int hParent) => throw new NotImplementedException("issue 4");
+    // Creates the hosted date picker: a site at +108 whose +240 holds the GCHandle of an events
+    // helper with the picker, and a window at +32 with the control id under the parent, whose
+    // CWnd* the caller passes as an int.
+    internal static int cve(Microsoft.VisualC.MFC.nq* self, uint dwStyle, int nID, int pParentWnd)
+    {
+        var helper = new Microsoft.VisualC.MFC.CWinFormsEventsHelper { m_pControl = new System.Windows.Forms.DateTimePicker() };
+        int site = (int)@new((uint)sizeof(Microsoft.VisualC.MFC.CWinFormsControlSite));
+        *(int*)(site + 240) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(helper));
+        *(int*)((nint)self + 108) = site;
+        int hWnd = NewWindow(*(int*)(pParentWnd + 32), nID);
+        *(int*)((nint)self + 32) = hWnd;
+        Window(hWnd).Object = (int)self;
+        return 1;
+    }
 }

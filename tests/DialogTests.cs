@@ -1,0 +1,328 @@
+using System;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.VisualC.MFC;
+using Xunit;
+using static Module1;
+
+// Part C: the window system, MFC and its Windows Forms hosting, and the dialogs on them.
+public unsafe class DialogTests
+{
+    private static T* New<T>() where T : unmanaged => (T*)@new((uint)sizeof(T));
+    private static ref int I(void* p, int offset) => ref *(int*)((nint)p + offset);
+    private static int H(void* wnd) => I(wnd, 32);
+    private static Wnd W(void* wnd) => Window(H(wnd));
+    private static string Text(void* p, int offset) => Native.Text((ATL.ck*)((nint)p + offset));
+    private static void SetText(void* p, int offset, string text) => I(p, offset) = *(int*)Native.CString(text);
+    private static void SetCheck(CWnd* box, uint check) => SendMessageW(H(box), 241u, check, 0);
+
+    // A dialog's window and an exchange with it.
+    private static CDataExchange* Dialog(void* self)
+    {
+        Assert.Equal(1, csg((CDialog*)self, 0x10082u, null));
+        CDataExchange* dx = New<CDataExchange>();
+        I(dx, 4) = (int)self;
+        return dx;
+    }
+
+    [Fact]
+    public void ListChecksKeepTheAllBoxAndTellTheParent()
+    {
+        CWnd* dlg = New<CWnd>();
+        CListCtrlEx2* list = New<CListCtrlEx2>();
+        DDX_Control(Dialog(dlg), 1000, (CWnd*)list);
+        CWnd* box = drd(dlg, 1001);
+        I(list, 148) = H(box);
+        SendMessageW(H(list), 4143u, 3u, 0);
+
+        biq((CWnd*)list);
+        Assert.False(W(list).Enabled);
+        bip((CWnd*)list);
+        Assert.True(W(list).Enabled);
+        Assert.Equal((1, 0), (crc((CWnd*)list, 1030u, 4u, 5), crc(New<CWnd>(), 1030u, 4u, 5)));
+        crb((CHeaderCtrlEx*)drd((CWnd*)list, 0));
+        Assert.Equal(new[] { (1030u, 4u, 5), (1025u, 0u, 0) }, W(list).Posted);
+
+        tagNMHDR* nm = New<tagNMHDR>();
+        int* result = New<int>();
+        // An item's image goes from old (+24) to new (+20); the box follows the checked count.
+        void Change(int item, int from, int to, int check)
+        {
+            crn(list, item, to - 1);
+            I(nm, 12) = item;
+            I(nm, 20) = to << 12;
+            I(nm, 24) = from << 12 | 3;
+            var before = W(dlg).Posted.ToList();
+            *result = 7;
+            crl(list, nm, result);
+            Assert.Equal((0, check), (*result, W(box).Check));
+            Assert.Equal(from == to ? before : before.Append((1025u, (uint)item, 0)), W(dlg).Posted);
+        }
+        int[] Checks() => Enumerable.Range(0, 3).Select(i => crm(list, i)).ToArray();
+        Change(1, 0, 2, 2);
+        Assert.Equal(new[] { 0, 1, 0 }, Checks());
+        Change(2, 1, 1, 2);
+        Change(1, 2, 1, 0);
+        // Unchecked or indeterminate checks every item; checked unchecks them.
+        cro(list);
+        Change(0, 1, 2, 1);
+        cro(list);
+        Assert.Equal(new[] { 0, 0, 0 }, Checks());
+        Assert.Equal(2, W(list).Redraws);
+
+        var error = Console.Error;
+        var text = new System.IO.StringWriter();
+        Console.SetError(text);
+        int answer = ddi(dlg, dnd((ATL.cl*)Native.CString("Done")), dnd((ATL.cl*)Native.CString("Convert")), 0u);
+        Console.SetError(error);
+        Assert.Equal((1, "Convert: Done"), (answer, text.ToString().Trim()));
+    }
+
+    [Fact]
+    public void SourceDialogShowsOnlyTheChosenSourcesControls()
+    {
+        CSelectDialog* d = New<CSelectDialog>();
+        CDataExchange* dx = Dialog(d);
+        CWnd* dw = (CWnd*)d;
+        cts(d, dx);
+        int picker = I(d, 452 + 32);
+        cts(d, dx);
+        Assert.Equal((picker, (nint)d + 336), (I(d, 452 + 32), (nint)drd(dw, 1029)));
+
+        *(byte*)((nint)d + 200) = 1;
+        Assert.Equal(1, ctv(d));
+        int[] icons = Enumerable.Range(0, 11).Select(i => I(d, 284 + 4 * i)).ToArray();
+        Assert.Equal(11, icons.Distinct().Count());
+        Assert.Equal((icons[0], icons[0], (int)d, 1), (W(d).BigIcon, W(d).SmallIcon, I(d, 256), W(drd(dw, 1023)).Check));
+
+        int[] buttons = { 1006, 1009, 1010, 1011, 1012 };
+        var options = Enumerable.Range(1013, 10).Concat(Enumerable.Range(1025, 5));
+        int[][] enabled = { new int[0], new[] { 1013, 1018 }, new[] { 1014, 1019 }, new[] { 1015, 1020, 1029 }, new[] { 1016, 1021, 1026 }, new[] { 1017, 1022, 1025, 1027, 1028 } };
+        DateTimePicker start = cvd((nq*)((nint)d + 568)), end = cvd((nq*)((nint)d + 684));
+        start.Value = new DateTime(2024, 5, 2);
+        end.Value = new DateTime(2024, 5, 1);
+        CWnd* option = drd(dw, 1023);
+        (bool, bool) Shown() => (W(drd(dw, 1024)).Visible, W(drd(dw, 1031)).Visible);
+        // Source -1: as ctv left it, reset.
+        for (int source = -1; source < 5; source++)
+        {
+            switch (source)
+            {
+                case 0: ctw(d); break;
+                case 1: ctx(d); break;
+                case 2: cty(d); break;
+                case 3: ctz(d); break;
+                case 4: cua(d); break;
+            }
+            for (int i = 0; i < 5; i++)
+                Assert.Equal(icons[i == source ? 1 + 2 * i : 2 + 2 * i], W(drd(dw, buttons[i])).Image);
+            Assert.Equal(enabled[source + 1], options.Where(id => W(drd(dw, id)).Enabled));
+            Assert.Equal((source < 0 ? 19 : source, (false, false)), (I(d, 196), Shown()));
+            SetCheck(option, 1u);
+            cub(d);
+            Assert.Equal((true, true), Shown());
+        }
+        SetCheck(option, 0u);
+        cub(d);
+        Assert.Equal(((false, false), start.Value), (Shown(), end.Value));
+
+        ctq(d, true);
+        ctr(d, 7, 9);
+        cuh(d, (std.gf*)12);
+        cui(d, (std.gf*)16);
+        *(float*)((nint)d + 204) = 2.5f;
+        Assert.Equal((1, 7, 9, 12, 16, true, 2.5f), (*(byte*)((nint)d + 192), I(d, 212), I(d, 216), I(d, 328), I(d, 332), cul(d), cum(d)));
+    }
+
+    [Fact]
+    public void HostedPickerIsReachedThroughItsSite()
+    {
+        CWnd* dlg = New<CWnd>();
+        Dialog(dlg);
+        nq* control = New<nq>();
+        Assert.Equal(1, cve(control, 0u, 1026, (int)dlg));
+        Assert.Equal((1026, H(dlg)), (W(control).Id, W(control).Parent));
+        CWinFormsControlSite* site = (CWinFormsControlSite*)dsl((CWnd*)control);
+        DateTimePicker picker = cvd(control);
+        Assert.Same(picker, csy(site));
+        Assert.Equal(picker.Handle, (IntPtr)cvg(control));
+        Assert.Null(cvd(New<nq>()));
+
+        // A helper that lost its control is refused.
+        ((CWinFormsEventsHelper)GCHandle.FromIntPtr((IntPtr)I(site, 240)).Target).m_pControl = null;
+        Assert.Throws<ArgumentException>(() => csy(site));
+
+        CControlCreationInfoEx* info = New<CControlCreationInfoEx>();
+        I(info, 4) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(picker));
+        csz(info);
+        Assert.Equal(0, I(info, 4));
+    }
+
+    [Fact]
+    public void DialogsBindTheirControlsAndTearDown()
+    {
+        CLoadFileProcess* load = New<CLoadFileProcess>();
+        CSelectTrendDlg* trend = New<CSelectTrendDlg>();
+        CSilentConverterDlg* main = New<CSilentConverterDlg>();
+        csa(load, Dialog(load));
+        cwa(trend, Dialog(trend));
+        dca(main, Dialog(main));
+        foreach ((nint self, int offset, int id) in new[] { ((nint)load, 188, 1032), ((nint)load, 312, 1033), ((nint)trend, 1020, 1032),
+            ((nint)trend, 1136, 1034), ((nint)trend, 332, 1037), ((nint)trend, 448, 1038), ((nint)main, 1208, 1000), ((nint)main, 1332, 1001) })
+            Assert.Equal(self + offset, (nint)drd((CWnd*)self, id));
+        I(main, 1552) = 77;
+        Assert.Equal(77, (int)dcg(main));
+
+        // A teardown destroys the window and its children; their objects forget the handles.
+        void TearsDown(void* self, int child, Action teardown)
+        {
+            int[] handles = { H(self), I(self, child + 32) };
+            teardown();
+            Assert.Equal((0, 0, 0), (H(self), I(self, child + 32), handles.Count(h => Window(h) != null)));
+        }
+        TearsDown(main, 1208, () => dcr(main));
+        TearsDown(trend, 332, () => cwm(trend));
+        CDCallavioPath* path = New<CDCallavioPath>();
+        nq* picker = New<nq>();
+        Dialog(path);
+        cve(picker, 0u, 1026, (int)path);
+        TearsDown(picker, 0, () => cto(picker));
+        TearsDown(path, 0, () => bim(path));
+        CTrendvaluegrid1* grid = New<CTrendvaluegrid1>();
+        Dialog(grid);
+        TearsDown(grid, 0, () => bsv(grid));
+        CSelectDialog* select = New<CSelectDialog>();
+        Dialog(select);
+        TearsDown(select, 0, () => cuu(select));
+        TearsDown(load, 312, () => dav(New<CSilentConverterApp>()));
+
+        foreach ((nint self, int offset) in new[] { ((nint)main, 1464), ((nint)select, 256), ((nint)trend, 304) })
+            bsf((COnHelp*)(self + offset), 7, (CWnd*)self);
+        dcs(main);
+        cut(select);
+        cwt(trend);
+        Assert.Equal(0L, *(long*)((nint)main + 1464) | *(long*)((nint)select + 256) | *(long*)((nint)trend + 304));
+    }
+
+    [Fact]
+    public void RuntimeClassesAndMessageMapsAreBuiltOnce()
+    {
+        foreach ((nint record, string name, int size) in new[] { ((nint)bin(), "CWnd", 112), ((nint)bsw(), "CWnd", 112),
+            ((nint)cqu(), "CHeaderCtrl", 112), ((nint)cre(), "CListCtrl", 112), ((nint)crs(), "CDialog", 188), ((nint)csm(), "CProgressCtrl", 112) })
+            Assert.Equal((name, size), (new string((sbyte*)I((void*)record, 0)), I((void*)record, 4)));
+
+        nint[] maps = { (nint)cqz(null), (nint)crj(null), (nint)csr(null), (nint)das(null),
+            (nint)csc(null), (nint)ctt(null), (nint)cvn(null), (nint)dcb(null) };
+        Assert.Equal((8, maps[0]), (maps.Distinct().Count(), (nint)cqz(null)));
+        Assert.Single(maps.Skip(4).Select(map => I((void*)map, 0)).Distinct());
+        foreach (nint map in maps)
+        {
+            int* end = (int*)I((void*)map, 4);
+            Assert.Equal((true, 0), (I((void*)map, 0) != 0, end[0] | end[1] | end[2] | end[3] | end[4] | end[5]));
+        }
+    }
+
+    [Fact]
+    public void AppNameOleStringsErrorsAndRecordCopies()
+    {
+        Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().ProcessName, new string(AfxGetAppName()));
+        CTrendvaluegrid1* grid = New<CTrendvaluegrid1>();
+        Dialog(grid);
+        cvm(grid, 42);
+        Assert.Equal(42, W(grid).Properties[22]);
+
+        // A freed block is the next one of its size handed out.
+        int* data = (int*)New<_bstr_t.Data_t>();
+        int wide = data[0] = (int)@new(200u), narrow = data[1] = (int)@new(216u);
+        data[2] = 2;
+        _bstr_t* first = New<_bstr_t>(), second = New<_bstr_t>();
+        I(first, 0) = I(second, 0) = (int)data;
+        bpc(first);
+        Assert.Equal((0, 1), (I(first, 0), data[2]));
+        bpc(second);
+        Assert.Equal(((int)data, narrow, wide), ((int)New<_bstr_t.Data_t>(), (int)@new(216u), (int)@new(200u)));
+        ATL.CComBSTR* bstr = New<ATL.CComBSTR>();
+        cjx(bstr);
+        I(bstr, 0) = (int)@new(232u);
+        cjx(bstr);
+        Assert.Equal(I(bstr, 0), (int)@new(232u));
+
+        var post = TypeDoingAfterError.SendMessageToWindow;
+        bsp(post, (HWND__*)H(grid), 1030u, 1u, 2);
+        bsp(post, (HWND__*)H(grid), 0u, 1u, 2);
+        bsp(post, null, 1030u, 1u, 2);
+        Assert.Equal(new[] { (1030u, 1u, 2) }, W(grid).Posted);
+        Assert.Throws<OutOfMemoryException>(() => bpi(-2147024882));
+        Assert.Equal(-2147467259, Assert.Throws<COMException>(() => bpi(-2147467259)).ErrorCode);
+
+        CFileParam* full = New<CFileParam>(), name = New<CFileParam>(), other = New<CFileParam>();
+        SetText(full, 0, @"D:\rec\a.dat");
+        SetText(name, 0, "a.dat");
+        SetText(other, 0, "b.dat");
+        Assert.Equal((true, true, false), (csx(full, name), csx(name, full), csx(full, other)));
+        for (int i = 8; i < 32; i += 4)
+            I(full, i) = i;
+        cuo(other, full);
+        Assert.Equal((@"D:\rec\a.dat", 8, 12, 16, 20, 24, 28), (Text(other, 0), I(other, 8), I(other, 12), I(other, 16), I(other, 20), I(other, 24), I(other, 28)));
+
+        // Flash settings copy field by field, leaving the padding as it was.
+        byte* source = (byte*)New<CFlashCallavioConv240>(), copy = (byte*)New<CFlashCallavioConv240>();
+        for (int i = 0; i < 36; i++)
+            source[i] = (byte)(i + 1);
+        SetText(source, 36, "COM3");
+        dci((CFlashCallavioConv240*)copy, (CFlashCallavioConv240*)source);
+        int[] padding = { 9, 10, 11, 20, 21, 22, 23, 33, 34, 35 };
+        Assert.All(Enumerable.Range(0, 36), i => Assert.Equal(padding.Contains(i) ? 0 : source[i], copy[i]));
+        Assert.Equal("COM3", Text(copy, 36));
+
+        CompressionInfo* info = New<CompressionInfo>(), infoCopy = New<CompressionInfo>();
+        for (int i = 0; i < 12; i += 4)
+            I(info, i) = i + 1;
+        SetText(info, 12, "zip");
+        boq(infoCopy, info);
+        Assert.Equal((1, 5, 9, "zip"), (I(infoCopy, 0), I(infoCopy, 4), I(infoCopy, 8), Text(infoCopy, 12)));
+        bor(infoCopy);
+        Assert.Equal(0, I(infoCopy, 12));
+
+        mv* table = New<mv>();
+        dff(table, Native.CString(@"D:\out"));
+        Assert.All(Enumerable.Range(0, 7), i => Assert.Equal(@"D:\out", Text(table, 72 + 80 * i + 4)));
+    }
+
+    // Runs on part B's lists (bro, bre, dct, brg, brd, bri).
+    [Fact]
+    public void ConverterSettingsCopyWithTheirLists()
+    {
+        CBasicCallavioConv* conv = New<CBasicCallavioConv>(), copy = New<CBasicCallavioConv>(), other = New<CBasicCallavioConv>();
+        foreach (nint c in new[] { (nint)conv, (nint)copy, (nint)other })
+        {
+            bro((std.gl*)(c + 16), null);
+            bre((std.gf*)(c + 24));
+        }
+        int[] texts = { 0, 4, 8, 12, 32 };
+        foreach (int offset in texts)
+            SetText(conv, offset, "s" + offset);
+        for (int offset = 40; offset < 120; offset += 4)
+            I(conv, offset) = offset;
+        // One value in each list, linked in by hand.
+        foreach ((int offset, uint size) in new[] { (16, 12u), (24, 40u) })
+        {
+            int* head = (int*)I(conv, offset), node = (int*)@new(size);
+            node[0] = node[1] = (int)head;
+            head[0] = head[1] = (int)node;
+            I(conv, offset + 4) = 1;
+            node[2] = offset == 16 ? 5 : *(int*)Native.CString("x.dat");
+        }
+
+        Assert.Equal((nint)copy, (nint)dce(copy, conv));
+        bqn(other, (std.gf*)((nint)conv + 24));
+        Assert.All(texts, offset => Assert.Equal("s" + offset, Text(copy, offset)));
+        Assert.All(Enumerable.Range(10, 20), i => Assert.Equal(4 * i, I(copy, 4 * i)));
+        int* Front(void* c, int offset) => (int*)(*(int*)I(c, offset) + 8);
+        Assert.Equal((1, 5, 1, "x.dat", 1, "x.dat"), (I(copy, 20), *Front(copy, 16), I(copy, 28), Text(Front(copy, 24), 0), I(other, 28), Text(Front(other, 24), 0)));
+
+        bqm(copy);
+        Assert.Equal((0, 0L, 0L), (I(copy, 0) | I(copy, 32), *(long*)((nint)copy + 40), *(long*)((nint)copy + 48)));
+    }
+}
