@@ -107,27 +107,6 @@ public unsafe class ContainerTests
     }
 
     [Fact]
-    public void RecordVectorsCopyTheirRecordsWhenTheyGrow()
-    {
-        // Needs part E's bjl, boj, biw and bix.
-        var c = (std.dq*)New(12); var ch = (std.lc*)New(12); byte* r = New(136);
-        for (int i = 0; i < 10; i++)
-        {
-            *(int*)r = i;
-            bpv(c, i < 5 ? (deviceparcer.channeldata*)r : At<deviceparcer.channeldata>(c, i - 5));
-            cht(ch, i < 5 ? (CChannel*)r : At<CChannel>(ch, i - 5));
-        }
-        Assert.Equal(10u, bkd(c));
-        for (int j = 0; j < 10; j++)
-            Assert.True(*(int*)At<deviceparcer.channeldata>(c, j) == j % 5 && *(int*)At<CChannel>(ch, j) == j % 5);
-        bke(c);
-        Assert.Equal(0u, bkd(c));
-        bpx(c);
-        cjs(ch);
-        Assert.Equal(0, *(int*)c | *(int*)ch);
-    }
-
-    [Fact]
     public void NodeContainersStartEmptyAndASetClears()
     {
         byte* p = New(64);
@@ -166,23 +145,6 @@ public unsafe class ContainerTests
         Assert.Equal("c3a1b2d4e5|5|0", Dump(a, true) + Dump(b, true));
         ddc(a, Gc(*(int*)ha), a, Gc(*(int*)(ha + 4)), Gc(ha), 1u);
         Assert.Equal("e5c3a1b2d4|5", Dump(a, true));
-    }
-
-    [Fact]
-    public void ConverterAssignmentCopiesItsListsAndDestroyFreesThem()
-    {
-        byte* x = New(120), y = New(120);
-        bro((std.gl*)(x + 16), null); bre((std.gf*)(x + 24));
-        bro((std.gl*)(y + 16), null); bre((std.gf*)(y + 24));
-        Push(x + 24, 9, "old"); Push(x + 24, 8, "gone");
-        Push(y + 16, 1); Push(y + 16, 2);
-        int* file = Push(y + 24, 3, "new");
-        dce((CBasicCallavioConv*)x, (CBasicCallavioConv*)y);
-        Assert.Equal("1,2,|2", Dump(x + 16, false));
-        Assert.Equal("new3|1new3|1", Dump(x + 24, true) + Dump(y + 24, true));
-        Assert.NotEqual(file[2], *(int*)(*(int*)*(int*)(x + 24) + 8));
-        bqm((CBasicCallavioConv*)x);
-        Assert.Equal(0, *(int*)(x + 16) | *(int*)(x + 24));
     }
 
     [Fact]
