@@ -1,0 +1,45 @@
+using System;
+using System.Linq;
+
+// Does the host's part: opens the source selection dialog as MFC would, picks source 3 with its
+// option, then runs a sine through the notch filter.
+internal static unsafe class Example
+{
+    private static int Handle(CSelectDialog* dialog, int id) => *(int*)((nint)Module1.drd((CWnd*)dialog, id) + 32);
+
+    private static void Main()
+    {
+        var dialog = (CSelectDialog*)Module1.@new(800u);
+        Module1.csg((CDialog*)dialog, 0u, null);
+        var exchange = (CDataExchange*)Module1.@new(8u);
+        *(int*)((nint)exchange + 4) = (int)dialog;
+        Module1.cts(dialog, exchange);
+        Module1.ctv(dialog);
+        Module1.ctz(dialog);
+        Module1.SendMessageW(Handle(dialog, 1023), 241u, 1u, 0);
+        Module1.cub(dialog);
+
+        int[] controls = Enumerable.Range(1013, 17).ToArray();
+        Console.WriteLine("selection: " + *(int*)((nint)dialog + 196));
+        Console.WriteLine("enabled: " + string.Join(" ", controls.Where(id => Module1.Window(Handle(dialog, id)).Enabled)));
+        Console.WriteLine("shown: " + string.Join(" ", new[] { 1024, 1031 }.Where(id => Module1.Window(Handle(dialog, id)).Visible)));
+        Console.WriteLine("date picker: " + Module1.cvd((Microsoft.VisualC.MFC.nq*)((nint)dialog + 452)).Value);
+
+        // A 50 Hz sine at 1000 samples a second through a 50 Hz notch.
+        var rate = (double*)Module1.@new(8u);
+        *rate = 1000;
+        var filter = (CIirFiltrInternalDouble*)Module1.@new(64u);
+        Module1.cdm((CCustomIirFiltrDouble*)filter, rate);
+        Module1.cfl(filter, TypeFiltr.notchFilt, 50);
+        const int count = 2000;
+        var signal = (double*)Module1.@new(count * 8u);
+        for (int i = 0; i < count; i++)
+            signal[i] = Math.Sin(2 * Math.PI * 50 * i / *rate);
+        Module1.cdr((CCustomIirFiltrDouble*)filter, signal, count);
+        double power = 0;
+        for (int i = count / 2; i < count; i++)
+            power += signal[i] * signal[i];
+        // A unit sine's mean power is 1/2.
+        Console.WriteLine("notch at 50 Hz: " + (10 * Math.Log10(power / (count / 2) * 2)).ToString("F1") + " dB");
+    }
+}
