@@ -502,65 +502,24 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void czr(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred)
+    // Median of three: the three elements of size bytes sorted in place by less.
+    private static void StlMedian(void* first, void* mid, void* last, int size, Func<nint, nint, bool> less)
     {
-        if (pred.Invoke(mid, first))
-            StlSwap((byte*)mid, (byte*)first, 16);
-        if (pred.Invoke(last, mid))
+        if (less((nint)mid, (nint)first))
+            StlSwap((byte*)mid, (byte*)first, size);
+        if (less((nint)last, (nint)mid))
         {
-            StlSwap((byte*)last, (byte*)mid, 16);
-            if (pred.Invoke(mid, first))
-                StlSwap((byte*)mid, (byte*)first, 16);
+            StlSwap((byte*)last, (byte*)mid, size);
+            if (less((nint)mid, (nint)first))
+                StlSwap((byte*)mid, (byte*)first, size);
         }
     }
 
-    internal static void czt(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred)
-    {
-        if (pred.Invoke(mid, first))
-            StlSwap((byte*)mid, (byte*)first, 16);
-        if (pred.Invoke(last, mid))
-        {
-            StlSwap((byte*)last, (byte*)mid, 16);
-            if (pred.Invoke(mid, first))
-                StlSwap((byte*)mid, (byte*)first, 16);
-        }
-    }
-
-    internal static void czv(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred)
-    {
-        if (pred.Invoke(mid, first))
-            StlSwap((byte*)mid, (byte*)first, 16);
-        if (pred.Invoke(last, mid))
-        {
-            StlSwap((byte*)last, (byte*)mid, 16);
-            if (pred.Invoke(mid, first))
-                StlSwap((byte*)mid, (byte*)first, 16);
-        }
-    }
-
-    internal static void czx(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred)
-    {
-        if (pred.Invoke(mid, first))
-            StlSwap((byte*)mid, (byte*)first, 104);
-        if (pred.Invoke(last, mid))
-        {
-            StlSwap((byte*)last, (byte*)mid, 104);
-            if (pred.Invoke(mid, first))
-                StlSwap((byte*)mid, (byte*)first, 104);
-        }
-    }
-
-    internal static void czz(int* first, int* mid, int* last, f.__l27.od pred)
-    {
-        if (pred.Invoke(mid, first))
-            StlSwap((byte*)mid, (byte*)first, 4);
-        if (pred.Invoke(last, mid))
-        {
-            StlSwap((byte*)last, (byte*)mid, 4);
-            if (pred.Invoke(mid, first))
-                StlSwap((byte*)mid, (byte*)first, 4);
-        }
-    }
+    internal static void czr(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred) => StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
+    internal static void czt(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred) => StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
+    internal static void czv(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred) => StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.om*)l, (std.om*)r));
+    internal static void czx(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred) => StlMedian(first, mid, last, 104, (l, r) => pred.Invoke((std.oh*)l, (std.oh*)r));
+    internal static void czz(int* first, int* mid, int* last, f.__l27.od pred) => StlMedian(first, mid, last, 4, (l, r) => pred.Invoke((int*)l, (int*)r));
 
     // Pops the heap: its top goes to the back, and the value from the back sinks from the top
     // through the larger children of the rest.
