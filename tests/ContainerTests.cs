@@ -11,28 +11,26 @@ public unsafe class ContainerTests
     private static char* Chars(string text) => (char*)*(int*)Native.CString(text);
     private static string Str(std.dp* s) => new string(*(int*)((byte*)s + 20) >= 8 ? (char*)*(int*)s : (char*)s);
 
-    // Appends a node holding value to an int list, or to a CFileParam list when name is given.
-    private static int* Push(void* list, int value, string name = null)
+    // Appends a CFileParam holding name and value to a list.
+    private static void Push(void* list, int value, string name)
     {
         int head = *(int*)list, prev = *(int*)(head + 4);
-        int* node = name == null ? (int*)brs((std.gl*)list, head, prev) : (int*)brt((std.gp*)list, head, prev);
+        int* node = (int*)brt((std.gp*)list, head, prev);
         *(int*)prev = *(int*)(head + 4) = (int)node;
         ++*(int*)((byte*)list + 4);
-        node[name == null ? 2 : 8] = value;
-        if (name != null)
-            node[2] = *(int*)Native.CString(name);
-        return node;
+        node[8] = value;
+        node[2] = *(int*)Native.CString(name);
     }
 
     // The list's values and size, checking the links both ways.
-    private static string Dump(void* list, bool param)
+    private static string Dump(void* list)
     {
         string text = "";
         int head = *(int*)list, last = head;
         for (int node = *(int*)head; node != head; last = node, node = *(int*)node)
         {
             Assert.Equal(last, *(int*)(node + 4));
-            text += param ? Native.Text((ATL.ck*)(node + 8)) + *(int*)(node + 32) : *(int*)(node + 8) + ",";
+            text += Native.Text((ATL.ck*)(node + 8)) + *(int*)(node + 32);
         }
         Assert.Equal(last, *(int*)(head + 4));
         return text + "|" + *(int*)((byte*)list + 4);
@@ -139,12 +137,12 @@ public unsafe class ContainerTests
         var a = bre((std.gf*)New(8)); var b = bre((std.gf*)New(8));
         Push(a, 1, "a"); Push(a, 2, "b"); Push(b, 3, "c"); Push(b, 4, "d"); Push(b, 5, "e");
         dcz(a, b);
-        Assert.Equal("c3d4e5|3", Dump(a, true));
+        Assert.Equal("c3d4e5|3", Dump(a));
         int ha = *(int*)a, hb = *(int*)b;
         ddc(a, Gc(*(int*)*(int*)ha), b, Gc(*(int*)hb), Gc(hb), 2u);
-        Assert.Equal("c3a1b2d4e5|5|0", Dump(a, true) + Dump(b, true));
+        Assert.Equal("c3a1b2d4e5|5|0", Dump(a) + Dump(b));
         ddc(a, Gc(*(int*)ha), a, Gc(*(int*)(ha + 4)), Gc(ha), 1u);
-        Assert.Equal("e5c3a1b2d4|5", Dump(a, true));
+        Assert.Equal("e5c3a1b2d4|5", Dump(a));
     }
 
     [Fact]
