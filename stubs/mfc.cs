@@ -89,6 +89,8 @@ internal unsafe partial class Module1
         Wnd window = Window(*(int*)((nint)self + 32));
         bool wasVisible = window.Visible;
         window.Visible = nCmdShow != 0;
+        if (window.Control != null)
+            window.Control.Visible = window.Visible;
         return wasVisible ? 1 : 0;
     }
 
@@ -111,7 +113,8 @@ internal unsafe partial class Module1
 
     internal static int drf(CDialog* self) => 1;
 
-    // Destroys a window and its children; the objects standing for them forget their handles.
+    // Destroys a window and its children; the objects standing for them forget their handles, and
+    // a hosted control is disposed.
     private static void Destroy(int hWnd)
     {
         Wnd window = Window(hWnd);
@@ -120,6 +123,7 @@ internal unsafe partial class Module1
         foreach (int child in windows.Where(w => w.Value.Parent == hWnd).Select(w => w.Key).ToList())
             Destroy(child);
         windows.Remove(hWnd);
+        window.Control?.Dispose();
         if (window.Object != 0)
             *(int*)(window.Object + 32) = 0;
     }

@@ -21,7 +21,7 @@ internal unsafe partial class Module1
 {
     // Creates the hosted date picker: a site at +108 whose +240 holds the GCHandle of an events
     // helper with the picker, and a window at +32 with the control id under the parent, whose
-    // CWnd* the caller passes as an int.
+    // CWnd* the caller passes as an int; the window keeps the picker, which follows it.
     internal static int cve(Microsoft.VisualC.MFC.nq* self, uint dwStyle, int nID, int pParentWnd)
     {
         var helper = new Microsoft.VisualC.MFC.CWinFormsEventsHelper { m_pControl = new System.Windows.Forms.DateTimePicker() };
@@ -31,6 +31,7 @@ internal unsafe partial class Module1
         int hWnd = NewWindow(*(int*)(pParentWnd + 32), nID);
         *(int*)((nint)self + 32) = hWnd;
         Window(hWnd).Object = (int)self;
+        Window(hWnd).Control = helper.m_pControl;
         return 1;
     }
 }

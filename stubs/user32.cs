@@ -12,10 +12,12 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    // One window of the table. Object is the MFC object that stands for it (mfc.cs).
+    // One window of the table. Object is the MFC object that stands for it (mfc.cs), Control the
+    // hosted Windows Forms control that the window is (mfcwinforms.cs), if any.
     internal sealed class Wnd
     {
         internal int Parent, Id, Check, Image, BigIcon, SmallIcon, Redraws, Object;
+        internal System.Windows.Forms.Control Control;
         internal bool Enabled = true, Visible = true;
         internal readonly List<int> Items = new List<int>();
         internal readonly List<(uint message, uint wParam, int lParam)> Posted = new List<(uint, uint, int)>();
@@ -42,6 +44,8 @@ internal unsafe partial class Module1
             return 0;
         bool wasDisabled = !window.Enabled;
         window.Enabled = enable != 0;
+        if (window.Control != null)
+            window.Control.Enabled = window.Enabled;
         return wasDisabled ? 1 : 0;
     }
 

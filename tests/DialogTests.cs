@@ -118,6 +118,7 @@ public unsafe class DialogTests
             for (int i = 0; i < 5; i++)
                 Assert.Equal(icons[i == source ? 1 + 2 * i : 2 + 2 * i], W(drd(dw, buttons[i])).Image);
             Assert.Equal(enabled[source + 1], options.Where(id => W(drd(dw, id)).Enabled));
+            Assert.Equal(new[] { 1026, 1027, 1028 }.Intersect(enabled[source + 1]), new[] { 452, 568, 684 }.Where(at => cvd((nq*)((nint)d + at)).Enabled).Select(at => 1026 + (at - 452) / 116));
             Assert.Equal((source < 0 ? 19 : source, (false, false)), (I(d, 196), Shown()));
             SetCheck(option, 1u);
             cub(d);
