@@ -94,10 +94,13 @@ internal unsafe partial class Module1
         return wasVisible ? 1 : 0;
     }
 
-    // SetItemState: the state bits within the mask replace the item's.
+    // SetItemState: the state bits within the mask replace the item's; an item the list does
+    // not hold is refused with 0 and nothing changes.
     internal static int dqv(CListCtrl* self, int nItem, uint nState, uint nMask)
     {
         List<int> items = Window(*(int*)((nint)self + 32)).Items;
+        if ((uint)nItem >= (uint)items.Count)
+            return 0;
         items[nItem] = (int)((uint)items[nItem] & ~nMask | nState & nMask);
         return 1;
     }

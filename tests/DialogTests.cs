@@ -61,6 +61,8 @@ public unsafe class DialogTests
         }
         int[] Checks() => Enumerable.Range(0, 3).Select(i => crm(list, i)).ToArray();
         Change(1, 0, 2, 2);
+        // An item past the list's end is refused and changes nothing.
+        crn(list, 3, 1);
         Assert.Equal(new[] { 0, 1, 0 }, Checks());
         Change(2, 1, 1, 2);
         Change(1, 2, 1, 0);
