@@ -394,11 +394,7 @@ internal unsafe partial class Module1
     internal static void bpk(std.dp* self, bool built, uint newSize)
     {
         if (built && *(uint*)((nint)self + 20) >= 8u)
-        {
-            char* heap = (char*)*(int*)self;
-            memmove(self, heap, newSize * 2u);
-            delete(heap);
-        }
+            delete(*(int*)self);
         *(int*)((nint)self + 20) = 7;
         *(uint*)((nint)self + 16) = newSize;
         ((char*)self)[newSize] = '\0';
