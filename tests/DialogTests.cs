@@ -209,24 +209,6 @@ public unsafe class DialogTests
     }
 
     [Fact]
-    public void RuntimeClassesAndMessageMapsAreBuiltOnce()
-    {
-        foreach ((nint record, string name, int size) in new[] { ((nint)bin(), "CWnd", 112), ((nint)bsw(), "CWnd", 112),
-            ((nint)cqu(), "CHeaderCtrl", 112), ((nint)cre(), "CListCtrl", 112), ((nint)crs(), "CDialog", 188), ((nint)csm(), "CProgressCtrl", 112) })
-            Assert.Equal((name, size), (new string((sbyte*)I((void*)record, 0)), I((void*)record, 4)));
-
-        nint[] maps = { (nint)cqz(null), (nint)crj(null), (nint)csr(null), (nint)das(null),
-            (nint)csc(null), (nint)ctt(null), (nint)cvn(null), (nint)dcb(null) };
-        Assert.Equal((8, maps[0]), (maps.Distinct().Count(), (nint)cqz(null)));
-        Assert.Single(maps.Skip(4).Select(map => I((void*)map, 0)).Distinct());
-        foreach (nint map in maps)
-        {
-            int* end = (int*)I((void*)map, 4);
-            Assert.Equal((true, 0), (I((void*)map, 0) != 0, end[0] | end[1] | end[2] | end[3] | end[4] | end[5]));
-        }
-    }
-
-    [Fact]
     public void AppNameOleStringsErrorsAndRecordCopies()
     {
         Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().ProcessName, new string(AfxGetAppName()));

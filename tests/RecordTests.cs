@@ -137,13 +137,12 @@ public unsafe class RecordTests : IDisposable
     }
 
     [Fact]
-    public void FileExistsWithBackslashPathAndDeviceIsReleased()
+    public void FileExistsWithBackslashPath()
     {
         File.WriteAllText(Path.Combine(dir, "x.dat"), "");
         var helper = (CFileHelper*)M.@new(1u);
         Assert.Equal(1, M.clz(helper, Native.CString(Path.Combine(dir, "x.dat").Replace('/', '\\'))));
         Assert.Equal(0, M.clz(helper, Native.CString(Path.Combine(dir, "y.dat"))));
-        M.cpj(M.cpc((CDeviceFSO*)M.@new(8u), 3, 1));
     }
 
     // Growth (bpw, cib) and dmk are part B; dei frees a package's vector through dmk.

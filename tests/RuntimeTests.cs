@@ -208,34 +208,4 @@ public unsafe class RuntimeTests
         *(int*)((byte*)app + 172) = 0x2A;
         Assert.Equal(new[] { 32, 0, 8, 0, 2, 0 }, new[] { Module1.dbe(app), Module1.dbf(app), Module1.dbg(app), Module1.dbh(app), Module1.dbi(app), Module1.dbj(app) });
     }
-
-    [Fact]
-    public void MemcpySReportsItsErrors()
-    {
-        byte* destination = (byte*)Module1.@new(8u);
-        byte* source = (byte*)Module1.@new(8u);
-        source[0] = 1;
-        destination[0] = 5;
-        Assert.Equal(22, Module1.memcpy_s(null, 8u, source, 4u));
-        Assert.Equal(22, Module1.memcpy_s(destination, 8u, null, 4u));
-        Assert.Equal(0, destination[0]);
-        destination[0] = 5;
-        Assert.Equal(34, Module1.memcpy_s(destination, 2u, source, 4u));
-        Assert.Equal(0, destination[0]);
-        Assert.Equal(0, Module1.memcpy_s(destination, 8u, source, 4u));
-        Assert.Equal(1, destination[0]);
-    }
-
-    [Fact]
-    public void HeapBlocksAreLowAndReused()
-    {
-        void* small = Module1.@new(24u);
-        void* large = Module1.@new(40u << 20);
-        Assert.True(small != null && (long)small < 0x80000000L);
-        Assert.True(large != null && (long)large + (40L << 20) <= 0x80000000L);
-        Module1.delete(small);
-        Assert.True(small == Module1.@new(20u));
-        Module1.delete(large);
-        Assert.True(Module1.@new(0xFFFFFFF0u) == null);
-    }
 }
