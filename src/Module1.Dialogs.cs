@@ -1,35 +1,44 @@
 using System.Windows.Forms;
 using Microsoft.VisualC.MFC;
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // COnHelp keeps the owner window at 0 and the help id at 4.
-    internal static void bsf(COnHelp* self, int id, CWnd* owner)
+    /// <summary>
+    /// COnHelp keeps the owner window at 0 and the help id at 4.
+    /// </summary>
+    internal static unsafe void bsf(COnHelp* self, int id, CWnd* owner)
     {
         *(int*)self = (int)owner;
         *(int*)((nint)self + 4) = id;
     }
 
-    internal static void bsg(COnHelp* self)
+    internal static unsafe void bsg(COnHelp* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
     }
 
-    // Shows the stored option (the byte at +200) as the check of box 1023.
-    internal static void cue(CSelectDialog* self)
+    /// <summary>
+    /// Shows the stored option (the byte at +200) as the check of box 1023.
+    /// </summary>
+    internal static unsafe void cue(CSelectDialog* self)
     {
         SendMessageW(*(int*)((nint)drd((CWnd*)self, 1023) + 32), 241u, *(byte*)((nint)self + 200) != 0 ? 1u : 0u, 0);
     }
 
-    // Keeps value as the selection index at +196 (ctv passes 19, none of the five sources).
-    internal static void cur(CSelectDialog* self, int value)
+    /// <summary>
+    /// Keeps value as the selection index at +196 (ctv passes 19, none of the five sources).
+    /// </summary>
+    internal static unsafe void cur(CSelectDialog* self, int value)
     {
         *(int*)((nint)self + 196) = value;
     }
 
-    // Keeps source 4's range in order: the end picker (+684) shows no earlier time than the start picker (+568).
-    internal static void cun(CSelectDialog* self)
+    /// <summary>
+    /// Keeps source 4's range in order: the end picker (+684) shows no earlier time than the start
+    /// picker (+568).
+    /// </summary>
+    internal static unsafe void cun(CSelectDialog* self)
     {
         DateTimePicker start = cvd((nq*)((nint)self + 568)), end = cvd((nq*)((nint)self + 684));
         if (end.Value < start.Value)

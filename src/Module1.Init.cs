@@ -1,10 +1,14 @@
 internal partial class Module1
 {
-    // The decibel constants: 10 log10(e) and twice that, in double and in float.
+    /// <summary>
+    /// The decibel constants: 10 log10(e) and twice that, in double and in float.
+    /// </summary>
     internal static double agg, age;
     internal static float agc, aga;
 
-    // The module's global initializers, run at load in this order.
+    /// <summary>
+    /// The module's global initializers, run at load in this order.
+    /// </summary>
     static Module1()
     {
         ccp();

@@ -1,38 +1,55 @@
 using System;
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // The channel record holds plain values only: a copy is a byte copy.
-    internal static void bjl(deviceparcer.channeldata* self, deviceparcer.channeldata* other) => memmove(self, other, 136u);
+    /// <summary>
+    /// The channel record holds plain values only: a copy is a byte copy.
+    /// </summary>
+    internal static unsafe void bjl(deviceparcer.channeldata* self, deviceparcer.channeldata* other)
+    {
+        memmove(self, other, 136u);
+    }
 
-    // Nothing is owned inside; bit 0 of the flags frees the record itself.
-    internal static void boj(deviceparcer.channeldata* self, uint flags)
+    /// <summary>
+    /// Nothing is owned inside; bit 0 of the flags frees the record itself.
+    /// </summary>
+    internal static unsafe void boj(deviceparcer.channeldata* self, uint flags)
     {
         if ((flags & 1u) != 0u)
             delete(self);
     }
 
-    internal static void biw(CChannel* self, CChannel* other) => memmove(self, other, 88u);
+    internal static unsafe void biw(CChannel* self, CChannel* other)
+    {
+        memmove(self, other, 88u);
+    }
 
-    internal static void bix(CChannel* self)
+    internal static unsafe void bix(CChannel* self)
     {
     }
 
-    // Writes to the output file whose handle is at offset 4; -1 when the write fails.
-    internal static int dee(CZdtConverter* self, byte* data, int size)
+    /// <summary>
+    /// Writes to the output file whose handle is at offset 4; -1 when the write fails.
+    /// </summary>
+    internal static unsafe int dee(CZdtConverter* self, byte* data, int size)
     {
         uint written = 0u;
         return WriteFile((uint)*(int*)((nint)self + 4), data, (uint)size, &written, null) != 0 ? (int)written : -1;
     }
 
-    // CDescriptorFileHelperImpl is the only implementation of the helper.
-    internal static bool ckv(CDescriptorFileHelper* self, ATL.ck* sDirectory, CChannel* channel) => chc((CDescriptorFileHelperImpl*)self, sDirectory, channel);
+    /// <summary>
+    /// CDescriptorFileHelperImpl is the only implementation of the helper.
+    /// </summary>
+    internal static unsafe bool ckv(CDescriptorFileHelper* self, ATL.ck* sDirectory, CChannel* channel)
+    {
+        return chc((CDescriptorFileHelperImpl*)self, sDirectory, channel);
+    }
 
     /// <summary>
     /// Writes the channel's 88 parameter bytes to desc.dat in the directory, replacing any older
     /// file; false when the file cannot be created or not fully written.
     /// </summary>
-    internal static bool chc(CDescriptorFileHelperImpl* self, ATL.ck* sDirectory, CChannel* channel)
+    internal static unsafe bool chc(CDescriptorFileHelperImpl* self, ATL.ck* sDirectory, CChannel* channel)
     {
         string directory = new string(dnd((ATL.cl*)sDirectory));
         if (!directory.EndsWith("/") && !directory.EndsWith("\\"))
@@ -48,14 +65,16 @@ internal unsafe partial class Module1
         return result != 0 && written == 88u;
     }
 
-    internal static void cll(mg* self)
+    internal static unsafe void cll(mg* self)
     {
         cka((CDriveCheckerImpl*)self);
         delete(self);
     }
 
-    // Copies the 16-byte time.
-    internal static CCallavioTime* dmr(CCallavioTime* self, CCallavioTime* other)
+    /// <summary>
+    /// Copies the 16-byte time.
+    /// </summary>
+    internal static unsafe CCallavioTime* dmr(CCallavioTime* self, CCallavioTime* other)
     {
         *(long*)self = *(long*)other;
         *(long*)((nint)self + 8) = *(long*)((nint)other + 8);

@@ -1,25 +1,31 @@
 using System;
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // The sampling rate from the double whose address cdm keeps at +40, or 0 when unset or when
-    // freq is not between 0 and half the rate.
-    private static double IirRate(void* self, double freq)
+    /// <summary>
+    /// The sampling rate from the double whose address cdm keeps at +40, or 0 when unset or when
+    /// freq is not between 0 and half the rate.
+    /// </summary>
+    private static unsafe double IirRate(void* self, double freq)
     {
         double* rate = (double*)*(int*)((nint)self + 40);
         return rate != null && freq > 0d && freq < *rate * 0.5 ? *rate : 0d;
     }
 
-    // Bilinear transform (s = K (1 - 1/z) / (1 + 1/z)) of s^2 + c1 s + c0 into three taps.
-    private static void IirBilinear(double* taps, double K, double c1, double c0)
+    /// <summary>
+    /// Bilinear transform (s = K (1 - 1/z) / (1 + 1/z)) of s^2 + c1 s + c0 into three taps.
+    /// </summary>
+    private static unsafe void IirBilinear(double* taps, double K, double c1, double c0)
     {
         taps[0] = K * K + c1 * K + c0;
         taps[1] = 2d * (c0 - K * K);
         taps[2] = K * K - c1 * K + c0;
     }
 
-    // Replaces the filter's IPP state with a second-order one and marks the filter ready.
-    private static bool IirSet(void* self, TypeFiltr type, double* taps)
+    /// <summary>
+    /// Replaces the filter's IPP state with a second-order one and marks the filter ready.
+    /// </summary>
+    private static unsafe bool IirSet(void* self, TypeFiltr type, double* taps)
     {
         delete(*(int*)((nint)self + 8));
         *(uint*)((nint)self + 8) = ippsIIRInit_64f(2, taps);
@@ -29,8 +35,10 @@ internal unsafe partial class Module1
         return true;
     }
 
-    // Second-order notch, Q = 30; the notch design is second order whatever order is asked.
-    internal static bool cfl(CIirFiltrInternalDouble* self, TypeFiltr type, int order, double freq)
+    /// <summary>
+    /// Second-order notch, Q = 30; the notch design is second order whatever order is asked.
+    /// </summary>
+    internal static unsafe bool cfl(CIirFiltrInternalDouble* self, TypeFiltr type, int order, double freq)
     {
         double fs = IirRate(self, freq);
         if (fs <= 0d || type != TypeFiltr.notchFilt)
@@ -42,9 +50,11 @@ internal unsafe partial class Module1
         return IirSet(self, type, taps);
     }
 
-    // Moves a sensor of natural frequency f0 to f1 with the same damping h:
-    // H(s) = (s^2 + 2 h w0 s + w0^2) / (s^2 + 2 h w1 s + w1^2), both frequencies prewarped.
-    internal static bool cgj(CIirFiltrSeismoCorrectionDouble* self, TypeFiltr type, double naturalFrequency, double damping, double correctedFrequency)
+    /// <summary>
+    /// Moves a sensor of natural frequency f0 to f1 with the same damping h:
+    /// H(s) = (s^2 + 2 h w0 s + w0^2) / (s^2 + 2 h w1 s + w1^2), both frequencies prewarped.
+    /// </summary>
+    internal static unsafe bool cgj(CIirFiltrSeismoCorrectionDouble* self, TypeFiltr type, double naturalFrequency, double damping, double correctedFrequency)
     {
         double fs = IirRate(self, naturalFrequency);
         if (fs <= 0d || IirRate(self, correctedFrequency) <= 0d || type == TypeFiltr.notchFilt)
@@ -56,9 +66,11 @@ internal unsafe partial class Module1
         return IirSet(self, type, taps);
     }
 
-    // Natural cubic spline into the vector at +12 of n - 1 pieces (x, a, b, c, d):
-    // y = a + b t + c t^2 + d t^3 with t = X - x.
-    internal static bool dhc(qn* self, float* x, float* y, int n)
+    /// <summary>
+    /// Natural cubic spline into the vector at +12 of n - 1 pieces (x, a, b, c, d):
+    /// y = a + b t + c t^2 + d t^3 with t = X - x.
+    /// </summary>
+    internal static unsafe bool dhc(qn* self, float* x, float* y, int n)
     {
         if (n < 2)
             return false;
@@ -95,8 +107,10 @@ internal unsafe partial class Module1
         return true;
     }
 
-    // The first piece also covers x below the range, the last one x above it.
-    internal static float dhd(qn* self, float x)
+    /// <summary>
+    /// The first piece also covers x below the range, the last one x above it.
+    /// </summary>
+    internal static unsafe float dhd(qn* self, float x)
     {
         float* p = (float*)*(int*)((nint)self + 16) - 5;
         while (p > (float*)*(int*)((nint)self + 12) && x < p[0])
@@ -105,9 +119,11 @@ internal unsafe partial class Module1
         return p[1] + t * (p[2] + t * (p[3] + t * p[4]));
     }
 
-    // A pulse at the buffer's start: rtc counts the samples until the PPS bit rises again after
-    // falling, 0 when that is not in the buffer.
-    internal static int WMF_FindPPS(float* pBuffer, int lSize, int* lAdress, int* lRTC, byte* ucQuality)
+    /// <summary>
+    /// A pulse at the buffer's start: rtc counts the samples until the PPS bit rises again after
+    /// falling, 0 when that is not in the buffer.
+    /// </summary>
+    internal static unsafe int WMF_FindPPS(float* pBuffer, int lSize, int* lAdress, int* lRTC, byte* ucQuality)
     {
         if (lSize <= 0 || !WMI_GetSamplePPS((int)pBuffer[0]))
             return -1;

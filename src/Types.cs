@@ -1,4 +1,5 @@
 // The program's own types, in their decompiled form: opaque blocks of the size the code reaches.
+// The sort predicates' lambda types each compare the element's leading field, ascending.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -70,12 +71,14 @@ namespace deviceparcer
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct devicetype { }
 }
 
-// The sort predicates' lambda types; each compares the element's leading field, ascending.
 namespace w.__l44
 {
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct nw
     {
-        internal unsafe bool Invoke(std.og* left, std.og* right) => *(double*)left < *(double*)right;
+        internal unsafe bool Invoke(std.og* left, std.og* right)
+        {
+            return *(double*)left < *(double*)right;
+        }
     }
 }
 
@@ -83,7 +86,10 @@ namespace w.__l45
 {
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ny
     {
-        internal unsafe bool Invoke(std.og* left, std.og* right) => *(double*)left < *(double*)right;
+        internal unsafe bool Invoke(std.og* left, std.og* right)
+        {
+            return *(double*)left < *(double*)right;
+        }
     }
 }
 
@@ -91,7 +97,10 @@ namespace w.__l46
 {
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct nz
     {
-        internal unsafe bool Invoke(std.om* left, std.om* right) => *(double*)left < *(double*)right;
+        internal unsafe bool Invoke(std.om* left, std.om* right)
+        {
+            return *(double*)left < *(double*)right;
+        }
     }
 }
 
@@ -99,7 +108,10 @@ namespace w.__l47
 {
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ob
     {
-        internal unsafe bool Invoke(std.oh* left, std.oh* right) => *(double*)left < *(double*)right;
+        internal unsafe bool Invoke(std.oh* left, std.oh* right)
+        {
+            return *(double*)left < *(double*)right;
+        }
     }
 }
 
@@ -107,6 +119,9 @@ namespace f.__l27
 {
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct od
     {
-        internal unsafe bool Invoke(int* left, int* right) => *left < *right;
+        internal unsafe bool Invoke(int* left, int* right)
+        {
+            return *left < *right;
+        }
     }
 }

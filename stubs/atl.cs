@@ -11,12 +11,14 @@ namespace ATL
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct CComBSTR { }
 }
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // The text of a CString: its field, or an empty text when the field is null.
-    private static readonly char* emptyText = (char*)@new(2u);
+    /// <summary>
+    /// The text of a CString: its field, or an empty text when the field is null.
+    /// </summary>
+    private static unsafe readonly char* emptyText = (char*)@new(2u);
 
-    private static int CopyText(char* text)
+    private static unsafe int CopyText(char* text)
     {
         int length = 0;
         while (text[length] != '\0')
@@ -28,22 +30,28 @@ internal unsafe partial class Module1
         return (int)copy;
     }
 
-    // CString(): empty.
-    internal static ATL.ck* dma(ATL.ck* self)
+    /// <summary>
+    /// CString(): empty.
+    /// </summary>
+    internal static unsafe ATL.ck* dma(ATL.ck* self)
     {
         *(int*)self = 0;
         return self;
     }
 
-    // CString(const CString&): a copy of the other's text.
-    internal static ATL.ck* dma(ATL.ck* self, ATL.ck* other)
+    /// <summary>
+    /// CString(const CString&amp;): a copy of the other's text.
+    /// </summary>
+    internal static unsafe ATL.ck* dma(ATL.ck* self, ATL.ck* other)
     {
         *(int*)self = CopyText(dnd((ATL.cl*)other));
         return self;
     }
 
-    // operator=: the other's text replaces this one's.
-    internal static ATL.ck* dmb(ATL.ck* self, ATL.ck* other)
+    /// <summary>
+    /// operator=: the other's text replaces this one's.
+    /// </summary>
+    internal static unsafe ATL.ck* dmb(ATL.ck* self, ATL.ck* other)
     {
         if (self != other)
         {
@@ -54,20 +62,32 @@ internal unsafe partial class Module1
         return self;
     }
 
-    // ~CString
-    internal static void dmc(ATL.ck* self)
+    /// <summary>
+    /// ~CString
+    /// </summary>
+    internal static unsafe void dmc(ATL.ck* self)
     {
         delete(*(int*)self);
         *(int*)self = 0;
     }
 
-    internal static void dmv(ATL.cl* self) => dmc((ATL.ck*)self);
+    internal static unsafe void dmv(ATL.cl* self)
+    {
+        dmc((ATL.ck*)self);
+    }
 
-    // operator PCXSTR: the text.
-    internal static char* dnd(ATL.cl* self) => *(int*)self != 0 ? (char*)*(int*)self : emptyText;
+    /// <summary>
+    /// operator PCXSTR: the text.
+    /// </summary>
+    internal static unsafe char* dnd(ATL.cl* self)
+    {
+        return *(int*)self != 0 ? (char*)*(int*)self : emptyText;
+    }
 
-    // Find: the index of sub at or after start, or -1.
-    internal static int dmf(ATL.ck* self, char* sub, int start)
+    /// <summary>
+    /// Find: the index of sub at or after start, or -1.
+    /// </summary>
+    internal static unsafe int dmf(ATL.ck* self, char* sub, int start)
     {
         string text = new string(dnd((ATL.cl*)self));
         if (start < 0 || start > text.Length)

@@ -9,10 +9,12 @@ using System.Runtime.InteropServices;
 }
 [StructLayout(LayoutKind.Sequential, Size = 16)] [NativeCppClass] internal struct _GUID { }
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // Release: one reference less; the last one frees both strings and the block.
-    internal static void bpb(uint data)
+    /// <summary>
+    /// Release: one reference less; the last one frees both strings and the block.
+    /// </summary>
+    internal static unsafe void bpb(uint data)
     {
         _bstr_t.Data_t* block = (_bstr_t.Data_t*)(int)data;
         if (--*(int*)((nint)block + 8) == 0)

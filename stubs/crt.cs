@@ -5,9 +5,11 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // No DllMain reason: the code is not running inside DllMain.
+    /// <summary>
+    /// No DllMain reason: the code is not running inside DllMain.
+    /// </summary>
     internal static uint __native_dllmain_reason = uint.MaxValue;
 
     private const int PROT_READ_WRITE = 3;
@@ -16,7 +18,9 @@ internal unsafe partial class Module1
     private const long LowLimit = 0x80000000L;
     private const uint ArenaSize = 16u << 20;
 
-    // The heap's state, set up on first use whatever the order of Module1's initializers.
+    /// <summary>
+    /// The heap's state, set up on first use whatever the order of Module1's initializers.
+    /// </summary>
     private static class Heap
     {
         internal static readonly object Lock = new object();
@@ -25,22 +29,24 @@ internal unsafe partial class Module1
     }
 
     [DllImport("libc", EntryPoint = "mmap")]
-    private static extern nint libc_mmap(nint addr, nuint length, int prot, int flags, int fd, nint offset);
+    private static unsafe extern nint libc_mmap(nint addr, nuint length, int prot, int flags, int fd, nint offset);
 
     [DllImport("libc", EntryPoint = "munmap")]
-    private static extern int libc_munmap(nint addr, nuint length);
+    private static unsafe extern int libc_munmap(nint addr, nuint length);
 
     [DllImport("libc", EntryPoint = "memmove")]
-    private static extern void* libc_memmove(void* dest, void* src, nuint count);
+    private static unsafe extern void* libc_memmove(void* dest, void* src, nuint count);
 
     [DllImport("libc", EntryPoint = "memset")]
-    private static extern void* libc_memset(void* dest, int c, nuint count);
+    private static unsafe extern void* libc_memset(void* dest, int c, nuint count);
 
     [DllImport("libc", EntryPoint = "memchr")]
-    private static extern void* libc_memchr(void* buf, int c, nuint count);
+    private static unsafe extern void* libc_memchr(void* buf, int c, nuint count);
 
-    // Maps length bytes below 2 GiB, trying rising hints; 0 when no such room is left.
-    private static long MapLow(long length)
+    /// <summary>
+    /// Maps length bytes below 2 GiB, trying rising hints; 0 when no such room is left.
+    /// </summary>
+    private static unsafe long MapLow(long length)
     {
         for (; Heap.NextHint + length <= LowLimit; Heap.NextHint += length)
         {
@@ -61,7 +67,7 @@ internal unsafe partial class Module1
     /// operator new: a zeroed block of at least size bytes, 16-aligned, below 2 GiB; blocks freed by
     /// delete are reused for the same rounded size. Null when the low memory is used up.
     /// </summary>
-    internal static void* @new(uint size)
+    internal static unsafe void* @new(uint size)
     {
         if (size > 0x7FFF0000u)
             return null;
@@ -97,7 +103,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// operator delete: returns a block of the low heap for reuse; null does nothing.
     /// </summary>
-    internal static void delete(void* pointer)
+    internal static unsafe void delete(void* pointer)
     {
         if (pointer == null)
             return;
@@ -111,24 +117,44 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void delete(int pointer) => delete((void*)pointer);
+    internal static unsafe void delete(int pointer)
+    {
+        delete((void*)pointer);
+    }
 
-    // free, for buffers of the same heap.
-    internal static void dlw(void* pointer) => delete(pointer);
+    /// <summary>
+    /// free, for buffers of the same heap.
+    /// </summary>
+    internal static unsafe void dlw(void* pointer)
+    {
+        delete(pointer);
+    }
 
-    internal static void dlw(int pointer) => delete((void*)pointer);
+    internal static unsafe void dlw(int pointer)
+    {
+        delete((void*)pointer);
+    }
 
-    internal static void dlw(uint pointer) => delete((void*)(int)pointer);
+    internal static unsafe void dlw(uint pointer)
+    {
+        delete((void*)(int)pointer);
+    }
 
-    internal static void* memmove(void* dest, void* src, uint count) => libc_memmove(dest, src, count);
+    internal static unsafe void* memmove(void* dest, void* src, uint count)
+    {
+        return libc_memmove(dest, src, count);
+    }
 
-    internal static void* memchr(void* buf, int value, uint count) => libc_memchr(buf, value, count);
+    internal static unsafe void* memchr(void* buf, int value, uint count)
+    {
+        return libc_memchr(buf, value, count);
+    }
 
     /// <summary>
     /// 0 on success; 22 (EINVAL) for a null destination or source, zeroing the destination when
     /// only the source is null; 34 (ERANGE) when the destination is too small, zeroing it.
     /// </summary>
-    internal static int memcpy_s(void* dest, uint destSize, void* src, uint count)
+    internal static unsafe int memcpy_s(void* dest, uint destSize, void* src, uint count)
     {
         if (count == 0u)
             return 0;
@@ -143,10 +169,21 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static int _finite(double value) => double.IsNaN(value) || double.IsInfinity(value) ? 0 : 1;
+    internal static unsafe int _finite(double value)
+    {
+        return double.IsNaN(value) || double.IsInfinity(value) ? 0 : 1;
+    }
 
-    internal static void exit(int code) => Environment.Exit(code);
+    internal static unsafe void exit(int code)
+    {
+        Environment.Exit(code);
+    }
 
-    // The C++ bad_alloc.
-    internal static void dng() => throw new OutOfMemoryException();
+    /// <summary>
+    /// The C++ bad_alloc.
+    /// </summary>
+    internal static unsafe void dng()
+    {
+        throw new OutOfMemoryException();
+    }
 }

@@ -7,10 +7,18 @@ using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 192)] [NativeCppClass] internal struct _ADC_INFO_USB { }
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    internal static int zfFileExistsW(char* fileName) => File.Exists(LocalPath(fileName)) ? 1 : 0;
+    internal static unsafe int zfFileExistsW(char* fileName)
+    {
+        return File.Exists(LocalPath(fileName)) ? 1 : 0;
+    }
 
-    // No device is held, so there is nothing to release.
-    internal static int ZExclusive1Close(int type, int number) => 0;
+    /// <summary>
+    /// No device is held, so there is nothing to release.
+    /// </summary>
+    internal static unsafe int ZExclusive1Close(int type, int number)
+    {
+        return 0;
+    }
 }

@@ -2,10 +2,12 @@
 // the low heap and is kept across calls.
 using System;
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // State: order at +0, then the taps b0..bN, a1..aN divided by a0, then the N-double delay line.
-    internal static uint ippsIIRInit_64f(int order, double* pTaps)
+    /// <summary>
+    /// State: order at +0, then the taps b0..bN, a1..aN divided by a0, then the N-double delay line.
+    /// </summary>
+    internal static unsafe uint ippsIIRInit_64f(int order, double* pTaps)
     {
         double* state = (double*)@new((uint)(3 * order + 2) * 8u);
         *(int*)state = order;
@@ -16,8 +18,10 @@ internal unsafe partial class Module1
         return (uint)(int)state;
     }
 
-    // Direct form II transposed.
-    internal static int ippsIIR_64f(double* pSrc, double* pDst, int len, uint pState)
+    /// <summary>
+    /// Direct form II transposed.
+    /// </summary>
+    internal static unsafe int ippsIIR_64f(double* pSrc, double* pDst, int len, uint pState)
     {
         if (pState == 0u || pSrc == null || pDst == null)
             return -8;
@@ -36,5 +40,8 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static int ippsIIR_64f_I(double* pSrcDst, int len, uint pState) => ippsIIR_64f(pSrcDst, pSrcDst, len, pState);
+    internal static unsafe int ippsIIR_64f_I(double* pSrcDst, int len, uint pState)
+    {
+        return ippsIIR_64f(pSrcDst, pSrcDst, len, pState);
+    }
 }

@@ -3,36 +3,47 @@
 using System;
 using System.Runtime.InteropServices;
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
     [DllImport("libc", EntryPoint = "open")]
-    private static extern int libc_open(string path, int flags, int mode);
+    private static unsafe extern int libc_open(string path, int flags, int mode);
 
     [DllImport("libc", EntryPoint = "write")]
-    private static extern nint libc_write(int fd, void* buffer, nuint count);
+    private static unsafe extern nint libc_write(int fd, void* buffer, nuint count);
 
     [DllImport("libc", EntryPoint = "close")]
-    private static extern int libc_close(int fd);
+    private static unsafe extern int libc_close(int fd);
 
-    private static string LocalPath(char* fileName) => new string(fileName).Replace('\\', '/');
+    private static unsafe string LocalPath(char* fileName)
+    {
+        return new string(fileName).Replace('\\', '/');
+    }
 
-    // Dispositions 1 to 5 (create new, create always, open existing, open always, truncate
-    // existing) as open flags; INVALID_HANDLE_VALUE when the file cannot be opened.
-    internal static uint CreateFileW(char* lpFileName, uint dwDesiredAccess, uint dwShareMode, void* lpSecurityAttributes, uint dwCreationDisposition, uint dwFlagsAndAttributes, uint hTemplateFile)
+    /// <summary>
+    /// Dispositions 1 to 5 (create new, create always, open existing, open always, truncate
+    /// existing) as open flags; INVALID_HANDLE_VALUE when the file cannot be opened.
+    /// </summary>
+    internal static unsafe uint CreateFileW(char* lpFileName, uint dwDesiredAccess, uint dwShareMode, void* lpSecurityAttributes, uint dwCreationDisposition, uint dwFlagsAndAttributes, uint hTemplateFile)
     {
         int access = (dwDesiredAccess & 0xC0000000u) == 0xC0000000u ? 2 : (dwDesiredAccess & 0x40000000u) != 0u ? 1 : 0;
         int[] creation = { 0, 0xC0, 0x240, 0, 0x40, 0x200 };
         return (uint)libc_open(LocalPath(lpFileName), access | creation[dwCreationDisposition], 438/*0666*/);
     }
 
-    internal static int WriteFile(uint hFile, void* lpBuffer, uint nNumberOfBytesToWrite, uint* lpNumberOfBytesWritten, void* lpOverlapped)
+    internal static unsafe int WriteFile(uint hFile, void* lpBuffer, uint nNumberOfBytesToWrite, uint* lpNumberOfBytesWritten, void* lpOverlapped)
     {
         nint written = libc_write((int)hFile, lpBuffer, nNumberOfBytesToWrite);
         *lpNumberOfBytesWritten = written < 0 ? 0u : (uint)written;
         return written < 0 ? 0 : 1;
     }
 
-    internal static int CloseHandle(uint hObject) => libc_close((int)hObject) == 0 ? 1 : 0;
+    internal static unsafe int CloseHandle(uint hObject)
+    {
+        return libc_close((int)hObject) == 0 ? 1 : 0;
+    }
 
-    internal static int UnmapViewOfFile(uint lpBaseAddress) => lpBaseAddress != 0u ? 1 : 0;
+    internal static unsafe int UnmapViewOfFile(uint lpBaseAddress)
+    {
+        return lpBaseAddress != 0u ? 1 : 0;
+    }
 }

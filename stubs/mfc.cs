@@ -17,13 +17,15 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 176)] [NativeCppClass] internal struct CWinApp { }
 [StructLayout(LayoutKind.Sequential, Size = 112)] [NativeCppClass] internal struct CWnd { }
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
     private static int moduleState;
 
-    // The module's state, built once: the instance handle at +8, the app name (the process's
-    // name, UTF-16) at +16.
-    internal static void* AfxGetModuleState()
+    /// <summary>
+    /// The module's state, built once: the instance handle at +8, the app name (the process's
+    /// name, UTF-16) at +16.
+    /// </summary>
+    internal static unsafe void* AfxGetModuleState()
     {
         if (moduleState == 0)
         {
@@ -39,14 +41,31 @@ internal unsafe partial class Module1
         return (void*)moduleState;
     }
 
-    internal static void AfxThrowMemoryException() => throw new OutOfMemoryException();
-    internal static void AfxThrowOleException(int hr) => throw new COMException(null, hr);
-    internal static void AfxThrowInvalidArgException() => throw new ArgumentException();
-    internal static void AfxThrowNotSupportedException() => throw new NotSupportedException();
+    internal static unsafe void AfxThrowMemoryException()
+    {
+        throw new OutOfMemoryException();
+    }
 
-    // The child of a window with a control id; it comes into being on first request, standing in
-    // for the dialog template.
-    private static int Child(int parent, int id)
+    internal static unsafe void AfxThrowOleException(int hr)
+    {
+        throw new COMException(null, hr);
+    }
+
+    internal static unsafe void AfxThrowInvalidArgException()
+    {
+        throw new ArgumentException();
+    }
+
+    internal static unsafe void AfxThrowNotSupportedException()
+    {
+        throw new NotSupportedException();
+    }
+
+    /// <summary>
+    /// The child of a window with a control id; it comes into being on first request, standing in
+    /// for the dialog template.
+    /// </summary>
+    private static unsafe int Child(int parent, int id)
     {
         foreach (KeyValuePair<int, Wnd> window in windows)
             if (window.Value.Parent == parent && window.Value.Id == id)
@@ -54,9 +73,11 @@ internal unsafe partial class Module1
         return NewWindow(parent, id);
     }
 
-    // Attaches the dialog's child to the control object once: its handle at +32, and the handle
-    // maps to it.
-    internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl)
+    /// <summary>
+    /// Attaches the dialog's child to the control object once: its handle at +32, and the handle
+    /// maps to it.
+    /// </summary>
+    internal static unsafe void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl)
     {
         if (*(int*)((nint)rControl + 32) != 0)
             return;
@@ -65,10 +86,15 @@ internal unsafe partial class Module1
         Window(hWnd).Object = (int)rControl;
     }
 
-    internal static CWnd* drd(CWnd* self, int nID) => dqo(Child(*(int*)((nint)self + 32), nID));
+    internal static unsafe CWnd* drd(CWnd* self, int nID)
+    {
+        return dqo(Child(*(int*)((nint)self + 32), nID));
+    }
 
-    // The object of a handle: the attached one, else one kept for the handle from then on.
-    internal static CWnd* dqo(int hWnd)
+    /// <summary>
+    /// The object of a handle: the attached one, else one kept for the handle from then on.
+    /// </summary>
+    internal static unsafe CWnd* dqo(int hWnd)
     {
         Wnd window = Window(hWnd);
         if (window == null)
@@ -81,10 +107,15 @@ internal unsafe partial class Module1
         return (CWnd*)window.Object;
     }
 
-    internal static int dsi(CWnd* self, int bEnable) => EnableWindow(*(int*)((nint)self + 32), bEnable);
+    internal static unsafe int dsi(CWnd* self, int bEnable)
+    {
+        return EnableWindow(*(int*)((nint)self + 32), bEnable);
+    }
 
-    // ShowWindow: 0 hides, any other command shows; nonzero when it was visible.
-    internal static int dsh(CWnd* self, int nCmdShow)
+    /// <summary>
+    /// ShowWindow: 0 hides, any other command shows; nonzero when it was visible.
+    /// </summary>
+    internal static unsafe int dsh(CWnd* self, int nCmdShow)
     {
         Wnd window = Window(*(int*)((nint)self + 32));
         bool wasVisible = window.Visible;
@@ -94,9 +125,11 @@ internal unsafe partial class Module1
         return wasVisible ? 1 : 0;
     }
 
-    // SetItemState: the state bits within the mask replace the item's; an item the list does
-    // not hold is refused with 0 and nothing changes.
-    internal static int dqv(CListCtrl* self, int nItem, uint nState, uint nMask)
+    /// <summary>
+    /// SetItemState: the state bits within the mask replace the item's; an item the list does
+    /// not hold is refused with 0 and nothing changes.
+    /// </summary>
+    internal static unsafe int dqv(CListCtrl* self, int nItem, uint nState, uint nMask)
     {
         List<int> items = Window(*(int*)((nint)self + 32)).Items;
         if ((uint)nItem >= (uint)items.Count)
@@ -105,8 +138,10 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    // Creates the dialog's window under the parent's; its controls come with drd and DDX_Control.
-    internal static int csg(CDialog* self, char* lpszTemplateName, CWnd* pParentWnd)
+    /// <summary>
+    /// Creates the dialog's window under the parent's; its controls come with drd and DDX_Control.
+    /// </summary>
+    internal static unsafe int csg(CDialog* self, char* lpszTemplateName, CWnd* pParentWnd)
     {
         int hWnd = NewWindow(pParentWnd == null ? 0 : *(int*)((nint)pParentWnd + 32), 0);
         *(int*)((nint)self + 32) = hWnd;
@@ -114,11 +149,16 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static int drf(CDialog* self) => 1;
+    internal static unsafe int drf(CDialog* self)
+    {
+        return 1;
+    }
 
-    // Destroys a window and its children; the objects standing for them forget their handles, and
-    // a hosted control is disposed.
-    private static void Destroy(int hWnd)
+    /// <summary>
+    /// Destroys a window and its children; the objects standing for them forget their handles, and
+    /// a hosted control is disposed.
+    /// </summary>
+    private static unsafe void Destroy(int hWnd)
     {
         Wnd window = Window(hWnd);
         if (window == null)
@@ -131,33 +171,58 @@ internal unsafe partial class Module1
             *(int*)(window.Object + 32) = 0;
     }
 
-    internal static void dlx(CWnd* self) => Destroy(*(int*)((nint)self + 32));
-    internal static void drb(CWnd* self) => Destroy(*(int*)((nint)self + 32));
-    internal static void dsv(CDialog* self) => Destroy(*(int*)((nint)self + 32));
+    internal static unsafe void dlx(CWnd* self)
+    {
+        Destroy(*(int*)((nint)self + 32));
+    }
 
-    // The app's end: the windows still open go with it.
-    internal static void dto(CWinApp* self)
+    internal static unsafe void drb(CWnd* self)
+    {
+        Destroy(*(int*)((nint)self + 32));
+    }
+
+    internal static unsafe void dsv(CDialog* self)
+    {
+        Destroy(*(int*)((nint)self + 32));
+    }
+
+    /// <summary>
+    /// The app's end: the windows still open go with it.
+    /// </summary>
+    internal static unsafe void dto(CWinApp* self)
     {
         foreach (int hWnd in windows.Keys.ToList())
             Destroy(hWnd);
     }
 
-    // The message box: caption (the app name when null) and text to standard error; answers IDOK.
-    internal static int dtv(CWnd* self, char* lpszText, char* lpszCaption, uint nType)
+    /// <summary>
+    /// The message box: caption (the app name when null) and text to standard error; answers IDOK.
+    /// </summary>
+    internal static unsafe int dtv(CWnd* self, char* lpszText, char* lpszCaption, uint nType)
     {
         Console.Error.WriteLine(new string(lpszCaption != null ? lpszCaption : AfxGetAppName()) + ": " + new string(lpszText));
         return 1;
     }
 
-    internal static void* dsl(CWnd* self) => (void*)*(int*)((nint)self + 108);
+    internal static unsafe void* dsl(CWnd* self)
+    {
+        return (void*)*(int*)((nint)self + 108);
+    }
 
-    internal static void dte(CWnd* self, int dwDispID, int vtProp, int value) => Window(*(int*)((nint)self + 32)).Properties[dwDispID] = value;
+    internal static unsafe void dte(CWnd* self, int dwDispID, int vtProp, int value)
+    {
+        Window(*(int*)((nint)self + 32)).Properties[dwDispID] = value;
+    }
 
-    // Runtime classes and message maps, each built once in the low heap.
+    /// <summary>
+    /// Runtime classes and message maps, each built once in the low heap.
+    /// </summary>
     private static readonly Dictionary<string, int> records = new Dictionary<string, int>();
 
-    // CRuntimeClass: the class name (narrow text) at 0, the object size at 4.
-    private static CRuntimeClass* RuntimeClass(string name, int size)
+    /// <summary>
+    /// CRuntimeClass: the class name (narrow text) at 0, the object size at 4.
+    /// </summary>
+    private static unsafe CRuntimeClass* RuntimeClass(string name, int size)
     {
         if (!records.TryGetValue(name, out int record))
         {
@@ -171,15 +236,36 @@ internal unsafe partial class Module1
         return (CRuntimeClass*)record;
     }
 
-    internal static CRuntimeClass* dlv() => RuntimeClass("CWnd", sizeof(CWnd));
-    internal static CRuntimeClass* dqq() => RuntimeClass("CHeaderCtrl", sizeof(CWnd));
-    internal static CRuntimeClass* dqz() => RuntimeClass("CListCtrl", sizeof(CListCtrl));
-    internal static CRuntimeClass* drk() => RuntimeClass("CDialog", sizeof(CDialog));
-    internal static CRuntimeClass* drv() => RuntimeClass("CProgressCtrl", sizeof(CWnd));
+    internal static unsafe CRuntimeClass* dlv()
+    {
+        return RuntimeClass("CWnd", sizeof(CWnd));
+    }
 
-    // AFX_MSGMAP: the base class's map at 0, the entries at 4. Nothing is dispatched through the
-    // maps here, so the entries are the end marker alone (a zeroed 24-byte entry).
-    private static AFX_MSGMAP* MessageMap(string name, AFX_MSGMAP* baseMap)
+    internal static unsafe CRuntimeClass* dqq()
+    {
+        return RuntimeClass("CHeaderCtrl", sizeof(CWnd));
+    }
+
+    internal static unsafe CRuntimeClass* dqz()
+    {
+        return RuntimeClass("CListCtrl", sizeof(CListCtrl));
+    }
+
+    internal static unsafe CRuntimeClass* drk()
+    {
+        return RuntimeClass("CDialog", sizeof(CDialog));
+    }
+
+    internal static unsafe CRuntimeClass* drv()
+    {
+        return RuntimeClass("CProgressCtrl", sizeof(CWnd));
+    }
+
+    /// <summary>
+    /// AFX_MSGMAP: the base class's map at 0, the entries at 4. Nothing is dispatched through the
+    /// maps here, so the entries are the end marker alone (a zeroed 24-byte entry).
+    /// </summary>
+    private static unsafe AFX_MSGMAP* MessageMap(string name, AFX_MSGMAP* baseMap)
     {
         if (!records.TryGetValue("map " + name, out int record))
         {
@@ -190,15 +276,53 @@ internal unsafe partial class Module1
         return (AFX_MSGMAP*)record;
     }
 
-    private static AFX_MSGMAP* WndMap() => MessageMap("CWnd", MessageMap("CCmdTarget", null));
-    private static AFX_MSGMAP* DialogMap() => MessageMap("CDialog", WndMap());
+    private static unsafe AFX_MSGMAP* WndMap()
+    {
+        return MessageMap("CWnd", MessageMap("CCmdTarget", null));
+    }
 
-    internal static AFX_MSGMAP* cra() => MessageMap("CHeaderCtrlEx", MessageMap("CHeaderCtrl", WndMap()));
-    internal static AFX_MSGMAP* crk() => MessageMap("CListCtrlEx2", MessageMap("CListCtrl", WndMap()));
-    internal static AFX_MSGMAP* csd() => MessageMap("CLoadFileProcess", DialogMap());
-    internal static AFX_MSGMAP* css() => MessageMap("CProgressCtrlEx", MessageMap("CProgressCtrl", WndMap()));
-    internal static AFX_MSGMAP* ctu() => MessageMap("CSelectDialog", DialogMap());
-    internal static AFX_MSGMAP* cvo() => MessageMap("CSelectTrendDlg", DialogMap());
-    internal static AFX_MSGMAP* dat() => MessageMap("CSilentConverterApp", MessageMap("CWinApp", MessageMap("CCmdTarget", null)));
-    internal static AFX_MSGMAP* dcc() => MessageMap("CSilentConverterDlg", DialogMap());
+    private static unsafe AFX_MSGMAP* DialogMap()
+    {
+        return MessageMap("CDialog", WndMap());
+    }
+
+    internal static unsafe AFX_MSGMAP* cra()
+    {
+        return MessageMap("CHeaderCtrlEx", MessageMap("CHeaderCtrl", WndMap()));
+    }
+
+    internal static unsafe AFX_MSGMAP* crk()
+    {
+        return MessageMap("CListCtrlEx2", MessageMap("CListCtrl", WndMap()));
+    }
+
+    internal static unsafe AFX_MSGMAP* csd()
+    {
+        return MessageMap("CLoadFileProcess", DialogMap());
+    }
+
+    internal static unsafe AFX_MSGMAP* css()
+    {
+        return MessageMap("CProgressCtrlEx", MessageMap("CProgressCtrl", WndMap()));
+    }
+
+    internal static unsafe AFX_MSGMAP* ctu()
+    {
+        return MessageMap("CSelectDialog", DialogMap());
+    }
+
+    internal static unsafe AFX_MSGMAP* cvo()
+    {
+        return MessageMap("CSelectTrendDlg", DialogMap());
+    }
+
+    internal static unsafe AFX_MSGMAP* dat()
+    {
+        return MessageMap("CSilentConverterApp", MessageMap("CWinApp", MessageMap("CCmdTarget", null)));
+    }
+
+    internal static unsafe AFX_MSGMAP* dcc()
+    {
+        return MessageMap("CSilentConverterDlg", DialogMap());
+    }
 }

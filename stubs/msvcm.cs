@@ -25,7 +25,9 @@ namespace c
     {
         internal static class _ModuleUninitializer
         {
-            // Each handler runs once, when the process exits.
+            /// <summary>
+            /// Each handler runs once, when the process exits.
+            /// </summary>
             internal static void AddHandler(EventHandler handler)
             {
                 AppDomain.CurrentDomain.ProcessExit += (sender, e) => handler(sender, e);

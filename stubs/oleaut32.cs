@@ -1,7 +1,14 @@
 // Stand-in for oleaut32's OLE strings, which live in the low heap.
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    internal static void SysFreeString(int bstr) => delete(bstr);
-    internal static void SysFreeString(uint bstr) => delete((int)bstr);
+    internal static unsafe void SysFreeString(int bstr)
+    {
+        delete(bstr);
+    }
+
+    internal static unsafe void SysFreeString(uint bstr)
+    {
+        delete((int)bstr);
+    }
 }

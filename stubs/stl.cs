@@ -151,16 +151,25 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct ri { }
 }
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // Debug-iterator bookkeeping: nothing in a release build.
-    internal static void dmk(std._Container_base0* self) { }
-    internal static void dmi(std._Container_base0* self, std._Container_base0* other) { }
+    /// <summary>
+    /// Debug-iterator bookkeeping: nothing in a release build.
+    /// </summary>
+    internal static unsafe void dmk(std._Container_base0* self)
+    {
+    }
 
-    // Gives a full vector of size-byte elements a new block, grown by half and by at least count.
-    // Plain elements are moved and the old block freed; otherwise the old first is returned for
-    // the caller to copy the elements from, destroy them and free it.
-    private static byte* StlGrow(void* self, uint count, uint size, bool plain)
+    internal static unsafe void dmi(std._Container_base0* self, std._Container_base0* other)
+    {
+    }
+
+    /// <summary>
+    /// Gives a full vector of size-byte elements a new block, grown by half and by at least count.
+    /// Plain elements are moved and the old block freed; otherwise the old first is returned for
+    /// the caller to copy the elements from, destroy them and free it.
+    /// </summary>
+    private static unsafe byte* StlGrow(void* self, uint count, uint size, bool plain)
     {
         byte* old = (byte*)*(int*)self;
         uint used = (uint)(*(int*)((nint)self + 4) - (int)old), room = (uint)(*(int*)((nint)self + 8) - (int)old) / size;
@@ -181,7 +190,7 @@ internal unsafe partial class Module1
         return old;
     }
 
-    internal static void bln(std.dt* self, uint count)
+    internal static unsafe void bln(std.dt* self, uint count)
     {
         byte* old = StlGrow(self, count, 32u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 32, to += 32)
@@ -195,9 +204,12 @@ internal unsafe partial class Module1
         delete(old);
     }
 
-    internal static void bme(std.dy* self, uint count) => StlGrow(self, count, 4u, true);
+    internal static unsafe void bme(std.dy* self, uint count)
+    {
+        StlGrow(self, count, 4u, true);
+    }
 
-    internal static void bpw(std.dq* self, uint count)
+    internal static unsafe void bpw(std.dq* self, uint count)
     {
         byte* old = StlGrow(self, count, 136u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 136, to += 136)
@@ -206,14 +218,37 @@ internal unsafe partial class Module1
         delete(old);
     }
 
-    internal static void bsk(std.gv* self, uint count) => StlGrow(self, count, 4u, true);
-    internal static void cdy(std.jz* self, uint count) => StlGrow(self, count, 8u, true);
-    internal static void cxo(std.ok* self, uint count) => StlGrow(self, count, 16u, true);
-    internal static void cxq(std.ol* self, uint count) => StlGrow(self, count, 16u, true);
-    internal static void bli(std.dr* self, uint count) => StlGrow(self, count, 4u, true);
-    internal static void cxu(std.oi* self, uint count) => StlGrow(self, count, 4u, true);
+    internal static unsafe void bsk(std.gv* self, uint count)
+    {
+        StlGrow(self, count, 4u, true);
+    }
 
-    internal static void cib(std.lc* self, uint count)
+    internal static unsafe void cdy(std.jz* self, uint count)
+    {
+        StlGrow(self, count, 8u, true);
+    }
+
+    internal static unsafe void cxo(std.ok* self, uint count)
+    {
+        StlGrow(self, count, 16u, true);
+    }
+
+    internal static unsafe void cxq(std.ol* self, uint count)
+    {
+        StlGrow(self, count, 16u, true);
+    }
+
+    internal static unsafe void bli(std.dr* self, uint count)
+    {
+        StlGrow(self, count, 4u, true);
+    }
+
+    internal static unsafe void cxu(std.oi* self, uint count)
+    {
+        StlGrow(self, count, 4u, true);
+    }
+
+    internal static unsafe void cib(std.lc* self, uint count)
     {
         byte* old = StlGrow(self, count, 88u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 88, to += 88)
@@ -222,8 +257,10 @@ internal unsafe partial class Module1
         delete(old);
     }
 
-    // Copy-constructs an int vector, with storage for exactly right's elements.
-    internal static std.dr* bnp(std.dr* self, std.dr* right)
+    /// <summary>
+    /// Copy-constructs an int vector, with storage for exactly right's elements.
+    /// </summary>
+    internal static unsafe std.dr* bnp(std.dr* self, std.dr* right)
     {
         int bytes = *(int*)((nint)right + 4) - *(int*)right, block = 0;
         if (bytes != 0)
@@ -238,8 +275,10 @@ internal unsafe partial class Module1
         return self;
     }
 
-    // Int vector assignment: reuses the storage when right's elements fit in it.
-    internal static std.dr* bnm(std.dr* self, std.dr* right)
+    /// <summary>
+    /// Int vector assignment: reuses the storage when right's elements fit in it.
+    /// </summary>
+    internal static unsafe std.dr* bnm(std.dr* self, std.dr* right)
     {
         if (self == right)
             return self;
@@ -254,7 +293,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static void bls(std.du* self)
+    internal static unsafe void bls(std.du* self)
     {
         if (*(int*)self != 0)
         {
@@ -263,8 +302,10 @@ internal unsafe partial class Module1
         }
     }
 
-    // A tree's head node: linked to itself, black (1) and marked nil.
-    private static void* StlTreeHead(void* node)
+    /// <summary>
+    /// A tree's head node: linked to itself, black (1) and marked nil.
+    /// </summary>
+    private static unsafe void* StlTreeHead(void* node)
     {
         *(int*)node = *(int*)((nint)node + 4) = *(int*)((nint)node + 8) = (int)node;
         *(byte*)((nint)node + 12) = 1;
@@ -272,12 +313,25 @@ internal unsafe partial class Module1
         return node;
     }
 
-    internal static std.eg* bnc(std.eh* self) => (std.eg*)StlTreeHead(bng(1u, null));
-    internal static std.qy* dif(std.qz* self) => (std.qy*)StlTreeHead(dim(1u, null));
-    internal static std.rb* dig(std.rc* self) => (std.rb*)StlTreeHead(din(1u, null));
+    internal static unsafe std.eg* bnc(std.eh* self)
+    {
+        return (std.eg*)StlTreeHead(bng(1u, null));
+    }
 
-    // A list node of size bytes linked to next and prev; 0 links it to itself, as for a head.
-    private static int StlNode(uint size, int next, int prev)
+    internal static unsafe std.qy* dif(std.qz* self)
+    {
+        return (std.qy*)StlTreeHead(dim(1u, null));
+    }
+
+    internal static unsafe std.rb* dig(std.rc* self)
+    {
+        return (std.rb*)StlTreeHead(din(1u, null));
+    }
+
+    /// <summary>
+    /// A list node of size bytes linked to next and prev; 0 links it to itself, as for a head.
+    /// </summary>
+    private static unsafe int StlNode(uint size, int next, int prev)
     {
         int node = (int)@new(size);
         if (node == 0)
@@ -287,11 +341,22 @@ internal unsafe partial class Module1
         return node;
     }
 
-    internal static std.go* brt(std.gp* self, int next, int prev) => (std.go*)StlNode(40u, next, prev);
-    internal static std.gk* brs(std.gl* self, int next, int prev) => (std.gk*)StlNode(12u, next, prev);
-    internal static std.ri* cpq(std.nk* self, int next, int prev) => (std.ri*)StlNode(12u, next, prev);
+    internal static unsafe std.go* brt(std.gp* self, int next, int prev)
+    {
+        return (std.go*)StlNode(40u, next, prev);
+    }
 
-    internal static void bkj(std.ds* self)
+    internal static unsafe std.gk* brs(std.gl* self, int next, int prev)
+    {
+        return (std.gk*)StlNode(12u, next, prev);
+    }
+
+    internal static unsafe std.ri* cpq(std.nk* self, int next, int prev)
+    {
+        return (std.ri*)StlNode(12u, next, prev);
+    }
+
+    internal static unsafe void bkj(std.ds* self)
     {
         int head = *(int*)self;
         blk(self, (std.eg*)*(int*)(head + 4));
@@ -299,9 +364,11 @@ internal unsafe partial class Module1
         *(int*)((nint)self + 4) = 0;
     }
 
-    // Unlinks a list node, destroys its value (a CFileParam's CString when param) and frees it;
-    // gives the next node.
-    private static int StlErase(void* list, int node, bool param)
+    /// <summary>
+    /// Unlinks a list node, destroys its value (a CFileParam's CString when param) and frees it;
+    /// gives the next node.
+    /// </summary>
+    private static unsafe int StlErase(void* list, int node, bool param)
     {
         int next = *(int*)node, prev = *(int*)(node + 4);
         *(int*)prev = next;
@@ -313,8 +380,10 @@ internal unsafe partial class Module1
         return next;
     }
 
-    // Destroys a list of CFileParam (param) or of int: its nodes, then its head.
-    private static void StlFree(void* list, bool param)
+    /// <summary>
+    /// Destroys a list of CFileParam (param) or of int: its nodes, then its head.
+    /// </summary>
+    private static unsafe void StlFree(void* list, bool param)
     {
         int head = *(int*)list;
         for (int node = *(int*)head; node != head;)
@@ -323,9 +392,11 @@ internal unsafe partial class Module1
         *(int*)list = 0;
     }
 
-    // List assignment: right's values go over self's nodes, then nodes are added or erased so the
-    // two lists match.
-    private static void StlAssign(void* self, void* right, bool param)
+    /// <summary>
+    /// List assignment: right's values go over self's nodes, then nodes are added or erased so the
+    /// two lists match.
+    /// </summary>
+    private static unsafe void StlAssign(void* self, void* right, bool param)
     {
         if (self == right)
             return;
@@ -351,16 +422,21 @@ internal unsafe partial class Module1
             node = StlErase(self, node, param);
     }
 
-    internal static void bri(std.gf* self) => StlFree(self, true);
+    internal static unsafe void bri(std.gf* self)
+    {
+        StlFree(self, true);
+    }
 
-    internal static std.gf* brg(std.gf* self, std.gf* right)
+    internal static unsafe std.gf* brg(std.gf* self, std.gf* right)
     {
         StlAssign(self, right, true);
         return self;
     }
 
-    // Moves the nodes first..last (last excluded) of right in before where.
-    internal static void ddb(std.gf* self, std.gc where, std.gf* right, std.gc first, std.gc last, uint count)
+    /// <summary>
+    /// Moves the nodes first..last (last excluded) of right in before where.
+    /// </summary>
+    internal static unsafe void ddb(std.gf* self, std.gc where, std.gf* right, std.gc first, std.gc last, uint count)
     {
         int at = *(int*)&where, from = *(int*)&first, to = *(int*)&last;
         if (self != right)
@@ -380,18 +456,26 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void brd(std.gg* self) => StlFree(self, false);
+    internal static unsafe void brd(std.gg* self)
+    {
+        StlFree(self, false);
+    }
 
-    internal static std.gg* dct(std.gg* self, std.gg* right)
+    internal static unsafe std.gg* dct(std.gg* self, std.gg* right)
     {
         StlAssign(self, right, false);
         return self;
     }
 
-    // A wide string's text: inline below a capacity of 8, else on the heap.
-    private static char* StlText(std.dp* self) => *(uint*)((nint)self + 20) >= 8u ? (char*)*(int*)self : (char*)self;
+    /// <summary>
+    /// A wide string's text: inline below a capacity of 8, else on the heap.
+    /// </summary>
+    private static unsafe char* StlText(std.dp* self)
+    {
+        return *(uint*)((nint)self + 20) >= 8u ? (char*)*(int*)self : (char*)self;
+    }
 
-    internal static void bpk(std.dp* self, bool built, uint newSize)
+    internal static unsafe void bpk(std.dp* self, bool built, uint newSize)
     {
         if (built && *(uint*)((nint)self + 20) >= 8u)
             delete(*(int*)self);
@@ -400,7 +484,7 @@ internal unsafe partial class Module1
         ((char*)self)[newSize] = '\0';
     }
 
-    internal static std.dp* bow(std.dp* self, char* ptr, uint count)
+    internal static unsafe std.dp* bow(std.dp* self, char* ptr, uint count)
     {
         char* text = StlText(self);
         if (count > *(uint*)((nint)self + 20))
@@ -425,7 +509,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.dp* bow(std.dp* self, std.dp* right, uint offset, uint count)
+    internal static unsafe std.dp* bow(std.dp* self, std.dp* right, uint offset, uint count)
     {
         uint size = *(uint*)((nint)right + 16);
         if (offset > size)
@@ -433,30 +517,58 @@ internal unsafe partial class Module1
         return bow(self, StlText(right) + offset, Math.Min(count, size - offset));
     }
 
-    internal static std.dp* bys(std.dp* self, std.dp* right) => bow(self, right, 0u, uint.MaxValue);
+    internal static unsafe std.dp* bys(std.dp* self, std.dp* right)
+    {
+        return bow(self, right, 0u, uint.MaxValue);
+    }
 
-    // Read buffer: get area first, next, end at 4, 8, 12; put area first, next, end at 16, 20, 24.
-    internal static char* dol(std.ho* self) => (char*)*(int*)((nint)self + 4);
-    internal static char* dom(std.ho* self) => (char*)*(int*)((nint)self + 8);
-    internal static char* dop(std.ho* self) => (char*)*(int*)((nint)self + 12);
-    internal static char* doo(std.ho* self) => (char*)*(int*)((nint)self + 20);
-    internal static char* dos(std.ho* self) => (char*)*(int*)((nint)self + 24);
-    internal static void doq(std.ho* self, int count) => *(int*)((nint)self + 8) += count * 2;
+    /// <summary>
+    /// Read buffer: get area first, next, end at 4, 8, 12; put area first, next, end at 16, 20, 24.
+    /// </summary>
+    internal static unsafe char* dol(std.ho* self)
+    {
+        return (char*)*(int*)((nint)self + 4);
+    }
 
-    internal static void dor(std.ho* self, char* first, char* next, char* last)
+    internal static unsafe char* dom(std.ho* self)
+    {
+        return (char*)*(int*)((nint)self + 8);
+    }
+
+    internal static unsafe char* dop(std.ho* self)
+    {
+        return (char*)*(int*)((nint)self + 12);
+    }
+
+    internal static unsafe char* doo(std.ho* self)
+    {
+        return (char*)*(int*)((nint)self + 20);
+    }
+
+    internal static unsafe char* dos(std.ho* self)
+    {
+        return (char*)*(int*)((nint)self + 24);
+    }
+
+    internal static unsafe void doq(std.ho* self, int count)
+    {
+        *(int*)((nint)self + 8) += count * 2;
+    }
+
+    internal static unsafe void dor(std.ho* self, char* first, char* next, char* last)
     {
         *(int*)((nint)self + 4) = (int)first;
         *(int*)((nint)self + 8) = (int)next;
         *(int*)((nint)self + 12) = (int)last;
     }
 
-    internal static void dou(std.ho* self, char* first, char* last)
+    internal static unsafe void dou(std.ho* self, char* first, char* last)
     {
         *(int*)((nint)self + 16) = *(int*)((nint)self + 20) = (int)first;
         *(int*)((nint)self + 24) = (int)last;
     }
 
-    internal static void cci(std.ig* self, char* text, uint count, int state)
+    internal static unsafe void cci(std.ig* self, char* text, uint count, int state)
     {
         std.ho* buffer = (std.ho*)self;
         *(int*)((nint)self + 60) = state;
@@ -482,13 +594,22 @@ internal unsafe partial class Module1
         *(int*)((nint)self + 60) |= 1;
     }
 
-    // cbr passes the stream's buffer itself (stream + 80).
-    internal static void cbu(std.ie* self) => ccf((std.ig*)self);
+    /// <summary>
+    /// cbr passes the stream's buffer itself (stream + 80).
+    /// </summary>
+    internal static unsafe void cbu(std.ie* self)
+    {
+        ccf((std.ig*)self);
+    }
 
-    // The buffer base holds nothing of its own.
-    internal static void dog(std.hp* self) { }
+    /// <summary>
+    /// The buffer base holds nothing of its own.
+    /// </summary>
+    internal static unsafe void dog(std.hp* self)
+    {
+    }
 
-    private static void StlSwap(byte* left, byte* right, int size)
+    private static unsafe void StlSwap(byte* left, byte* right, int size)
     {
         for (int i = 0; i < size; i++)
         {
@@ -498,8 +619,10 @@ internal unsafe partial class Module1
         }
     }
 
-    // Median of three: the three elements of size bytes sorted in place by less.
-    private static void StlMedian(void* first, void* mid, void* last, int size, Func<nint, nint, bool> less)
+    /// <summary>
+    /// Median of three: the three elements of size bytes sorted in place by less.
+    /// </summary>
+    private static unsafe void StlMedian(void* first, void* mid, void* last, int size, Func<nint, nint, bool> less)
     {
         if (less((nint)mid, (nint)first))
             StlSwap((byte*)mid, (byte*)first, size);
@@ -511,15 +634,36 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void czr(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred) => StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
-    internal static void czt(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred) => StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
-    internal static void czv(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred) => StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.om*)l, (std.om*)r));
-    internal static void czx(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred) => StlMedian(first, mid, last, 104, (l, r) => pred.Invoke((std.oh*)l, (std.oh*)r));
-    internal static void czz(int* first, int* mid, int* last, f.__l27.od pred) => StlMedian(first, mid, last, 4, (l, r) => pred.Invoke((int*)l, (int*)r));
+    internal static unsafe void czr(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred)
+    {
+        StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
+    }
 
-    // Pops the heap: its top goes to the back, and the value from the back sinks from the top
-    // through the larger children of the rest.
-    internal static void dah(std.om* first, std.om* last, w.__l46.nz pred, int unused)
+    internal static unsafe void czt(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred)
+    {
+        StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
+    }
+
+    internal static unsafe void czv(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred)
+    {
+        StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.om*)l, (std.om*)r));
+    }
+
+    internal static unsafe void czx(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred)
+    {
+        StlMedian(first, mid, last, 104, (l, r) => pred.Invoke((std.oh*)l, (std.oh*)r));
+    }
+
+    internal static unsafe void czz(int* first, int* mid, int* last, f.__l27.od pred)
+    {
+        StlMedian(first, mid, last, 4, (l, r) => pred.Invoke((int*)l, (int*)r));
+    }
+
+    /// <summary>
+    /// Pops the heap: its top goes to the back, and the value from the back sinks from the top
+    /// through the larger children of the rest.
+    /// </summary>
+    internal static unsafe void dah(std.om* first, std.om* last, w.__l46.nz pred, int unused)
     {
         int count = (int)(last - first) - 1;
         StlSwap((byte*)first, (byte*)(first + count), 16);
@@ -533,15 +677,17 @@ internal unsafe partial class Module1
         }
     }
 
-    // Rotates so mid comes first: each part reversed, then the whole.
-    internal static void djn(byte* first, byte* mid, byte* last, int unused1, int unused2)
+    /// <summary>
+    /// Rotates so mid comes first: each part reversed, then the whole.
+    /// </summary>
+    internal static unsafe void djn(byte* first, byte* mid, byte* last, int unused1, int unused2)
     {
         StlReverse(first, mid);
         StlReverse(mid, last);
         StlReverse(first, last);
     }
 
-    private static void StlReverse(byte* first, byte* last)
+    private static unsafe void StlReverse(byte* first, byte* last)
     {
         for (; first < --last; first++)
             StlSwap(first, last, 1);

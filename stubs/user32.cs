@@ -10,10 +10,12 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct HINSTANCE__ { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] [NativeCppClass] internal struct tagNMHDR { }
 
-internal unsafe partial class Module1
+internal partial class Module1
 {
-    // One window of the table. Object is the MFC object that stands for it (mfc.cs), Control the
-    // hosted Windows Forms control that the window is (mfcwinforms.cs), if any.
+    /// <summary>
+    /// One window of the table. Object is the MFC object that stands for it (mfc.cs), Control the
+    /// hosted Windows Forms control that the window is (mfcwinforms.cs), if any.
+    /// </summary>
     internal sealed class Wnd
     {
         internal int Parent, Id, Check, Image, BigIcon, SmallIcon, Redraws, Object;
@@ -24,20 +26,26 @@ internal unsafe partial class Module1
         internal readonly Dictionary<int, int> Properties = new Dictionary<int, int>();
     }
 
-    // Handles are small nonzero ints, never reused; icons and the instance take theirs from the same count.
+    /// <summary>
+    /// Handles are small nonzero ints, never reused; icons and the instance take theirs from the
+    /// same count.
+    /// </summary>
     private static readonly Dictionary<int, Wnd> windows = new Dictionary<int, Wnd>();
     private static readonly Dictionary<int, int> icons = new Dictionary<int, int>();
     private static int lastHandle;
 
-    internal static Wnd Window(int hWnd) => windows.TryGetValue(hWnd, out Wnd window) ? window : null;
+    internal static unsafe Wnd Window(int hWnd)
+    {
+        return windows.TryGetValue(hWnd, out Wnd window) ? window : null;
+    }
 
-    private static int NewWindow(int parent, int id)
+    private static unsafe int NewWindow(int parent, int id)
     {
         windows[++lastHandle] = new Wnd { Parent = parent, Id = id };
         return lastHandle;
     }
 
-    internal static int EnableWindow(int hWnd, int enable)
+    internal static unsafe int EnableWindow(int hWnd, int enable)
     {
         Wnd window = Window(hWnd);
         if (window == null)
@@ -49,7 +57,7 @@ internal unsafe partial class Module1
         return wasDisabled ? 1 : 0;
     }
 
-    internal static int SendMessageW(int hWnd, uint message, uint wParam, int lParam)
+    internal static unsafe int SendMessageW(int hWnd, uint message, uint wParam, int lParam)
     {
         Wnd window = Window(hWnd);
         if (window == null)
@@ -86,7 +94,7 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static int PostMessageW(int hWnd, uint message, uint wParam, int lParam)
+    internal static unsafe int PostMessageW(int hWnd, uint message, uint wParam, int lParam)
     {
         Wnd window = Window(hWnd);
         if (window == null)
@@ -95,11 +103,17 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static int PostMessageW(HWND__* hWnd, uint message, uint wParam, int lParam) => PostMessageW((int)hWnd, message, wParam, lParam);
+    internal static unsafe int PostMessageW(HWND__* hWnd, uint message, uint wParam, int lParam)
+    {
+        return PostMessageW((int)hWnd, message, wParam, lParam);
+    }
 
-    internal static int GetParent(int hWnd) => Window(hWnd)?.Parent ?? 0;
+    internal static unsafe int GetParent(int hWnd)
+    {
+        return Window(hWnd)?.Parent ?? 0;
+    }
 
-    internal static int RedrawWindow(int hWnd, int updateRect, int updateRegion, uint flags)
+    internal static unsafe int RedrawWindow(int hWnd, int updateRect, int updateRegion, uint flags)
     {
         Wnd window = Window(hWnd);
         if (window == null)
@@ -108,8 +122,10 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    // The icons are blank placeholders: one handle per icon id, the same on every load.
-    internal static HICON__* LoadIconW(HINSTANCE__* instance, int iconName)
+    /// <summary>
+    /// The icons are blank placeholders: one handle per icon id, the same on every load.
+    /// </summary>
+    internal static unsafe HICON__* LoadIconW(HINSTANCE__* instance, int iconName)
     {
         if (!icons.TryGetValue(iconName, out int icon))
             icons[iconName] = icon = ++lastHandle;
