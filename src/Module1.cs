@@ -137,12 +137,12 @@ internal partial class Module1
             void* header = (void*)((nint)self + 216);
             memcpy_s(header, 512u, (void*)pBuffer, 512u);
             // When the five 16-bit words at header bytes 224 to 233 match exactly these values,
-            // the 512 bytes are copied again starting two bytes into pBuffer, and this replaces
-            // the first copy. The test reads the first copy, so the first memcpy_s must come
-            // before it.
+            // up to 512 bytes are copied again starting two bytes into pBuffer, as many as the
+            // buffer holds past them, and this replaces the first copy. The test reads the first
+            // copy, so the first memcpy_s must come before it.
             if (*(ushort_t*)((nint)self + 440) == 0 && *(ushort_t*)((nint)self + 442) == 4660 && *(ushort_t*)((nint)self + 444) == 22136 && *(ushort_t*)((nint)self + 446) == 39612 && *(ushort_t*)((nint)self + 448) == 57072)
             {
-                memcpy_s(header, 512u, (void*)((nint)pBuffer + 2), 512u);
+                memcpy_s(header, 512u, (void*)((nint)pBuffer + 2), (uint32_t)size - 2u < 512u ? (uint32_t)size - 2u : 512u);
             }
         }
     }

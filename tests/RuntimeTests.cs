@@ -74,8 +74,11 @@ public unsafe class RuntimeTests
         for (int i = 0; i < marker.Length; i++)
             *(ushort*)(buffer + 224 + 2 * i) = marker[i];
         buffer[2] = 9;
+        buffer[512] = 7;
         Module1.bju(converter, (sbyte*)buffer, 512);
         Assert.Equal(9, *((byte*)converter + 216));
+        // Nothing past the caller's 512 bytes is read.
+        Assert.NotEqual(7, *((byte*)converter + 216 + 510));
     }
 
     [Fact]
