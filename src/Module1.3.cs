@@ -147,7 +147,7 @@ internal partial class Module1 {
     internal static unsafe System.Windows.Forms.Control csy(Microsoft.VisualC.MFC.CWinFormsControlSite* self) {
         System.Windows.Forms.Control control;
         Microsoft.VisualC.MFC.CWinFormsControlSite* helperHandle = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)self + 240);
-        control = cuw((ns*)helperHandle).m_pControl;
+        control = cuv((ns*)helperHandle) == null ? null : cuw((ns*)helperHandle).m_pControl;
         // Throws if either the events helper or its control is missing, so callers never receive
         // null.
         if (cuv((ns*)helperHandle) == null || control == null) {

@@ -155,6 +155,10 @@ public unsafe class DialogTests
         // A helper that lost its control is refused.
         ((CWinFormsEventsHelper)GCHandle.FromIntPtr((IntPtr)I(site, 240)).Target).m_pControl = null;
         Assert.Throws<ArgumentException>(() => csy(site));
+        // So is a site whose events helper is not yet set.
+        GCHandle helper = GCHandle.FromIntPtr((IntPtr)I(site, 240));
+        helper.Target = null;
+        Assert.Throws<ArgumentException>(() => csy(site));
 
         CControlCreationInfoEx* info = New<CControlCreationInfoEx>();
         I(info, 4) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(picker));
