@@ -2,7 +2,7 @@ using System;
 using Xunit;
 using static Module1;
 
-// Part B: the C++ containers, wide strings, read buffer and sorting steps.
+// The C++ containers, wide strings, read buffer and sorting steps.
 public unsafe class ContainerTests
 {
     private static byte* New(int size) => (byte*)@new((uint)size);

@@ -6,7 +6,7 @@ using Microsoft.VisualC.MFC;
 using Xunit;
 using static Module1;
 
-// Part C: the window system, MFC and its Windows Forms hosting, and the dialogs on them.
+// The window system, MFC and its Windows Forms hosting, and the dialogs on them.
 public unsafe class DialogTests
 {
     private static T* New<T>() where T : unmanaged => (T*)@new((uint)sizeof(T));
@@ -279,7 +279,7 @@ public unsafe class DialogTests
         Assert.All(Enumerable.Range(0, 7), i => Assert.Equal(@"D:\out", Text(table, 72 + 80 * i + 4)));
     }
 
-    // Runs on part B's lists (bro, bre, dct, brg, brd, bri).
+    // Runs on the standard library's lists (bro, bre, dct, brg, brd, bri).
     [Fact]
     public void ConverterSettingsCopyWithTheirLists()
     {

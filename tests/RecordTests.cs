@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using Xunit;
 using M = Module1;
 
-// Part E: records, output files, the descriptor helper, the drive checker and the device release.
+// Records, output files, the descriptor helper, the drive checker and the device release.
 public unsafe class RecordTests : IDisposable
 {
     readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
@@ -145,7 +145,7 @@ public unsafe class RecordTests : IDisposable
         Assert.Equal(0, M.clz(helper, Native.CString(Path.Combine(dir, "y.dat"))));
     }
 
-    // Growth (bpw, cib) and dmk are part B; dei frees a package's vector through dmk.
+    // Growth (bpw, cib) and dmk are container steps; dei frees a package's vector through dmk.
     [Fact]
     public void RecordVectorsGrowCopyAndFree()
     {

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// Part A: the runtime, and the routines that run on it alone.
+// The runtime, and the routines that run on it alone.
 public unsafe class RuntimeTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// Part D: IIR filters, spline interpolation, PPS search.
+// IIR filters, spline interpolation, PPS search.
 public unsafe class SignalTests
 {
     static double* Sine(int n, double f, double fs)
