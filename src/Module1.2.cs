@@ -147,7 +147,7 @@ internal unsafe partial class Module1
             else
                 dop(buffer);
             dol(buffer);
-            delete((void*)dol(buffer));
+            delete(dol(buffer));
         }
         // Pointers, the mark at offset 56 and the owned bit are all cleared, so a second call
         // deletes nothing.
@@ -202,7 +202,7 @@ internal unsafe partial class Module1
         *(int*)((sbyte*)this_ptr + 0x28) = (int)pfreqADC;
         // The address of the frequency is stored, not its value, so that double must stay valid
         // while the filter uses it; only a positive frequency returns true.
-        return *(double*)pfreqADC > 0;
+        return *pfreqADC > 0;
     }
 
     /// <summary>
@@ -244,7 +244,7 @@ internal unsafe partial class Module1
 
     public static unsafe bool cdq(CCustomIirFiltrDouble* this_ptr, double* pInpData, double* pOutData, int num)
     {
-        return cdo((CCustomIirFiltrDouble*)this_ptr, (double*)pInpData, (double*)pOutData, num, false);
+        return cdo(this_ptr, pInpData, pOutData, num, false);
     }
 
     public static unsafe bool cdr(CCustomIirFiltrDouble* this_ptr, double* pInpOutData, int num)
@@ -325,7 +325,7 @@ internal unsafe partial class Module1
     /// </summary>
     public static unsafe bool cfl(CIirFiltrInternalDouble* this_ptr, TypeFiltr type, double freq)
     {
-        return cfl((CIirFiltrInternalDouble*)this_ptr, type, 0, freq);
+        return cfl(this_ptr, type, 0, freq);
     }
 
     public static unsafe int cfn(CIirFiltrInternalDouble* this_ptr)
@@ -384,7 +384,7 @@ internal unsafe partial class Module1
 
     public static unsafe bool chk(CDescriptorFileHelperImpl* this_ptr, ATL.ck* sDirectory, CChannel* channel)
     {
-        return chc((CDescriptorFileHelperImpl*)this_ptr, sDirectory, channel);
+        return chc(this_ptr, sDirectory, channel);
     }
 
     public static unsafe std.lb* chn(std.la* _this, std.lb* result)
@@ -587,7 +587,7 @@ internal unsafe partial class Module1
 
     public static unsafe bool clc(CDescriptorFileHelper* this_ptr, ATL.ck* sDirectory, CChannel* channel)
     {
-        return ckv((CDescriptorFileHelper*)this_ptr, sDirectory, channel);
+        return ckv(this_ptr, sDirectory, channel);
     }
 
     public static unsafe void clh(CDriveChecker* _ptr)
@@ -639,7 +639,7 @@ internal unsafe partial class Module1
         // The buffer pointer is zeroed after release so it is not released twice.
         if (buffer != 0u)
         {
-            dlw((void*)(float*)buffer);
+            dlw((float*)buffer);
             *(int*)((byte*)this_ptr + 280) = 0;
         }
         uint handle = (uint)*(int*)((byte*)this_ptr + 136);
@@ -760,7 +760,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < lDestinationSize; i += 1)
         {
             // Source position to read from
-            float position = (float)i * (float)lSourceSize / lDestinationSize;
+            float position = (float)i * lSourceSize / lDestinationSize;
             // Example: 4 source and 8 destination values, i = 3 gives position 1.5, so the result
             // is 0.5 * s[1] + 0.5 * s[2]; i = 7 gives 3.5 and blends s[3] with the saved last
             // value, which is s[3] itself.

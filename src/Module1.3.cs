@@ -668,7 +668,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 8;
@@ -709,7 +709,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
@@ -726,7 +726,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
@@ -761,7 +761,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
@@ -779,7 +779,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
@@ -827,7 +827,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
@@ -845,7 +845,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
@@ -899,7 +899,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
@@ -916,7 +916,7 @@ internal partial class Module1 {
                 done = true;
             } finally {
                 if (!done) {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;

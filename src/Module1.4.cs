@@ -35,7 +35,7 @@ internal unsafe partial class Module1 {
                 constructed = true;
             } finally {
                 if (!constructed) {
-                    delete((void*)destination, (void*)destination);
+                    delete(destination, destination);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
@@ -54,7 +54,7 @@ internal unsafe partial class Module1 {
                 constructed = true;
             } finally {
                 if (!constructed) {
-                    delete((void*)destination, (void*)destination);
+                    delete(destination, destination);
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
@@ -143,12 +143,12 @@ internal unsafe partial class Module1 {
         // The byte count is built from whole 4-byte elements. memmove copes with overlapping
         // source and destination, and the result points just past the last element written.
         uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
-        return (float*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+        return (float*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
     internal static unsafe float* cyx(float* _First, float* _Last, float* _Dest, std.ep* _Al) {
         uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
-        return (float*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+        return (float*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
     /// <summary>
@@ -289,7 +289,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe uint* czq(uint* _First, uint* _Last, uint* _Dest, std.ow* allocator, uint* valueTag, std._Scalar_ptr_iterator_tag iteratorTag) {
         uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
-        return (uint*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+        return (uint*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
     internal static unsafe void dal(double* _Left, double* _Right) {
@@ -678,7 +678,7 @@ internal unsafe partial class Module1 {
             do {
                 dgr(self, (std.qy*)*(int*)((nint)node + 8));
                 node = (std.qy*)*(int*)node;
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 13) == 0);
         }
@@ -710,12 +710,12 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe void dhj(std.qz* self, std.qy* _Pnode) {
-        delete((void*)_Pnode);
+        delete(_Pnode);
         return;
     }
 
     internal static unsafe void dhl(std.rc* self, std.rb* _Pnode) {
-        delete((void*)_Pnode);
+        delete(_Pnode);
         return;
     }
 
@@ -769,7 +769,7 @@ internal unsafe partial class Module1 {
                 node = (std.rb*)*(int*)node;
                 std.qm* value = (std.qm*)((nint)_Rootnode + 16);
                 cfs((std.kd*)((nint)value + 4));
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 13) == 0);
         }
@@ -851,14 +851,14 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe void diy(std.qg* self, std.qy* _Newnode) {
-        delete((void*)_Newnode);
+        delete(_Newnode);
         return;
     }
 
     internal static unsafe void dja(std.qh* self, std.rb* _Newnode) {
         std.qm* value = (std.qm*)((nint)_Newnode + 16);
         cfs((std.kd*)((nint)value + 4));
-        delete((void*)_Newnode);
+        delete(_Newnode);
         return;
     }
 
@@ -884,7 +884,7 @@ internal unsafe partial class Module1 {
             return _Last;
         }
         int searched = (byte)value;
-        _First = (byte*)memchr((void*)_First, searched, (uint)(int)((nint)_Last - (nint)_First));
+        _First = (byte*)memchr(_First, searched, (uint)(int)((nint)_Last - (nint)_First));
         byte* found;
         // memchr returns null when nothing matches, and that maps to _Last.
         if ((nint)_First == 0) {
@@ -907,7 +907,7 @@ internal unsafe partial class Module1 {
             return _Last;
         }
         int searched = (byte)value;
-        _First = (byte*)memchr((void*)_First, searched, (uint)(int)((nint)_Last - (nint)_First));
+        _First = (byte*)memchr(_First, searched, (uint)(int)((nint)_Last - (nint)_First));
         byte* found;
         if ((nint)_First == 0) {
             found = _Last;
@@ -919,12 +919,12 @@ internal unsafe partial class Module1 {
 
     internal static unsafe byte* djm(byte* _First, byte* _Last, byte* _Dest, std.ke* _Al) {
         uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
-        return (byte*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+        return (byte*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
     internal static unsafe byte* djq(byte* _First, byte* _Last, byte* _Dest, std.ke* allocator, std._Scalar_ptr_iterator_tag iteratorTag) {
         uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
-        return (byte*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+        return (byte*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
     internal static bool djr() {
@@ -977,7 +977,7 @@ internal unsafe partial class Module1 {
     [System.Security.SecuritySafeCritical]
     internal static unsafe int djy(void* cookie) {
         // Always returns 0. The KeepAlive call has no effect on the cookie.
-        System.GC.KeepAlive((object)int.MaxValue);
+        System.GC.KeepAlive(int.MaxValue);
         return 0;
     }
 }

@@ -135,7 +135,7 @@ internal partial class Module1
         if ((uint32_t)size >= 512u)
         {
             void* header = (void*)((nint)self + 216);
-            memcpy_s(header, 512u, (void*)pBuffer, 512u);
+            memcpy_s(header, 512u, pBuffer, 512u);
             // When the five 16-bit words at header bytes 224 to 233 match exactly these values,
             // up to 512 bytes are copied again starting two bytes into pBuffer, as many as the
             // buffer holds past them, and this replaces the first copy. The test reads the first
@@ -263,7 +263,7 @@ internal partial class Module1
             {
                 if (!copied)
                 {
-                    delete((void*)dest, (void*)dest);
+                    delete(dest, dest);
                 }
             }
             *(int_t*)((nint)self + 4) = *(int_t*)((nint)self + 4) + 32;
@@ -290,7 +290,7 @@ internal partial class Module1
             {
                 if (!copied)
                 {
-                    delete((void*)dest, (void*)dest);
+                    delete(dest, dest);
                 }
             }
             *(int_t*)((nint)self + 4) = *(int_t*)((nint)self + 4) + 32;
@@ -362,7 +362,7 @@ internal partial class Module1
             {
                 if (!copied)
                 {
-                    delete((void*)dest, (void*)dest);
+                    delete(dest, dest);
                 }
             }
             *(int_t*)((nint)self + 4) = *(int_t*)((nint)self + 4) + 4;
@@ -428,7 +428,7 @@ internal partial class Module1
             {
                 blk(self, (std.eg*)(*(int_t*)((nint)node + 8)));
                 node = (std.eg*)(*(int_t*)node);
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = node;
             }
             while (*(sbyte_t*)((nint)node + 13) == 0);
@@ -553,7 +553,7 @@ internal partial class Module1
 
     internal static unsafe void bml(std.eh* self, std.eg* _Pnode)
     {
-        delete((void*)_Pnode);
+        delete(_Pnode);
     }
 
     internal static unsafe void bmr(std.dj* self, std.dy* _First, std.dy* _Last)
@@ -673,7 +673,7 @@ internal partial class Module1
 
     internal static unsafe void bnn(std.ds* self, std.eg* _Newnode)
     {
-        delete((void*)_Newnode);
+        delete(_Newnode);
     }
 
     internal static unsafe void bnq(std.dr* self)
@@ -702,25 +702,25 @@ internal partial class Module1
         // The result is one past the last written element. Example: 3 ints move 12 bytes and
         // return _Dest + 3.
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
-        return (int_t*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int_t)byteCount);
+        return (int_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
     internal static unsafe float_t* bof(float_t* _First, float_t* _Last, float_t* _Dest, std.ep* unusedAlloc, float_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
-        return (float_t*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int_t)byteCount);
+        return (float_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
     internal static unsafe int_t* bog(int_t* _First, int_t* _Last, int_t* _Dest, std.ed* _Al)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
-        return (int_t*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int_t)byteCount);
+        return (int_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
     internal static unsafe int_t* boi(int_t* _First, int_t* _Last, int_t* _Dest, std.ed* _Al)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
-        return (int_t*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int_t)byteCount);
+        return (int_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
     internal static unsafe void bok(std.dy* self)
@@ -862,7 +862,7 @@ internal partial class Module1
         {
             // Multiplying by 0.00390625 divides by 256. Example: 25,600,000 with divider 2 gives
             // 50,000.
-            frequency = (int_t)((float_t)(*oporFreq) * 0.00390625 / (uint)divider);
+            frequency = (int_t)((float_t)(*oporFreq) * 0.00390625 / divider);
         }
         else
         {
@@ -898,7 +898,7 @@ internal partial class Module1
             }
             // Example: 37,200,000 / 1860 = 20,000, and with divider 1 and factor 4 that gives
             // 5,000.
-            frequency = (int_t)((float_t)(*oporFreq) / 1860d / (uint)divider / (uint)factor);
+            frequency = (int_t)((float_t)(*oporFreq) / 1860d / divider / factor);
         }
         int_t result;
         // Any rate above 500000 is returned as 500.
@@ -937,11 +937,11 @@ internal partial class Module1
         // Another 16-bit type with digres 0.0002 and sense 2 gives 65536 * 0.0001 * 0.5 = 3.2768.
         if (typeValue == 12)
         {
-            *maxlevel = (float_t)((double_t)(float_t)(System.Math.Pow(2d, (double_t)(bits)) * *digres * 4d) / (double_t)(*sense));
+            *maxlevel = (float_t)((double_t)(float_t)(System.Math.Pow(2d, bits) * *digres * 4d) / (double_t)(*sense));
         }
         else
         {
-            *maxlevel = (float_t)(System.Math.Pow(2, (double)bits) * (*digres / *sense) * 0.5);
+            *maxlevel = (float_t)(System.Math.Pow(2, bits) * (*digres / *sense) * 0.5);
         }
     }
 
@@ -973,7 +973,7 @@ internal partial class Module1
             finally
             {
                 if (!copied)
-                    delete((void*)dest, (void*)dest);
+                    delete(dest, dest);
             }
             *(int_t*)((nint)self + 4) = *(int_t*)((nint)self + 4) + 136;
         }
@@ -996,7 +996,7 @@ internal partial class Module1
             finally
             {
                 if (!copied)
-                    delete((void*)dest, (void*)dest);
+                    delete(dest, dest);
             }
             *(int_t*)((nint)self + 4) = *(int_t*)((nint)self + 4) + 136;
         }
@@ -1240,7 +1240,7 @@ internal partial class Module1
 
     internal static unsafe void brq(std.gp* self, std.go* _Pnode)
     {
-        delete((void*)_Pnode);
+        delete(_Pnode);
     }
 
     internal static unsafe std.ge* brr(std.ge* self, std.go* _Pnode, std.gq* _Plist)
@@ -1287,7 +1287,7 @@ internal partial class Module1
             {
                 if (!copied)
                 {
-                    delete((void*)dest, (void*)dest);
+                    delete(dest, dest);
                 }
             }
             *(int_t*)((nint)self + 4) = *(int_t*)((nint)self + 4) + 4;
@@ -1352,7 +1352,7 @@ internal partial class Module1
     internal static unsafe HWND__** bsr(HWND__** _First, HWND__** _Last, HWND__** _Dest, std.gy* unusedAlloc, HWND__** unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
-        return (HWND__**)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int_t)byteCount);
+        return (HWND__**)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
     internal static unsafe void bsv(CTrendvaluegrid1* self)

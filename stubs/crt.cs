@@ -53,9 +53,9 @@ internal partial class Module1
             nint address = libc_mmap((nint)Heap.NextHint, (nuint)length, PROT_READ_WRITE, MAP_PRIVATE_ANONYMOUS | MAP_FIXED_NOREPLACE, -1, 0);
             if (address == -1)
                 continue;
-            if ((long)address > 0 && (long)address + length <= LowLimit)
+            if ((long)address > 0 && address + length <= LowLimit)
             {
-                Heap.NextHint = (long)address + length;
+                Heap.NextHint = address + length;
                 return address;
             }
             libc_munmap(address, (nuint)length);
