@@ -236,7 +236,7 @@ internal unsafe partial class Module1
         // Only the notch type is accepted; every other type returns false and changes nothing.
         if (type == TypeFiltr.notchFilt)
         {
-            *(int*)((sbyte*)this_ptr + 0x18) = 22;
+            *(int*)((sbyte*)this_ptr + 0x18) = (int)TypeFiltr.notchFilt;
             return true;
         }
         return false;

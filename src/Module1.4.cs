@@ -594,7 +594,7 @@ internal unsafe partial class Module1 {
         // Only Spline sets the ready flag. Any other type leaves the flag as it was, so the return
         // value can still reflect an earlier Spline call.
         if (type == TypeInterpolation.Spline) {
-            *(int*)((nint)self + 8) = 1;
+            *(int*)((nint)self + 8) = (int)TypeInterpolation.Spline;
             *(sbyte*)((nint)self + 4) = 1;
         }
         return 0 != *(byte*)((nint)self + 4);
@@ -970,8 +970,7 @@ internal unsafe partial class Module1 {
     internal static unsafe System.Guid djv(_GUID* guid) {
         // Native GUID layout: a 32-bit Data1, two 16-bit fields, then 8 single bytes, read in that
         // order.
-        System.Guid result = new System.Guid((uint)(*(int*)guid), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
-        return result;
+        return new System.Guid((uint)(*(int*)guid), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
     }
 
     [System.Security.SecuritySafeCritical]
