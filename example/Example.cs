@@ -5,12 +5,12 @@ using System.Linq;
 // option, then runs a sine through the notch filter.
 internal static unsafe class Example
 {
-    private static int Handle(CSelectDialog* dialog, int id) => *(int*)((nint)Module1.drd((CWnd*)dialog, id) + 32);
+    private static int Handle(CSelectDialog* dialog, int id) => *(int*)((nint)Module1.GetDlgItem((CWnd*)dialog, id) + 32);
 
     private static void Main()
     {
         var dialog = (CSelectDialog*)Module1.@new(800u);
-        Module1.csg((CDialog*)dialog, 0u, null);
+        Module1.Create((CDialog*)dialog, 0u, null);
         var exchange = (CDataExchange*)Module1.@new(8u);
         *(int*)((nint)exchange + 4) = (int)dialog;
         Module1.cts(dialog, exchange);

@@ -40,21 +40,21 @@ internal unsafe partial class Module1
 
     public static unsafe void cbp(CGpsLogWriter* this_ptr)
     {
-        bpk((std.dp*)this_ptr, true, 0u);
+        Tidy((std.dp*)this_ptr, true, 0u);
     }
 
     public static unsafe void cbr(std.ie* _this)
     {
         std.ie* p = (std.ie*)((byte*)_this + 80);
-        cbu(p);
-        dog((std.hp*)p);
+        DestroyStringBuf(p);
+        Destroy((std.hp*)p);
     }
 
     public static unsafe std.dp* bkc(std.dp* _this, char* _Ptr)
     {
         *(int*)((byte*)_this + 16) = 0;
         *(int*)((byte*)_this + 20) = 0;
-        bpk(_this, false, 0u);
+        Tidy(_this, false, 0u);
         uint _Len = 0u;
         // An empty string skips the scan and assigns length 0; e.g. "ab" gives 2.
         if (_Ptr[0] != '\0')
@@ -66,18 +66,18 @@ internal unsafe partial class Module1
             } while (*end != '\0');
             _Len = (uint)(end - _Ptr);
         }
-        bow(_this, _Ptr, _Len);
+        Assign(_this, _Ptr, _Len);
         return _this;
     }
 
     public static unsafe std.dp* cbs(std.dp* _this, std.dp* _Right)
     {
-        // Self-assignment is skipped because bpk runs on this object before bys copies, and with
+        // Self-assignment is skipped because Tidy runs on this object before AssignRv copies, and with
         // equal pointers that would act on the source too.
         if (_this != _Right)
         {
-            bpk(_this, true, 0u);
-            bys(_this, _Right);
+            Tidy(_this, true, 0u);
+            AssignRv(_this, _Right);
         }
         return _this;
     }
@@ -89,15 +89,15 @@ internal unsafe partial class Module1
     {
         std.ho* buffer = (std.ho*)_this;
         // Putback needs a current position past the start of the buffer.
-        if (dom(buffer) != null && dom(buffer) > dol(buffer))
+        if (Gptr(buffer) != null && Gptr(buffer) > Eback(buffer))
         {
             // Allowed for eof, for the character just read, or when bit 2 of the flags at offset
             // 60 is clear; only then may a different character overwrite the buffer.
-            if (_Meta == 65535 || _Meta == *(ushort*)(dom(buffer) - 1) || (*(int*)((byte*)_this + 60) & 2) == 0)
+            if (_Meta == 65535 || _Meta == *(ushort*)(Gptr(buffer) - 1) || (*(int*)((byte*)_this + 60) & 2) == 0)
             {
-                doq(buffer, -1);
+                Gbump(buffer, -1);
                 if (_Meta != 65535)
-                    *(ushort*)dom(buffer) = _Meta;
+                    *(ushort*)Gptr(buffer) = _Meta;
                 // Success with eof returns 0, not 65535, so callers can tell it from failure.
                 return (ushort)(_Meta != 65535 ? _Meta : 0);
             }
@@ -111,23 +111,23 @@ internal unsafe partial class Module1
     public static unsafe ushort cbz(std.ig* _this)
     {
         std.ho* buffer = (std.ho*)_this;
-        if (dom(buffer) == null)
+        if (Gptr(buffer) == null)
             return 65535;
-        if (dom(buffer) < dop(buffer))
-            return *(ushort*)dom(buffer);
+        if (Gptr(buffer) < Egptr(buffer))
+            return *(ushort*)Gptr(buffer);
         // When bit 4 is clear and a write area exists, the read end is extended to the highest
         // written position, so characters written since the last read become readable.
-        if ((*(int*)((byte*)_this + 60) & 4) == 0 && doo(buffer) != null)
+        if ((*(int*)((byte*)_this + 60) & 4) == 0 && Pptr(buffer) != null)
         {
             char* seekHigh = (char*)*(int*)((byte*)_this + 56);
-            if (doo(buffer) > dom(buffer) || seekHigh > dom(buffer))
+            if (Pptr(buffer) > Gptr(buffer) || seekHigh > Gptr(buffer))
             {
                 // The mark at offset 56 only grows; it is raised to the write position when that
                 // lies further on.
-                if (seekHigh < doo(buffer))
-                    *(int*)((byte*)_this + 56) = (int)doo(buffer);
-                dor(buffer, dol(buffer), dom(buffer), (char*)*(int*)((byte*)_this + 56));
-                return *(ushort*)dom(buffer);
+                if (seekHigh < Pptr(buffer))
+                    *(int*)((byte*)_this + 56) = (int)Pptr(buffer);
+                Setg(buffer, Eback(buffer), Gptr(buffer), (char*)*(int*)((byte*)_this + 56));
+                return *(ushort*)Gptr(buffer);
             }
         }
         return 65535;
@@ -142,17 +142,17 @@ internal unsafe partial class Module1
         // Storage is deleted only when bit 1 of the flags marks it as owned.
         if ((*(int*)((byte*)_this + 60) & 1) != 0)
         {
-            if (doo(buffer) != null)
-                dos(buffer);
+            if (Pptr(buffer) != null)
+                Epptr(buffer);
             else
-                dop(buffer);
-            dol(buffer);
-            delete(dol(buffer));
+                Egptr(buffer);
+            Eback(buffer);
+            delete(Eback(buffer));
         }
         // Pointers, the mark at offset 56 and the owned bit are all cleared, so a second call
         // deletes nothing.
-        dor(buffer, null, null, null);
-        dou(buffer, null, null);
+        Setg(buffer, null, null, null);
+        Setp(buffer, null, null);
         *(int*)((byte*)_this + 56) = 0;
         *(int*)((byte*)_this + 60) &= -2;
     }
@@ -258,11 +258,11 @@ internal unsafe partial class Module1
         double* last = (double*)*(int*)((byte*)_this + 4);
         if (_Val < last && first <= _Val)
         {
-            // The index is taken before cdy can reallocate, because _Val may point into the old
+            // The index is taken before Grow can reallocate, because _Val may point into the old
             // storage; the element is read again from the new base below.
             int _Idx = (int)(_Val - first);
             if ((int)last == *(int*)((byte*)_this + 8))
-                cdy(_this, 1); // reallocate
+                Grow(_this, 1); // reallocate
             double* source = (double*)*(int*)_this + _Idx;
             double* slot = (double*)*(int*)((byte*)_this + 4);
             if (slot != null)
@@ -272,7 +272,7 @@ internal unsafe partial class Module1
         else
         {
             if ((int)last == *(int*)((byte*)_this + 8))
-                cdy(_this, 1); // reallocate
+                Grow(_this, 1); // reallocate
             double* slot = (double*)*(int*)((byte*)_this + 4);
             if (slot != null)
                 *slot = *_Val;
@@ -304,7 +304,7 @@ internal unsafe partial class Module1
         // a repeat call does nothing.
         if (*(int*)_this != 0)
         {
-            dmk((std._Container_base0*)_this);
+            OrphanAll((std._Container_base0*)_this);
             delete(*(int*)_this);
             *(int*)_this = 0;
             *(int*)((byte*)_this + 4) = 0;
@@ -347,7 +347,7 @@ internal unsafe partial class Module1
     public static unsafe void cfr(std.kd* _this)
     {
         // Clearing moves the end back to the start and keeps the storage.
-        dmk((std._Container_base0*)_this);
+        OrphanAll((std._Container_base0*)_this);
         *(int*)((byte*)_this + 4) = *(int*)_this;
     }
 
@@ -355,7 +355,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)_this != 0)
         {
-            dmk((std._Container_base0*)_this);
+            OrphanAll((std._Container_base0*)_this);
             delete(*(int*)_this);
             *(int*)_this = 0;
             *(int*)((byte*)_this + 4) = 0;
@@ -406,10 +406,10 @@ internal unsafe partial class Module1
         if ((byte*)_Val < last && first <= (byte*)_Val)
         {
             // Same aliasing rule as for doubles, with 88 bytes per CChannel; the index is taken
-            // before cib can move the storage.
+            // before Grow can move the storage.
             int _Idx = (int)((byte*)_Val - first) / 88;
             if ((int)last == *(int*)((byte*)this_ptr + 8))
-                cib(this_ptr, 1); // reallocate
+                Grow(this_ptr, 1); // reallocate
             CChannel* source = (CChannel*)((byte*)*(int*)this_ptr + _Idx * 88);
             CChannel* slot = (CChannel*)*(int*)((byte*)this_ptr + 4);
             if (slot != null)
@@ -419,7 +419,7 @@ internal unsafe partial class Module1
         else
         {
             if ((int)last == *(int*)((byte*)this_ptr + 8))
-                cib(this_ptr, 1); // reallocate
+                Grow(this_ptr, 1); // reallocate
             CChannel* slot = (CChannel*)*(int*)((byte*)this_ptr + 4);
             if (slot != null)
                 biw(slot, _Val);
@@ -494,13 +494,13 @@ internal unsafe partial class Module1
             // = 4294967264.
             if (134217727u < _Count)
             {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
             memory = @new(_Count * 32u);
             if (memory == null)
             {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -519,13 +519,13 @@ internal unsafe partial class Module1
             // nothing.
             if (134217727u < _Count)
             {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
             memory = @new(_Count * 32u);
             if (memory == null)
             {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -536,7 +536,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)this_ptr != 0)
         {
-            dmk((std._Container_base0*)this_ptr);
+            OrphanAll((std._Container_base0*)this_ptr);
             // Elements are destroyed before their storage is freed.
             cil(this_ptr, (CChannel*)*(int*)this_ptr, (CChannel*)*(int*)((byte*)this_ptr + 4));
             delete(*(int*)this_ptr);
@@ -614,7 +614,7 @@ internal unsafe partial class Module1
     /// </summary>
     public static unsafe int clz(CFileHelper* _this, ATL.ck* sFileName)
     {
-        return zfFileExistsW(dnd((ATL.cl*)sFileName));
+        return zfFileExistsW(GetString((ATL.cl*)sFileName));
     }
 
     public static unsafe void duq(std.ig* _this, std.dp* _Newstr)
@@ -629,17 +629,17 @@ internal unsafe partial class Module1
         else
             text = (char*)_Newstr;
         // The new buffer keeps the mode flags already at offset 60.
-        cci(_this, text, size, *(int*)((byte*)_this + 60));
+        Init(_this, text, size, *(int*)((byte*)_this + 60));
     }
 
     public static unsafe void cmi(CSingleTrendWriter* this_ptr)
     {
-        dmv((ATL.cl*)((byte*)this_ptr + 264));
+        Destroy((ATL.cl*)((byte*)this_ptr + 264));
         uint buffer = (uint)*(int*)((byte*)this_ptr + 280);
         // The buffer pointer is zeroed after release so it is not released twice.
         if (buffer != 0u)
         {
-            dlw((float*)buffer);
+            free((float*)buffer);
             *(int*)((byte*)this_ptr + 280) = 0;
         }
         uint handle = (uint)*(int*)((byte*)this_ptr + 136);
@@ -655,7 +655,7 @@ internal unsafe partial class Module1
 
     public static unsafe CompressionInfo* boq(CompressionInfo* _this)
     {
-        dma((ATL.ck*)((byte*)_this + 12));
+        Construct((ATL.ck*)((byte*)_this + 12));
         return _this;
     }
 
@@ -841,7 +841,7 @@ internal unsafe partial class Module1
     {
         // The release at offset 8 happens only when the count at offset 4 is positive.
         if ((uint)*(int*)((byte*)_this + 4) > 0u)
-            dlw(*(int*)((byte*)_this + 8));
+            free(*(int*)((byte*)_this + 8));
     }
 
     /// <summary>
@@ -963,7 +963,7 @@ internal unsafe partial class Module1
 
     public static unsafe void cov(std.dy* _this)
     {
-        dmk((std._Container_base0*)_this);
+        OrphanAll((std._Container_base0*)_this);
         *(int*)((byte*)_this + 4) = *(int*)_this;
     }
 
@@ -989,25 +989,25 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Both fields are zeroed before cpq receives the object.
+    /// Both fields are zeroed before BuyNode receives the object.
     /// </summary>
     public static unsafe std.ni* cpo(std.ni* _this, std.nj* _Al)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
-        *(int*)_this = (int)cpq((std.nk*)_this, 0, 0);
+        *(int*)_this = (int)BuyNode((std.nk*)_this, 0, 0);
         return _this;
     }
 
     public static unsafe CFlashCallavioConv240* cpw(CFlashCallavioConv240* _this)
     {
-        dma((ATL.ck*)((byte*)_this + 36));
+        Construct((ATL.ck*)((byte*)_this + 36));
         return _this;
     }
 
     public static unsafe void cpx(CFlashCallavioConv240* _this)
     {
-        dmc((ATL.ck*)((byte*)_this + 36));
+        Destroy((ATL.ck*)((byte*)_this + 36));
     }
 
     public static unsafe HWND__* cpy(CFlashCallavioConv240* _this)
@@ -1079,11 +1079,11 @@ internal unsafe partial class Module1
 
     public static unsafe CRuntimeClass* cqu()
     {
-        return dqq();
+        return CHeaderCtrlGetThisClass();
     }
 
     public static unsafe AFX_MSGMAP* cqz(CHeaderCtrlEx* this_ptr)
     {
-        return cra();
+        return CHeaderCtrlExGetThisMessageMap();
     }
 }

@@ -4,16 +4,16 @@ internal partial class Module1 {
     /// handler returns.
     /// </summary>
     internal static unsafe void crb(CHeaderCtrlEx* self) {
-        PostMessageW(*(int*)((nint)dqo(GetParent(*(int*)((nint)self + 32))) + 32), 1025u, 0u, 0);
+        PostMessageW(*(int*)((nint)CWndFromHandle(GetParent(*(int*)((nint)self + 32))) + 32), 1025u, 0u, 0);
     }
     internal static unsafe int crc(CWnd* self, uint message, uint wParam, int lParam) {
         return PostMessageW(*(int*)((nint)self + 32), message, wParam, lParam);
     }
     internal static unsafe CRuntimeClass* cre() {
-        return dqz();
+        return CListCtrlGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* crj(CListCtrlEx2* self) {
-        return crk();
+        return CListCtrlEx2GetThisMessageMap();
     }
     /// <summary>
     /// Keeps the "all" checkbox in step with the item checkboxes whenever a list item's state image
@@ -65,7 +65,7 @@ internal partial class Module1 {
                 }
                 // The parent is told through a posted message, so it handles the change after this
                 // notification returns. The item index from the notification travels as wParam.
-                PostMessageW(*(int*)((nint)dqo(GetParent(*(int*)((nint)self + 32))) + 32), 1025u, (uint)(*(int*)((nint)pNMHDR + 12)), 0);
+                PostMessageW(*(int*)((nint)CWndFromHandle(GetParent(*(int*)((nint)self + 32))) + 32), 1025u, (uint)(*(int*)((nint)pNMHDR + 12)), 0);
             }
         }
     }
@@ -78,7 +78,7 @@ internal partial class Module1 {
     internal static unsafe void crn(CListCtrlEx2* self, int iItem, int bEnabled) {
         // bEnabled 0 selects image 1 and bEnabled 1 selects image 2. Any other value selects a
         // different image, so pass 0 or 1 only.
-        dqv((CListCtrl*)self, iItem, (uint)((bEnabled + 1) * 4096), 61440u);
+        SetItemState((CListCtrl*)self, iItem, (uint)((bEnabled + 1) * 4096), 61440u);
     }
     /// <summary>
     /// Applies the "all" checkbox to every item. When the box reads checked, every item is
@@ -96,7 +96,7 @@ internal partial class Module1 {
         if (0 < count) {
             uint stateBits = (uint)(state << 12);
             do {
-                dqv((CListCtrl*)self, item, stateBits, 61440u);
+                SetItemState((CListCtrl*)self, item, stateBits, 61440u);
                 item = item + 1;
             } while (item < count);
         }
@@ -105,28 +105,28 @@ internal partial class Module1 {
         RedrawWindow(*(int*)((nint)self + 32), 0, 0, 261u);
     }
     internal static unsafe CRuntimeClass* crs() {
-        return drk();
+        return CDialogGetThisClass();
     }
     internal static unsafe void csa(CLoadFileProcess* self, CDataExchange* pDX) {
         DDX_Control(pDX, 1032, (CWnd*)((nint)self + 188));
         DDX_Control(pDX, 1033, (CWnd*)((nint)self + 312));
     }
     internal static unsafe AFX_MSGMAP* csc(CLoadFileProcess* self) {
-        return csd();
+        return CLoadFileProcessGetThisMessageMap();
     }
     /// <summary>
     /// Dialog resource IDs are 16-bit. Higher bits of nIDTemplate are dropped before the call.
     /// </summary>
-    internal static unsafe int csg(CDialog* self, uint nIDTemplate, CWnd* pParentWnd) {
-        return csg(self, (char*)(ushort)nIDTemplate, pParentWnd);
+    internal static unsafe int Create(CDialog* self, uint nIDTemplate, CWnd* pParentWnd) {
+        return Create(self, (char*)(ushort)nIDTemplate, pParentWnd);
     }
     internal static unsafe void csj(CObject* self) {
     }
     internal static unsafe CRuntimeClass* csm() {
-        return drv();
+        return CProgressCtrlGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* csr(CProgressCtrlEx* self) {
-        return css();
+        return CProgressCtrlExGetThisMessageMap();
     }
     /// <summary>
     /// Two file parameters match when either one's text contains the other's. The result is false
@@ -134,8 +134,8 @@ internal partial class Module1 {
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool csx(CFileParam* self, CFileParam* file1) {
-        int selfInOther = dmf((ATL.ck*)file1, dnd((ATL.cl*)self), 0);
-        int otherInSelf = dmf((ATL.ck*)self, dnd((ATL.cl*)file1), 0);
+        int selfInOther = Find((ATL.ck*)file1, GetString((ATL.cl*)self), 0);
+        int otherInSelf = Find((ATL.ck*)self, GetString((ATL.cl*)file1), 0);
         if (selfInOther < 0 && otherInSelf < 0) {
             return false;
         }
@@ -165,7 +165,7 @@ internal partial class Module1 {
         *(int*)((nint)self + 4) = 0;
     }
     internal static unsafe void cto(Microsoft.VisualC.MFC.nq* self) {
-        dlx((CWnd*)self);
+        Destroy((CWnd*)self);
     }
     internal static unsafe void ctq(CSelectDialog* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool deviceOrFlash_) {
         *(bool*)((nint)self + 192) = deviceOrFlash_;
@@ -181,28 +181,28 @@ internal partial class Module1 {
     internal static unsafe void cts(CSelectDialog* self, CDataExchange* pDX) {
         Microsoft.VisualC.MFC.nq* thirdControl, secondControl;
         Microsoft.VisualC.MFC.nq* firstControl = (Microsoft.VisualC.MFC.nq*)((nint)self + 452);
-        if (*(int*)((nint)firstControl + 32) == 0 && dsl((CWnd*)firstControl) == null && cve(firstControl, 0u, 1026, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)firstControl + 32) == 0 && GetControlSite((CWnd*)firstControl) == null && CreateManagedControl(firstControl, 0u, 1026, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
         secondControl = (Microsoft.VisualC.MFC.nq*)((nint)self + 568);
-        if (*(int*)((nint)secondControl + 32) == 0 && dsl((CWnd*)secondControl) == null && cve(secondControl, 0u, 1027, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)secondControl + 32) == 0 && GetControlSite((CWnd*)secondControl) == null && CreateManagedControl(secondControl, 0u, 1027, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
         thirdControl = (Microsoft.VisualC.MFC.nq*)((nint)self + 684);
-        if (*(int*)((nint)thirdControl + 32) == 0 && dsl((CWnd*)thirdControl) == null && cve(thirdControl, 0u, 1028, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)thirdControl + 32) == 0 && GetControlSite((CWnd*)thirdControl) == null && CreateManagedControl(thirdControl, 0u, 1028, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
         DDX_Control(pDX, 1029, (CWnd*)((nint)self + 336));
     }
     internal static unsafe AFX_MSGMAP* ctt(CSelectDialog* self) {
-        return ctu();
+        return CSelectDialogGetThisMessageMap();
     }
     /// <summary>
     /// Loads eleven icons once. The five pairs serve as the selected and unselected images of the
     /// five source buttons.
     /// </summary>
     internal static unsafe int ctv(CSelectDialog* self) {
-        drf((CDialog*)self);
+        OnInitDialog((CDialog*)self);
         bsf((COnHelp*)((nint)self + 256), 0, (CWnd*)self);
         HINSTANCE__* instance = (HINSTANCE__*)*(int*)((nint)AfxGetModuleState() + 8);
         *(int*)((nint)self + 284) = (int)LoadIconW(instance, 128);
@@ -244,46 +244,46 @@ internal partial class Module1 {
     internal static unsafe void ctw(CSelectDialog* self) {
         cuc(self);
         int icon = *(int*)((nint)self + 288);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1006) + 32), 247u, 1u, icon);
-        dsi(drd((CWnd*)self, 1013), 1);
-        dsi(drd((CWnd*)self, 1018), 1);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1006) + 32), 247u, 1u, icon);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1013), 1);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1018), 1);
         *(int*)((nint)self + 196) = 0;
     }
     internal static unsafe void ctx(CSelectDialog* self) {
         cuc(self);
         int icon = *(int*)((nint)self + 296);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1009) + 32), 247u, 1u, icon);
-        dsi(drd((CWnd*)self, 1014), 1);
-        dsi(drd((CWnd*)self, 1019), 1);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1009) + 32), 247u, 1u, icon);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1014), 1);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1019), 1);
         *(int*)((nint)self + 196) = 1;
     }
     internal static unsafe void cty(CSelectDialog* self) {
         cuc(self);
         int icon = *(int*)((nint)self + 304);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1010) + 32), 247u, 1u, icon);
-        dsi(drd((CWnd*)self, 1015), 1);
-        dsi(drd((CWnd*)self, 1020), 1);
-        dsi((CWnd*)((nint)self + 336), 1);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1010) + 32), 247u, 1u, icon);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1015), 1);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1020), 1);
+        CWndEnableWindow((CWnd*)((nint)self + 336), 1);
         *(int*)((nint)self + 196) = 2;
     }
     internal static unsafe void ctz(CSelectDialog* self) {
         cuc(self);
         int icon = *(int*)((nint)self + 312);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1011) + 32), 247u, 1u, icon);
-        dsi(drd((CWnd*)self, 1016), 1);
-        dsi(drd((CWnd*)self, 1021), 1);
-        dsi((CWnd*)((nint)self + 452), 1);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1011) + 32), 247u, 1u, icon);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1016), 1);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1021), 1);
+        CWndEnableWindow((CWnd*)((nint)self + 452), 1);
         *(int*)((nint)self + 196) = 3;
     }
     internal static unsafe void cua(CSelectDialog* self) {
         cuc(self);
         int icon = *(int*)((nint)self + 320);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1012) + 32), 247u, 1u, icon);
-        dsi(drd((CWnd*)self, 1017), 1);
-        dsi(drd((CWnd*)self, 1022), 1);
-        dsi(drd((CWnd*)self, 1025), 1);
-        dsi((CWnd*)((nint)self + 568), 1);
-        dsi((CWnd*)((nint)self + 684), 1);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1012) + 32), 247u, 1u, icon);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1017), 1);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1022), 1);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1025), 1);
+        CWndEnableWindow((CWnd*)((nint)self + 568), 1);
+        CWndEnableWindow((CWnd*)((nint)self + 684), 1);
         *(int*)((nint)self + 196) = 4;
         // Selection 4 needs extra setup after its controls are enabled.
         cun(self);
@@ -294,12 +294,12 @@ internal partial class Module1 {
     /// them whatever the checkbox shows.
     /// </summary>
     internal static unsafe void cub(CSelectDialog* self) {
-        if (SendMessageW(*(int*)((nint)drd((CWnd*)self, 1023) + 32), 240u, 0u, 0) != 0) {
-            dsh(drd((CWnd*)self, 1024), 5);
-            dsh(drd((CWnd*)self, 1031), 5);
+        if (SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1023) + 32), 240u, 0u, 0) != 0) {
+            ShowWindow(GetDlgItem((CWnd*)self, 1024), 5);
+            ShowWindow(GetDlgItem((CWnd*)self, 1031), 5);
         } else {
-            dsh(drd((CWnd*)self, 1024), 0);
-            dsh(drd((CWnd*)self, 1031), 0);
+            ShowWindow(GetDlgItem((CWnd*)self, 1024), 0);
+            ShowWindow(GetDlgItem((CWnd*)self, 1031), 0);
         }
     }
     /// <summary>
@@ -309,32 +309,32 @@ internal partial class Module1 {
     internal static unsafe void cuc(CSelectDialog* self) {
         int fifthIcon, fourthIcon, thirdIcon, secondIcon;
         int firstIcon = *(int*)((nint)self + 292);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1006) + 32), 247u, 1u, firstIcon);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1006) + 32), 247u, 1u, firstIcon);
         secondIcon = *(int*)((nint)self + 300);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1009) + 32), 247u, 1u, secondIcon);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1009) + 32), 247u, 1u, secondIcon);
         thirdIcon = *(int*)((nint)self + 308);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1010) + 32), 247u, 1u, thirdIcon);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1010) + 32), 247u, 1u, thirdIcon);
         fourthIcon = *(int*)((nint)self + 316);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1011) + 32), 247u, 1u, fourthIcon);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1011) + 32), 247u, 1u, fourthIcon);
         fifthIcon = *(int*)((nint)self + 324);
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1012) + 32), 247u, 1u, fifthIcon);
-        dsi(drd((CWnd*)self, 1013), 0);
-        dsi(drd((CWnd*)self, 1014), 0);
-        dsi(drd((CWnd*)self, 1015), 0);
-        dsi(drd((CWnd*)self, 1016), 0);
-        dsi(drd((CWnd*)self, 1017), 0);
-        dsi(drd((CWnd*)self, 1018), 0);
-        dsi(drd((CWnd*)self, 1019), 0);
-        dsi(drd((CWnd*)self, 1020), 0);
-        dsi(drd((CWnd*)self, 1021), 0);
-        dsi(drd((CWnd*)self, 1022), 0);
-        dsi(drd((CWnd*)self, 1025), 0);
-        dsi((CWnd*)((nint)self + 336), 0);
-        dsi((CWnd*)((nint)self + 452), 0);
-        dsi((CWnd*)((nint)self + 568), 0);
-        dsi((CWnd*)((nint)self + 684), 0);
-        dsh(drd((CWnd*)self, 1024), 0);
-        dsh(drd((CWnd*)self, 1031), 0);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1012) + 32), 247u, 1u, fifthIcon);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1013), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1014), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1015), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1016), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1017), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1018), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1019), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1020), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1021), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1022), 0);
+        CWndEnableWindow(GetDlgItem((CWnd*)self, 1025), 0);
+        CWndEnableWindow((CWnd*)((nint)self + 336), 0);
+        CWndEnableWindow((CWnd*)((nint)self + 452), 0);
+        CWndEnableWindow((CWnd*)((nint)self + 568), 0);
+        CWndEnableWindow((CWnd*)((nint)self + 684), 0);
+        ShowWindow(GetDlgItem((CWnd*)self, 1024), 0);
+        ShowWindow(GetDlgItem((CWnd*)self, 1031), 0);
     }
     /// <summary>
     /// Only the pointer is stored. The caller's list is not copied.
@@ -356,7 +356,7 @@ internal partial class Module1 {
     /// Copies every field of other and returns self, so assignments can be chained.
     /// </summary>
     internal static unsafe CFileParam* cuo(CFileParam* self, CFileParam* other) {
-        dmb((ATL.ck*)self, (ATL.ck*)other);
+        Assign((ATL.ck*)self, (ATL.ck*)other);
         dmr((CCallavioTime*)((nint)self + 8), (CCallavioTime*)((nint)other + 8));
         *(int*)((nint)self + 24) = *(int*)((nint)other + 24);
         *(byte*)((nint)self + 28) = *(byte*)((nint)other + 28);
@@ -366,7 +366,7 @@ internal partial class Module1 {
         bsg((COnHelp*)((nint)self + 256));
     }
     internal static unsafe void cuu(CSelectDialog* self) {
-        drb((CWnd*)self);
+        DestroyDialogBase((CWnd*)self);
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper cuv(ns* self) {
@@ -382,7 +382,7 @@ internal partial class Module1 {
     }
     internal static unsafe void cuz(jx* self) {
         if ((uint)(*(int*)((nint)self + 4)) > 0u) {
-            dlw(*(int*)((nint)self + 8));
+            free(*(int*)((nint)self + 8));
         }
     }
     /// <summary>
@@ -406,10 +406,10 @@ internal partial class Module1 {
         return (HWND__*)control.Handle.ToPointer();
     }
     internal static unsafe void cvm(CTrendvaluegrid1* self, int propVal) {
-        dte((CWnd*)self, 22, 3, propVal);
+        SetProperty((CWnd*)self, 22, 3, propVal);
     }
     internal static unsafe AFX_MSGMAP* cvn(CSelectTrendDlg* self) {
-        return cvo();
+        return CSelectTrendDlgGetThisMessageMap();
     }
     internal static unsafe double cvx(CSelectTrendDlg* self) {
         return *(double*)((nint)self + 288);
@@ -630,7 +630,7 @@ internal partial class Module1 {
         return ((byte)blue << 8 | (byte)green) << 8 | (byte)red;
     }
     internal static unsafe void cwm(CSelectTrendDlg* self) {
-        dsv((CDialog*)self);
+        Destroy((CDialog*)self);
     }
     internal static unsafe void cwt(CSelectTrendDlg* self) {
         bsg((COnHelp*)((nint)self + 304));
@@ -656,7 +656,7 @@ internal partial class Module1 {
             nint index = (nint)_Val - *(int*)self >> 3;
             // The buffer grows by one element only when it is full, that is when last equals end.
             if ((int)last == *(int*)((nint)self + 8)) {
-                cdy(self, 1u);
+                Grow(self, 1u);
             }
             double* source = (double*)(index * 8 + *(int*)self);
             double* target = (double*)*(int*)((nint)self + 4);
@@ -674,7 +674,7 @@ internal partial class Module1 {
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 8;
         } else {
             if ((int)last == *(int*)((nint)self + 8)) {
-                cdy(self, 1u);
+                Grow(self, 1u);
             }
             double* target = (double*)*(int*)((nint)self + 4);
             if (target != null) {
@@ -697,7 +697,7 @@ internal partial class Module1 {
         if ((byte)inside != 0) {
             nint index = (nint)_Val - *(int*)self >> 2;
             if ((int)last == *(int*)((nint)self + 8)) {
-                bme(self, 1u);
+                Grow(self, 1u);
             }
             float* source = (float*)(index * 4 + *(int*)self);
             float* target = (float*)*(int*)((nint)self + 4);
@@ -715,7 +715,7 @@ internal partial class Module1 {
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
         } else {
             if ((int)last == *(int*)((nint)self + 8)) {
-                bme(self, 1u);
+                Grow(self, 1u);
             }
             float* target = (float*)*(int*)((nint)self + 4);
             bool done = false;
@@ -746,7 +746,7 @@ internal partial class Module1 {
         if ((byte)inside != 0) {
             nint index = (nint)_Val - *(int*)self >> 4;
             if ((int)last == *(int*)((nint)self + 8)) {
-                cxo(self, 1u);
+                Grow(self, 1u);
             }
             std.og* source = (std.og*)(index * 16 + *(int*)self);
             std.og* target = (std.og*)*(int*)((nint)self + 4);
@@ -767,7 +767,7 @@ internal partial class Module1 {
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
         } else {
             if ((int)last == *(int*)((nint)self + 8)) {
-                cxo(self, 1u);
+                Grow(self, 1u);
             }
             std.og* target = (std.og*)*(int*)((nint)self + 4);
             bool done = false;
@@ -814,7 +814,7 @@ internal partial class Module1 {
         if ((byte)inside != 0) {
             nint index = (nint)_Val - *(int*)self >> 4;
             if ((int)last == *(int*)((nint)self + 8)) {
-                cxq(self, 1u);
+                Grow(self, 1u);
             }
             std.om* source = (std.om*)(index * 16 + *(int*)self);
             std.om* target = (std.om*)*(int*)((nint)self + 4);
@@ -833,7 +833,7 @@ internal partial class Module1 {
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
         } else {
             if ((int)last == *(int*)((nint)self + 8)) {
-                cxq(self, 1u);
+                Grow(self, 1u);
             }
             std.om* target = (std.om*)*(int*)((nint)self + 4);
             bool done = false;
@@ -887,7 +887,7 @@ internal partial class Module1 {
         if ((byte)inside != 0) {
             nint index = (nint)_Val - *(int*)self >> 2;
             if ((int)last == *(int*)((nint)self + 8)) {
-                bli(self, 1u);
+                Grow(self, 1u);
             }
             int* source = (int*)(index * 4 + *(int*)self);
             int* target = (int*)*(int*)((nint)self + 4);
@@ -905,7 +905,7 @@ internal partial class Module1 {
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
         } else {
             if ((int)last == *(int*)((nint)self + 8)) {
-                bli(self, 1u);
+                Grow(self, 1u);
             }
             int* target = (int*)*(int*)((nint)self + 4);
             bool done = false;

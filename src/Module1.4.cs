@@ -16,12 +16,12 @@ internal unsafe partial class Module1 {
         else
             inside = 0;
         if (((byte)inside) != 0) {
-            // Keep the element index, not the pointer, so the source can be found again after cxu
+            // Keep the element index, not the pointer, so the source can be found again after Grow
             // may have moved the buffer.
             nint index = (nint)_Val - *(int*)self >> 2;
             // last == end-of-storage means there is no room left, so grow before writing.
             if ((int)end == *(int*)((nint)self + 8)) {
-                cxu(self, 1u);
+                Grow(self, 1u);
             }
             // Rebuild the source from the saved index against the buffer as it is after any
             // growth.
@@ -43,7 +43,7 @@ internal unsafe partial class Module1 {
             // The value lives outside the vector, so growth does not affect _Val and it can be
             // read directly.
             if ((int)end == *(int*)((nint)self + 8)) {
-                cxu(self, 1u);
+                Grow(self, 1u);
             }
             uint* destination = (uint*)*(int*)((nint)self + 4);
             bool constructed = false;
@@ -77,7 +77,7 @@ internal unsafe partial class Module1 {
         // An empty vector (null first) owns nothing. All three pointers are zeroed afterwards, so
         // calling this a second time does nothing.
         if (*(int*)self != 0) {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -88,7 +88,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe void cxr(std.ol* self) {
         if (*(int*)self != 0) {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -99,7 +99,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe void cxt(std.oo* self) {
         if (*(int*)self != 0) {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -110,7 +110,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe void cxv(std.oi* self) {
         if (*(int*)self != 0) {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -152,7 +152,7 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Elements are 16 bytes. Up to 40 elements, czr is applied once to first, mid and last. Above
+    /// Elements are 16 bytes. Up to 40 elements, Med3 is applied once to first, mid and last. Above
     /// that, it is applied to three spaced triples at the start, middle and end, and then to their
     /// middle positions. Example: 100 elements gives eighth = 101/8 = 12, span = 12 elements (192
     /// bytes), doubleSpan = 384 bytes.
@@ -167,13 +167,13 @@ internal unsafe partial class Module1 {
             eighth = (uint)((count + 1) / 8);
             doubleSpan = (int)eighth * 32;
             span = (int)eighth * 16;
-            czr(_First, (std.og*)((nint)_First + span), (std.og*)(doubleSpan + (nint)_First), _Pred);
-            czr((std.og*)((nint)_Mid - span), _Mid, (std.og*)(span + (nint)_Mid), _Pred);
+            Med3(_First, (std.og*)((nint)_First + span), (std.og*)(doubleSpan + (nint)_First), _Pred);
+            Med3((std.og*)((nint)_Mid - span), _Mid, (std.og*)(span + (nint)_Mid), _Pred);
             upperMid = (std.og*)((nint)_Last - span);
-            czr((std.og*)((nint)_Last - doubleSpan), upperMid, _Last, _Pred);
-            czr((std.og*)((nint)_First + span), _Mid, upperMid, _Pred);
+            Med3((std.og*)((nint)_Last - doubleSpan), upperMid, _Last, _Pred);
+            Med3((std.og*)((nint)_First + span), _Mid, upperMid, _Pred);
         } else {
-            czr(_First, _Mid, _Last, _Pred);
+            Med3(_First, _Mid, _Last, _Pred);
         }
         return;
     }
@@ -188,13 +188,13 @@ internal unsafe partial class Module1 {
             eighth = (uint)((count + 1) / 8);
             doubleSpan = (int)eighth * 32;
             span = (int)eighth * 16;
-            czt(_First, (std.og*)((nint)_First + span), (std.og*)(doubleSpan + (nint)_First), _Pred);
-            czt((std.og*)((nint)_Mid - span), _Mid, (std.og*)(span + (nint)_Mid), _Pred);
+            Med3(_First, (std.og*)((nint)_First + span), (std.og*)(doubleSpan + (nint)_First), _Pred);
+            Med3((std.og*)((nint)_Mid - span), _Mid, (std.og*)(span + (nint)_Mid), _Pred);
             upperMid = (std.og*)((nint)_Last - span);
-            czt((std.og*)((nint)_Last - doubleSpan), upperMid, _Last, _Pred);
-            czt((std.og*)((nint)_First + span), _Mid, upperMid, _Pred);
+            Med3((std.og*)((nint)_Last - doubleSpan), upperMid, _Last, _Pred);
+            Med3((std.og*)((nint)_First + span), _Mid, upperMid, _Pred);
         } else {
-            czt(_First, _Mid, _Last, _Pred);
+            Med3(_First, _Mid, _Last, _Pred);
         }
         return;
     }
@@ -209,19 +209,19 @@ internal unsafe partial class Module1 {
             eighth = (uint)((count + 1) / 8);
             doubleSpan = (int)eighth * 32;
             span = (int)eighth * 16;
-            czv(_First, (std.om*)((nint)_First + span), (std.om*)(doubleSpan + (nint)_First), _Pred);
-            czv((std.om*)((nint)_Mid - span), _Mid, (std.om*)(span + (nint)_Mid), _Pred);
+            Med3(_First, (std.om*)((nint)_First + span), (std.om*)(doubleSpan + (nint)_First), _Pred);
+            Med3((std.om*)((nint)_Mid - span), _Mid, (std.om*)(span + (nint)_Mid), _Pred);
             upperMid = (std.om*)((nint)_Last - span);
-            czv((std.om*)((nint)_Last - doubleSpan), upperMid, _Last, _Pred);
-            czv((std.om*)((nint)_First + span), _Mid, upperMid, _Pred);
+            Med3((std.om*)((nint)_Last - doubleSpan), upperMid, _Last, _Pred);
+            Med3((std.om*)((nint)_First + span), _Mid, upperMid, _Pred);
         } else {
-            czv(_First, _Mid, _Last, _Pred);
+            Med3(_First, _Mid, _Last, _Pred);
         }
         return;
     }
 
     /// <summary>
-    /// Repeats dah on a range that loses one 16-byte element from the back on each pass, and stops
+    /// Repeats PopHeap on a range that loses one 16-byte element from the back on each pass, and stops
     /// once one element or fewer remains. The &amp; -16 rounds a byte count down to whole elements.
     /// </summary>
     internal static unsafe void czg(std.om* _First, std.om* _Last, w.__l46.nz _Pred) {
@@ -231,7 +231,7 @@ internal unsafe partial class Module1 {
             remaining = byteCount;
             do {
                 w.__l46.nz predicate = _Pred;
-                dah(_First, _Last, predicate, 0);
+                PopHeap(_First, _Last, predicate, 0);
                 _Last = (std.om*)((nint)_Last - 16);
                 remaining -= 16;
             } while (16 < (remaining & -16));
@@ -253,13 +253,13 @@ internal unsafe partial class Module1 {
             eighth = (uint)((count + 1) / 8);
             doubleSpan = (int)eighth * 208;
             span = (int)eighth * 104;
-            czx(_First, (std.oh*)((nint)_First + span), (std.oh*)(doubleSpan + (nint)_First), _Pred);
-            czx((std.oh*)((nint)_Mid - span), _Mid, (std.oh*)(span + (nint)_Mid), _Pred);
+            Med3(_First, (std.oh*)((nint)_First + span), (std.oh*)(doubleSpan + (nint)_First), _Pred);
+            Med3((std.oh*)((nint)_Mid - span), _Mid, (std.oh*)(span + (nint)_Mid), _Pred);
             upperMid = (std.oh*)((nint)_Last - span);
-            czx((std.oh*)((nint)_Last - doubleSpan), upperMid, _Last, _Pred);
-            czx((std.oh*)((nint)_First + span), _Mid, upperMid, _Pred);
+            Med3((std.oh*)((nint)_Last - doubleSpan), upperMid, _Last, _Pred);
+            Med3((std.oh*)((nint)_First + span), _Mid, upperMid, _Pred);
         } else {
-            czx(_First, _Mid, _Last, _Pred);
+            Med3(_First, _Mid, _Last, _Pred);
         }
         return;
     }
@@ -276,13 +276,13 @@ internal unsafe partial class Module1 {
         if (40 < count) {
             eighth = (uint)((count + 1) / 8);
             lowerMid = (int*)((nint)_First + (int)(eighth * 4u));
-            czz(_First, lowerMid, (int*)((int)(eighth * 8u) + (nint)_First), _Pred);
-            czz((int*)((nint)_Mid - (int)(eighth * 4u)), _Mid, (int*)((int)(eighth * 4u) + (nint)_Mid), _Pred);
+            Med3(_First, lowerMid, (int*)((int)(eighth * 8u) + (nint)_First), _Pred);
+            Med3((int*)((nint)_Mid - (int)(eighth * 4u)), _Mid, (int*)((int)(eighth * 4u) + (nint)_Mid), _Pred);
             upperMid = (int*)((nint)_Last - (int)(eighth * 4u));
-            czz((int*)((nint)_Last - (int)(eighth * 8u)), upperMid, _Last, _Pred);
-            czz(lowerMid, _Mid, upperMid, _Pred);
+            Med3((int*)((nint)_Last - (int)(eighth * 8u)), upperMid, _Last, _Pred);
+            Med3(lowerMid, _Mid, upperMid, _Pred);
         } else {
-            czz(_First, _Mid, _Last, _Pred);
+            Med3(_First, _Mid, _Last, _Pred);
         }
         return;
     }
@@ -307,11 +307,11 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe AFX_MSGMAP* das(CSilentConverterApp* self) {
-        return dat();
+        return CSilentConverterAppGetThisMessageMap();
     }
 
     internal static unsafe void dav(CSilentConverterApp* self) {
-        dto((CWinApp*)self);
+        Destroy((CWinApp*)self);
         return;
     }
 
@@ -364,20 +364,20 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe AFX_MSGMAP* dcb(CSilentConverterDlg* self) {
-        return dcc();
+        return CSilentConverterDlgGetThisMessageMap();
     }
 
     /// <summary>
     /// Member-wise copy assignment. It returns self so that assignments can be chained.
     /// </summary>
     internal static unsafe CBasicCallavioConv* dce(CBasicCallavioConv* self, CBasicCallavioConv* other) {
-        dmb((ATL.ck*)self, (ATL.ck*)other);
-        dmb((ATL.ck*)((nint)self + 4), (ATL.ck*)((nint)other + 4));
-        dmb((ATL.ck*)((nint)self + 8), (ATL.ck*)((nint)other + 8));
-        dmb((ATL.ck*)((nint)self + 12), (ATL.ck*)((nint)other + 12));
-        dct((std.gg*)((nint)self + 16), (std.gg*)((nint)other + 16));
-        brg((std.gf*)((nint)self + 24), (std.gf*)((nint)other + 24));
-        dmb((ATL.ck*)((nint)self + 32), (ATL.ck*)((nint)other + 32));
+        Assign((ATL.ck*)self, (ATL.ck*)other);
+        Assign((ATL.ck*)((nint)self + 4), (ATL.ck*)((nint)other + 4));
+        Assign((ATL.ck*)((nint)self + 8), (ATL.ck*)((nint)other + 8));
+        Assign((ATL.ck*)((nint)self + 12), (ATL.ck*)((nint)other + 12));
+        Assign((std.gg*)((nint)self + 16), (std.gg*)((nint)other + 16));
+        Assign((std.gf*)((nint)self + 24), (std.gf*)((nint)other + 24));
+        Assign((ATL.ck*)((nint)self + 32), (ATL.ck*)((nint)other + 32));
         *(double*)((nint)self + 40) = *(double*)((nint)other + 40);
         *(double*)((nint)self + 48) = *(double*)((nint)other + 48);
         dmr((CCallavioTime*)((nint)self + 56), (CCallavioTime*)((nint)other + 56));
@@ -403,12 +403,12 @@ internal unsafe partial class Module1 {
         *(int*)((nint)self + 16) = *(int*)((nint)other + 16);
         *(long*)((nint)self + 24) = *(long*)((nint)other + 24);
         *(byte*)((nint)self + 32) = *(byte*)((nint)other + 32);
-        dmb((ATL.ck*)((nint)self + 36), (ATL.ck*)((nint)other + 36));
+        Assign((ATL.ck*)((nint)self + 36), (ATL.ck*)((nint)other + 36));
         return self;
     }
 
     internal static unsafe void dcr(CSilentConverterDlg* self) {
-        drb((CWnd*)self);
+        DestroyDialogBase((CWnd*)self);
         return;
     }
 
@@ -421,7 +421,7 @@ internal unsafe partial class Module1 {
         // Swapping a list with itself is skipped. Otherwise only the head pointer and the size
         // change hands, and no nodes are copied.
         if ((nint)self != (nint)_Right) {
-            dmi((std._Container_base0*)self, (std._Container_base0*)_Right);
+            SwapAll((std._Container_base0*)self, (std._Container_base0*)_Right);
             uint size;
             std.go* head = (std.go*)*(int*)self;
             *(int*)self = *(int*)_Right;
@@ -434,12 +434,12 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe void ddc(std.gf* self, std.gc _Where, std.gf* _Right, std.gc _First, std.gc _Last, uint _Count) {
-        ddb(self, _Where, _Right, _First, _Last, _Count);
+        SpliceSame(self, _Where, _Right, _First, _Last, _Count);
         return;
     }
 
     internal static unsafe int ddi(CWnd* self, char* lpszText, char* lpszCaption, uint nType) {
-        return dtv(self, lpszText, lpszCaption, nType);
+        return MessageBox(self, lpszText, lpszCaption, nType);
     }
 
     /// <summary>
@@ -549,7 +549,7 @@ internal unsafe partial class Module1 {
         my* end = (my*)((nint)entries + 560);
         if ((nint)entries != (nint)end) {
             do {
-                dmb((ATL.ck*)((nint)entry + 4), sDirectory);
+                Assign((ATL.ck*)((nint)entry + 4), sDirectory);
                 entry = (my*)((nint)entry + 80);
             } while ((nint)entry != (nint)end);
         }
@@ -647,7 +647,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe void dgp(std.qe* self) {
         if (*(int*)self != 0) {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -658,7 +658,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe void dgq(std.qf* self) {
         if (*(int*)self != 0) {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -700,7 +700,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe void dhb(std.qb* self) {
         if (*(int*)self != 0) {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -749,12 +749,12 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Size starts at 0. The head from dif replaces the null set just before it.
+    /// Size starts at 0. The head from BuyHeadNode replaces the null set just before it.
     /// </summary>
     internal static unsafe std.qz* dia(std.qz* self, std.qx* other) {
         *(std.qy**)self = null;
         *(uint*)((nint)self + 4) = 0u;
-        *(std.qy**)self = dif(self);
+        *(std.qy**)self = BuyHeadNode(self);
         return self;
     }
 
@@ -779,7 +779,7 @@ internal unsafe partial class Module1 {
     internal static unsafe std.rc* dic(std.rc* self, std.ra* other) {
         *(std.rb**)self = null;
         *(uint*)((nint)self + 4) = 0u;
-        *(std.rb**)self = dig(self);
+        *(std.rb**)self = BuyHeadNode(self);
         return self;
     }
 
@@ -821,12 +821,12 @@ internal unsafe partial class Module1 {
             // count would wrap around and allocate too little. A count of zero returns null
             // without allocating.
             if (178956970u < _Count) {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
             memory = @new(_Count * 24u);
             if (memory == null) {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -838,12 +838,12 @@ internal unsafe partial class Module1 {
         if (_Count != 0u) {
             // 134217727 is the largest count for which _Count * 32 fits in 32 bits.
             if (134217727u < _Count) {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
             memory = @new(_Count * 32u);
             if (memory == null) {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -866,7 +866,7 @@ internal unsafe partial class Module1 {
         // If either half is empty, the range is already in place. The return value is where the
         // old first element ends up: _First + (_Last - _Mid).
         if ((nint)_First != (nint)_Mid && (nint)_Mid != (nint)_Last) {
-            djn(_First, _Mid, _Last, 0, 0);
+            Rotate(_First, _Mid, _Last, 0, 0);
         }
         return (byte*)((nint)_First - (nint)_Mid + (nint)_Last);
     }

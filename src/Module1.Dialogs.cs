@@ -23,7 +23,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void cue(CSelectDialog* self)
     {
-        SendMessageW(*(int*)((nint)drd((CWnd*)self, 1023) + 32), 241u, *(byte*)((nint)self + 200) != 0 ? 1u : 0u, 0);
+        SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1023) + 32), 241u, *(byte*)((nint)self + 200) != 0 ? 1u : 0u, 0);
     }
 
     /// <summary>

@@ -51,7 +51,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool chc(CDescriptorFileHelperImpl* self, ATL.ck* sDirectory, CChannel* channel)
     {
-        string directory = new string(dnd((ATL.cl*)sDirectory));
+        string directory = new string(GetString((ATL.cl*)sDirectory));
         if (!directory.EndsWith("/") && !directory.EndsWith("\\"))
             directory += "/";
         uint file;

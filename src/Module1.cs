@@ -38,12 +38,12 @@ internal partial class Module1
 {
     internal static unsafe void bim(CDCallavioPath* self)
     {
-        dlx((CWnd*)self);
+        Destroy((CWnd*)self);
     }
 
     internal static unsafe CRuntimeClass* bin()
     {
-        return dlv();
+        return CWndGetThisClass();
     }
 
     /// <summary>
@@ -100,7 +100,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Zeroes the counters. The member at offset 28 goes to bkj only when the int at offset 32 is
+    /// Zeroes the counters. The member at offset 28 goes to Clear only when the int at offset 32 is
     /// nonzero.
     /// </summary>
     internal static unsafe void bje(datPpsErrorsStruct* self)
@@ -112,7 +112,7 @@ internal partial class Module1
         *(int_t*)((nint)self + 24) = 0;
         if (*(int_t*)((nint)self + 32) != 0)
         {
-            bkj((std.ds*)((nint)self + 28));
+            Clear((std.ds*)((nint)self + 28));
         }
     }
 
@@ -148,15 +148,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Zeroes both length fields before bpk runs and then copies all of _Right. A count of
+    /// Zeroes both length fields before Tidy runs and then copies all of _Right. A count of
     /// uint.MaxValue means copy up to its end.
     /// </summary>
     internal static unsafe std.dp* bkc(std.dp* self, std.dp* _Right)
     {
         *(int_t*)((nint)self + 16) = 0;
         *(int_t*)((nint)self + 20) = 0;
-        bpk(self, false, 0u);
-        bow(self, _Right, 0u, uint.MaxValue);
+        Tidy(self, false, 0u);
+        Assign(self, _Right, 0u, uint.MaxValue);
         return self;
     }
 
@@ -175,7 +175,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bke(std.dq* self)
     {
-        dmk((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         deviceparcer.channeldata* current;
         deviceparcer.channeldata* last = (deviceparcer.channeldata*)(*(int_t*)((nint)self + 4));
         current = (deviceparcer.channeldata*)(*(int_t*)self);
@@ -236,14 +236,14 @@ internal partial class Module1
         WMInfo* dest, source;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
         // If _Val points into this vector's own storage, its index is saved first, because growing
-        // through bln can move the storage and leave _Val pointing at freed memory. Example: _Val
+        // through Grow can move the storage and leave _Val pointing at freed memory. Example: _Val
         // at first + 64 gives index 2, so the copy is read from the new first + 64.
         bool inside = !((nuint)(nint)_Val >= end) && !((uint32_t)(*(int_t*)self) > (nuint)(nint)_Val);
         if (inside)
         {
             nint index = (nint)_Val - *(int_t*)self >> 5;
             if ((int_t)end == *(int_t*)((nint)self + 8))
-                bln(self, 1u);
+                Grow(self, 1u);
             source = (WMInfo*)(index * 32 + *(int_t*)self);
             dest = (WMInfo*)(*(int_t*)((nint)self + 4));
             bool copied = false;
@@ -254,7 +254,7 @@ internal partial class Module1
                     *(int_t*)dest = *(int_t*)source;
                     *(int64_t*)((nint)dest + 8) = *(int64_t*)((nint)source + 8);
                     *(byte_t*)((nint)dest + 16) = *(byte_t*)((nint)source + 16);
-                    bnp((std.dr*)((nint)dest + 20), (std.dr*)((nint)source + 20));
+                    CopyConstruct((std.dr*)((nint)dest + 20), (std.dr*)((nint)source + 20));
                 }
 
                 copied = true;
@@ -271,7 +271,7 @@ internal partial class Module1
         else
         {
             if ((int_t)end == *(int_t*)((nint)self + 8))
-                bln(self, 1u);
+                Grow(self, 1u);
             dest = (WMInfo*)(*(int_t*)((nint)self + 4));
             bool copied = false;
             try
@@ -281,7 +281,7 @@ internal partial class Module1
                     *(int_t*)dest = *(int_t*)_Val;
                     *(int64_t*)((nint)dest + 8) = *(int64_t*)((nint)_Val + 8);
                     *(byte_t*)((nint)dest + 16) = *(byte_t*)((nint)_Val + 16);
-                    bnp((std.dr*)((nint)dest + 20), (std.dr*)((nint)_Val + 20));
+                    CopyConstruct((std.dr*)((nint)dest + 20), (std.dr*)((nint)_Val + 20));
                 }
 
                 copied = true;
@@ -299,7 +299,7 @@ internal partial class Module1
 
     internal static unsafe void bkr(std.du* self)
     {
-        bls(self);
+        Tidy(self);
     }
 
     internal static unsafe void bkt(std.dv* self)
@@ -314,7 +314,7 @@ internal partial class Module1
 
     internal static unsafe void bkz(std.dw* self)
     {
-        dmk((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
@@ -325,7 +325,7 @@ internal partial class Module1
 
     internal static unsafe void blc(std.dx* self)
     {
-        dmk((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
@@ -345,7 +345,7 @@ internal partial class Module1
         {
             nint index = (nint)_Val - *(int_t*)self >> 2;
             if ((int_t)end == *(int_t*)((nint)self + 8))
-                bme(self, 1u);
+                Grow(self, 1u);
             float_t* source = (float_t*)(index * 4 + *(int_t*)self);
             dest = (float_t*)(*(int_t*)((nint)self + 4));
             bool copied = false;
@@ -370,7 +370,7 @@ internal partial class Module1
         else
         {
             if ((int_t)end == *(int_t*)((nint)self + 8))
-                bme(self, 1u);
+                Grow(self, 1u);
             dest = (float_t*)(*(int_t*)((nint)self + 4));
             if (dest != null)
             {
@@ -406,7 +406,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -456,7 +456,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             blm(self, (WMInfo*)(*(int_t*)self), (WMInfo*)(*(int_t*)((nint)self + 4)));
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
@@ -479,7 +479,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -491,7 +491,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -503,7 +503,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -524,7 +524,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             bmr(self, (std.dy*)(*(int_t*)self), (std.dy*)(*(int_t*)((nint)self + 4)));
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
@@ -541,13 +541,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The head pointer is zeroed before bnc runs and is then replaced by its result.
+    /// The head pointer is zeroed before BuyHeadNode runs and is then replaced by its result.
     /// </summary>
     internal static unsafe std.eb* bmk(std.eb* self, std.ee* unusedHelper, std.ef* _Al)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
-        *(int_t*)self = (int_t)bnc((std.eh*)self);
+        *(int_t*)self = (int_t)BuyHeadNode((std.eh*)self);
         return self;
     }
 
@@ -628,7 +628,7 @@ internal partial class Module1
                 *(int64_t*)((nint)dest + 8) = *(int64_t*)((nint)dest + distance + 8);
                 tail = (WMInfo*)((nint)source + 20);
                 *(byte_t*)((nint)dest + 16) = *(byte_t*)((nint)tail - 4);
-                bnm((std.dr*)((nint)dest + 20), (std.dr*)tail);
+                Assign((std.dr*)((nint)dest + 20), (std.dr*)tail);
                 dest = (WMInfo*)((nint)dest + 32);
                 source = (WMInfo*)((nint)source + 32);
             }
@@ -661,10 +661,10 @@ internal partial class Module1
             {
                 memory = @new(_Count * 24u);
             }
-            // An oversized count or a failed allocation calls dng and returns null.
+            // An oversized count or a failed allocation calls ThrowBadAlloc and returns null.
             if (memory == null)
             {
-                dng();
+                ThrowBadAlloc();
                 return null;
             }
         }
@@ -678,7 +678,7 @@ internal partial class Module1
 
     internal static unsafe void bnq(std.dr* self)
     {
-        dmk((std._Container_base0*)self);
+        OrphanAll((std._Container_base0*)self);
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
@@ -732,7 +732,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -745,13 +745,13 @@ internal partial class Module1
         *(float_t*)self = *(float_t*)other;
         *(float_t*)((nint)self + 4) = *(float_t*)((nint)other + 4);
         *(int_t*)((nint)self + 8) = *(int_t*)((nint)other + 8);
-        dma((ATL.ck*)((nint)self + 12), (ATL.ck*)((nint)other + 12));
+        Construct((ATL.ck*)((nint)self + 12), (ATL.ck*)((nint)other + 12));
         return self;
     }
 
     internal static unsafe void bor(CompressionInfo* self)
     {
-        dmc((ATL.ck*)((nint)self + 12));
+        Destroy((ATL.ck*)((nint)self + 12));
     }
 
     /// <summary>
@@ -763,7 +763,7 @@ internal partial class Module1
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
         *(int_t*)((nint)self + 8) = 0;
-        dmi((std._Container_base0*)self, (std._Container_base0*)_Right);
+        SwapAll((std._Container_base0*)self, (std._Container_base0*)_Right);
         *(int_t*)self = *(int_t*)_Right;
         *(int_t*)((nint)self + 4) = *(int_t*)((nint)_Right + 4);
         *(int_t*)((nint)self + 8) = *(int_t*)((nint)_Right + 8);
@@ -789,7 +789,7 @@ internal partial class Module1
         narrowString = (uint32_t)(*(int_t*)((nint)self + 4));
         if (narrowString != 0u)
         {
-            dlw(narrowString);
+            free(narrowString);
             *(int_t*)((nint)self + 4) = 0;
         }
     }
@@ -799,7 +799,7 @@ internal partial class Module1
         uint32_t data = (uint32_t)(*(int_t*)self);
         if (data != 0u)
         {
-            bpb(data);
+            BstrDataRelease(data);
             *(int_t*)self = 0;
         }
     }
@@ -823,7 +823,7 @@ internal partial class Module1
 
     internal static unsafe void bpj(std.dp* self)
     {
-        bpk(self, true, 0u);
+        Tidy(self, true, 0u);
     }
 
     internal static unsafe deviceparcer.deviceparcer* bpl(deviceparcer.deviceparcer* self)
@@ -957,7 +957,7 @@ internal partial class Module1
             nint index = ((nint)_Val - *(int_t*)self) / 136;
             if ((int_t)end == *(int_t*)((nint)self + 8))
             {
-                bpw(self, 1u);
+                Grow(self, 1u);
             }
             deviceparcer.channeldata* source = (deviceparcer.channeldata*)(index * 136 + *(int_t*)self);
             dest = (deviceparcer.channeldata*)(*(int_t*)((nint)self + 4));
@@ -981,7 +981,7 @@ internal partial class Module1
         {
             if ((int_t)end == *(int_t*)((nint)self + 8))
             {
-                bpw(self, 1u);
+                Grow(self, 1u);
             }
             dest = (deviceparcer.channeldata*)(*(int_t*)((nint)self + 4));
             bool copied = false;
@@ -1010,7 +1010,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             deviceparcer.channeldata* current;
             deviceparcer.channeldata* last = (deviceparcer.channeldata*)(*(int_t*)((nint)self + 4));
             current = (deviceparcer.channeldata*)(*(int_t*)self);
@@ -1082,7 +1082,7 @@ internal partial class Module1
     /// Counts UTF-16 units before the terminator. Example: "abc" advances end three times, and 6
     /// bytes &gt;&gt; 1 gives 3. An empty string gives 0.
     /// </summary>
-    internal static unsafe std.dp* bow(std.dp* self, char* _Ptr)
+    internal static unsafe std.dp* Assign(std.dp* self, char* _Ptr)
     {
         char* end;
         uint32_t length;
@@ -1100,7 +1100,7 @@ internal partial class Module1
             while (*(short*)end != 0);
             length = (uint32_t)(int_t)((nint)end - (nint)_Ptr >> 1);
         }
-        return bow(self, _Ptr, length);
+        return Assign(self, _Ptr, length);
     }
 
     /// <summary>
@@ -1151,20 +1151,20 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bqm(CBasicCallavioConv* self)
     {
-        dmv((ATL.cl*)self);
-        dmv((ATL.cl*)((nint)self + 4));
-        dmv((ATL.cl*)((nint)self + 8));
-        dmv((ATL.cl*)((nint)self + 12));
-        brd((std.gg*)((nint)self + 16));
-        bri((std.gf*)((nint)self + 24));
-        dmv((ATL.cl*)((nint)self + 32));
+        Destroy((ATL.cl*)self);
+        Destroy((ATL.cl*)((nint)self + 4));
+        Destroy((ATL.cl*)((nint)self + 8));
+        Destroy((ATL.cl*)((nint)self + 12));
+        Destroy((std.gg*)((nint)self + 16));
+        Destroy((std.gf*)((nint)self + 24));
+        Destroy((ATL.cl*)((nint)self + 32));
         *(double_t*)((nint)self + 40) = 0.0;
         *(double_t*)((nint)self + 48) = 0.0;
     }
 
     internal static unsafe void bqn(CBasicCallavioConv* self, std.gf* files_)
     {
-        brg((std.gf*)((nint)self + 24), files_);
+        Assign((std.gf*)((nint)self + 24), files_);
     }
 
     internal static unsafe std.gf* bqp(CBasicCallavioConv* self)
@@ -1188,13 +1188,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The head pointer is zeroed before brt runs and is then replaced by its result.
+    /// The head pointer is zeroed before BuyNode runs and is then replaced by its result.
     /// </summary>
     internal static unsafe std.gf* bre(std.gf* self)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
-        *(int_t*)self = (int_t)brt((std.gp*)self, 0, 0);
+        *(int_t*)self = (int_t)BuyNode((std.gp*)self, 0, 0);
         return self;
     }
 
@@ -1212,7 +1212,7 @@ internal partial class Module1
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
-        *(int_t*)self = (int_t)brt((std.gp*)self, 0, 0);
+        *(int_t*)self = (int_t)BuyNode((std.gp*)self, 0, 0);
         return self;
     }
 
@@ -1226,7 +1226,7 @@ internal partial class Module1
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
-        *(int_t*)self = (int_t)brs(self, 0, 0);
+        *(int_t*)self = (int_t)BuyNode(self, 0, 0);
         return self;
     }
 
@@ -1234,7 +1234,7 @@ internal partial class Module1
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
-        *(int_t*)self = (int_t)brt(self, 0, 0);
+        *(int_t*)self = (int_t)BuyNode(self, 0, 0);
         return self;
     }
 
@@ -1270,7 +1270,7 @@ internal partial class Module1
         {
             nint index = (nint)_Val - *(int_t*)self >> 2;
             if ((int_t)end == *(int_t*)((nint)self + 8))
-                bsk(self, 1u);
+                Grow(self, 1u);
             HWND__** source = (HWND__**)(index * 4 + *(int_t*)self);
             dest = (HWND__**)(*(int_t*)((nint)self + 4));
             bool copied = false;
@@ -1295,7 +1295,7 @@ internal partial class Module1
         else
         {
             if ((int_t)end == *(int_t*)((nint)self + 8))
-                bsk(self, 1u);
+                Grow(self, 1u);
             dest = (HWND__**)(*(int_t*)((nint)self + 4));
             if (dest != null)
             {
@@ -1315,7 +1315,7 @@ internal partial class Module1
     {
         if (*(int_t*)self != 0)
         {
-            dmk((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -1357,11 +1357,11 @@ internal partial class Module1
 
     internal static unsafe void bsv(CTrendvaluegrid1* self)
     {
-        dlx((CWnd*)self);
+        Destroy((CWnd*)self);
     }
 
     internal static unsafe CRuntimeClass* bsw()
     {
-        return dlv();
+        return CWndGetThisClass();
     }
 };

@@ -33,7 +33,7 @@ internal partial class Module1
     /// <summary>
     /// CString(): empty.
     /// </summary>
-    internal static unsafe ATL.ck* dma(ATL.ck* self)
+    internal static unsafe ATL.ck* Construct(ATL.ck* self)
     {
         *(int*)self = 0;
         return self;
@@ -42,21 +42,21 @@ internal partial class Module1
     /// <summary>
     /// CString(const CString&amp;): a copy of the other's text.
     /// </summary>
-    internal static unsafe ATL.ck* dma(ATL.ck* self, ATL.ck* other)
+    internal static unsafe ATL.ck* Construct(ATL.ck* self, ATL.ck* other)
     {
-        *(int*)self = CopyText(dnd((ATL.cl*)other));
+        *(int*)self = CopyText(GetString((ATL.cl*)other));
         return self;
     }
 
     /// <summary>
     /// operator=: the other's text replaces this one's.
     /// </summary>
-    internal static unsafe ATL.ck* dmb(ATL.ck* self, ATL.ck* other)
+    internal static unsafe ATL.ck* Assign(ATL.ck* self, ATL.ck* other)
     {
         if (self != other)
         {
-            int copy = CopyText(dnd((ATL.cl*)other));
-            dmc(self);
+            int copy = CopyText(GetString((ATL.cl*)other));
+            Destroy(self);
             *(int*)self = copy;
         }
         return self;
@@ -65,21 +65,21 @@ internal partial class Module1
     /// <summary>
     /// ~CString
     /// </summary>
-    internal static unsafe void dmc(ATL.ck* self)
+    internal static unsafe void Destroy(ATL.ck* self)
     {
         delete(*(int*)self);
         *(int*)self = 0;
     }
 
-    internal static unsafe void dmv(ATL.cl* self)
+    internal static unsafe void Destroy(ATL.cl* self)
     {
-        dmc((ATL.ck*)self);
+        Destroy((ATL.ck*)self);
     }
 
     /// <summary>
     /// operator PCXSTR: the text.
     /// </summary>
-    internal static unsafe char* dnd(ATL.cl* self)
+    internal static unsafe char* GetString(ATL.cl* self)
     {
         return *(int*)self != 0 ? (char*)*(int*)self : emptyText;
     }
@@ -87,9 +87,9 @@ internal partial class Module1
     /// <summary>
     /// Find: the index of sub at or after start, or -1.
     /// </summary>
-    internal static unsafe int dmf(ATL.ck* self, char* sub, int start)
+    internal static unsafe int Find(ATL.ck* self, char* sub, int start)
     {
-        string text = new string(dnd((ATL.cl*)self));
+        string text = new string(GetString((ATL.cl*)self));
         if (start < 0 || start > text.Length)
             return -1;
         return text.IndexOf(new string(sub), start, StringComparison.Ordinal);

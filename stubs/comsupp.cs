@@ -14,7 +14,7 @@ internal partial class Module1
     /// <summary>
     /// Release: one reference less; the last one frees both strings and the block.
     /// </summary>
-    internal static unsafe void bpb(uint data)
+    internal static unsafe void BstrDataRelease(uint data)
     {
         _bstr_t.Data_t* block = (_bstr_t.Data_t*)(int)data;
         if (--*(int*)((nint)block + 8) == 0)

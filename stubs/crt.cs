@@ -125,17 +125,17 @@ internal partial class Module1
     /// <summary>
     /// free, for buffers of the same heap.
     /// </summary>
-    internal static unsafe void dlw(void* pointer)
+    internal static unsafe void free(void* pointer)
     {
         delete(pointer);
     }
 
-    internal static unsafe void dlw(int pointer)
+    internal static unsafe void free(int pointer)
     {
         delete((void*)pointer);
     }
 
-    internal static unsafe void dlw(uint pointer)
+    internal static unsafe void free(uint pointer)
     {
         delete((void*)(int)pointer);
     }
@@ -182,7 +182,7 @@ internal partial class Module1
     /// <summary>
     /// The C++ bad_alloc.
     /// </summary>
-    internal static unsafe void dng()
+    internal static unsafe void ThrowBadAlloc()
     {
         throw new OutOfMemoryException();
     }

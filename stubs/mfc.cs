@@ -86,15 +86,15 @@ internal partial class Module1
         Window(hWnd).Object = (int)rControl;
     }
 
-    internal static unsafe CWnd* drd(CWnd* self, int nID)
+    internal static unsafe CWnd* GetDlgItem(CWnd* self, int nID)
     {
-        return dqo(Child(*(int*)((nint)self + 32), nID));
+        return CWndFromHandle(Child(*(int*)((nint)self + 32), nID));
     }
 
     /// <summary>
     /// The object of a handle: the attached one, else one kept for the handle from then on.
     /// </summary>
-    internal static unsafe CWnd* dqo(int hWnd)
+    internal static unsafe CWnd* CWndFromHandle(int hWnd)
     {
         Wnd window = Window(hWnd);
         if (window == null)
@@ -107,7 +107,7 @@ internal partial class Module1
         return (CWnd*)window.Object;
     }
 
-    internal static unsafe int dsi(CWnd* self, int bEnable)
+    internal static unsafe int CWndEnableWindow(CWnd* self, int bEnable)
     {
         return EnableWindow(*(int*)((nint)self + 32), bEnable);
     }
@@ -115,7 +115,7 @@ internal partial class Module1
     /// <summary>
     /// ShowWindow: 0 hides, any other command shows; nonzero when it was visible.
     /// </summary>
-    internal static unsafe int dsh(CWnd* self, int nCmdShow)
+    internal static unsafe int ShowWindow(CWnd* self, int nCmdShow)
     {
         Wnd window = Window(*(int*)((nint)self + 32));
         bool wasVisible = window.Visible;
@@ -129,7 +129,7 @@ internal partial class Module1
     /// SetItemState: the state bits within the mask replace the item's; an item the list does
     /// not hold is refused with 0 and nothing changes.
     /// </summary>
-    internal static unsafe int dqv(CListCtrl* self, int nItem, uint nState, uint nMask)
+    internal static unsafe int SetItemState(CListCtrl* self, int nItem, uint nState, uint nMask)
     {
         List<int> items = Window(*(int*)((nint)self + 32)).Items;
         if ((uint)nItem >= (uint)items.Count)
@@ -139,9 +139,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Creates the dialog's window under the parent's; its controls come with drd and DDX_Control.
+    /// Creates the dialog's window under the parent's; its controls come with GetDlgItem and DDX_Control.
     /// </summary>
-    internal static unsafe int csg(CDialog* self, char* lpszTemplateName, CWnd* pParentWnd)
+    internal static unsafe int Create(CDialog* self, char* lpszTemplateName, CWnd* pParentWnd)
     {
         int hWnd = NewWindow(pParentWnd == null ? 0 : *(int*)((nint)pParentWnd + 32), 0);
         *(int*)((nint)self + 32) = hWnd;
@@ -149,7 +149,7 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe int drf(CDialog* self)
+    internal static unsafe int OnInitDialog(CDialog* self)
     {
         return 1;
     }
@@ -171,17 +171,17 @@ internal partial class Module1
             *(int*)(window.Object + 32) = 0;
     }
 
-    internal static unsafe void dlx(CWnd* self)
+    internal static unsafe void Destroy(CWnd* self)
     {
         Destroy(*(int*)((nint)self + 32));
     }
 
-    internal static unsafe void drb(CWnd* self)
+    internal static unsafe void DestroyDialogBase(CWnd* self)
     {
         Destroy(*(int*)((nint)self + 32));
     }
 
-    internal static unsafe void dsv(CDialog* self)
+    internal static unsafe void Destroy(CDialog* self)
     {
         Destroy(*(int*)((nint)self + 32));
     }
@@ -189,7 +189,7 @@ internal partial class Module1
     /// <summary>
     /// The app's end: the windows still open go with it.
     /// </summary>
-    internal static unsafe void dto(CWinApp* self)
+    internal static unsafe void Destroy(CWinApp* self)
     {
         foreach (int hWnd in windows.Keys.ToList())
             Destroy(hWnd);
@@ -198,18 +198,18 @@ internal partial class Module1
     /// <summary>
     /// The message box: caption (the app name when null) and text to standard error; answers IDOK.
     /// </summary>
-    internal static unsafe int dtv(CWnd* self, char* lpszText, char* lpszCaption, uint nType)
+    internal static unsafe int MessageBox(CWnd* self, char* lpszText, char* lpszCaption, uint nType)
     {
         Console.Error.WriteLine(new string(lpszCaption != null ? lpszCaption : AfxGetAppName()) + ": " + new string(lpszText));
         return 1;
     }
 
-    internal static unsafe void* dsl(CWnd* self)
+    internal static unsafe void* GetControlSite(CWnd* self)
     {
         return (void*)*(int*)((nint)self + 108);
     }
 
-    internal static unsafe void dte(CWnd* self, int dwDispID, int vtProp, int value)
+    internal static unsafe void SetProperty(CWnd* self, int dwDispID, int vtProp, int value)
     {
         Window(*(int*)((nint)self + 32)).Properties[dwDispID] = value;
     }
@@ -236,27 +236,27 @@ internal partial class Module1
         return (CRuntimeClass*)record;
     }
 
-    internal static unsafe CRuntimeClass* dlv()
+    internal static unsafe CRuntimeClass* CWndGetThisClass()
     {
         return RuntimeClass("CWnd", sizeof(CWnd));
     }
 
-    internal static unsafe CRuntimeClass* dqq()
+    internal static unsafe CRuntimeClass* CHeaderCtrlGetThisClass()
     {
         return RuntimeClass("CHeaderCtrl", sizeof(CWnd));
     }
 
-    internal static unsafe CRuntimeClass* dqz()
+    internal static unsafe CRuntimeClass* CListCtrlGetThisClass()
     {
         return RuntimeClass("CListCtrl", sizeof(CListCtrl));
     }
 
-    internal static unsafe CRuntimeClass* drk()
+    internal static unsafe CRuntimeClass* CDialogGetThisClass()
     {
         return RuntimeClass("CDialog", sizeof(CDialog));
     }
 
-    internal static unsafe CRuntimeClass* drv()
+    internal static unsafe CRuntimeClass* CProgressCtrlGetThisClass()
     {
         return RuntimeClass("CProgressCtrl", sizeof(CWnd));
     }
@@ -286,42 +286,42 @@ internal partial class Module1
         return MessageMap("CDialog", WndMap());
     }
 
-    internal static unsafe AFX_MSGMAP* cra()
+    internal static unsafe AFX_MSGMAP* CHeaderCtrlExGetThisMessageMap()
     {
         return MessageMap("CHeaderCtrlEx", MessageMap("CHeaderCtrl", WndMap()));
     }
 
-    internal static unsafe AFX_MSGMAP* crk()
+    internal static unsafe AFX_MSGMAP* CListCtrlEx2GetThisMessageMap()
     {
         return MessageMap("CListCtrlEx2", MessageMap("CListCtrl", WndMap()));
     }
 
-    internal static unsafe AFX_MSGMAP* csd()
+    internal static unsafe AFX_MSGMAP* CLoadFileProcessGetThisMessageMap()
     {
         return MessageMap("CLoadFileProcess", DialogMap());
     }
 
-    internal static unsafe AFX_MSGMAP* css()
+    internal static unsafe AFX_MSGMAP* CProgressCtrlExGetThisMessageMap()
     {
         return MessageMap("CProgressCtrlEx", MessageMap("CProgressCtrl", WndMap()));
     }
 
-    internal static unsafe AFX_MSGMAP* ctu()
+    internal static unsafe AFX_MSGMAP* CSelectDialogGetThisMessageMap()
     {
         return MessageMap("CSelectDialog", DialogMap());
     }
 
-    internal static unsafe AFX_MSGMAP* cvo()
+    internal static unsafe AFX_MSGMAP* CSelectTrendDlgGetThisMessageMap()
     {
         return MessageMap("CSelectTrendDlg", DialogMap());
     }
 
-    internal static unsafe AFX_MSGMAP* dat()
+    internal static unsafe AFX_MSGMAP* CSilentConverterAppGetThisMessageMap()
     {
         return MessageMap("CSilentConverterApp", MessageMap("CWinApp", MessageMap("CCmdTarget", null)));
     }
 
-    internal static unsafe AFX_MSGMAP* dcc()
+    internal static unsafe AFX_MSGMAP* CSilentConverterDlgGetThisMessageMap()
     {
         return MessageMap("CSilentConverterDlg", DialogMap());
     }

@@ -24,7 +24,7 @@ internal partial class Module1
     /// helper with the picker, and a window at +32 with the control id under the parent, whose
     /// CWnd* the caller passes as an int; the window keeps the picker, which follows it.
     /// </summary>
-    internal static unsafe int cve(Microsoft.VisualC.MFC.nq* self, uint dwStyle, int nID, int pParentWnd)
+    internal static unsafe int CreateManagedControl(Microsoft.VisualC.MFC.nq* self, uint dwStyle, int nID, int pParentWnd)
     {
         var helper = new Microsoft.VisualC.MFC.CWinFormsEventsHelper { m_pControl = new System.Windows.Forms.DateTimePicker() };
         int site = (int)@new((uint)sizeof(Microsoft.VisualC.MFC.CWinFormsControlSite));

@@ -156,11 +156,11 @@ internal partial class Module1
     /// <summary>
     /// Debug-iterator bookkeeping: nothing in a release build.
     /// </summary>
-    internal static unsafe void dmk(std._Container_base0* self)
+    internal static unsafe void OrphanAll(std._Container_base0* self)
     {
     }
 
-    internal static unsafe void dmi(std._Container_base0* self, std._Container_base0* other)
+    internal static unsafe void SwapAll(std._Container_base0* self, std._Container_base0* other)
     {
     }
 
@@ -178,7 +178,7 @@ internal partial class Module1
             room = used / size + count;
         byte* block = (byte*)@new(room * size);
         if (block == null)
-            dng();
+            ThrowBadAlloc();
         if (plain)
         {
             memmove(block, old, used);
@@ -190,7 +190,7 @@ internal partial class Module1
         return old;
     }
 
-    internal static unsafe void bln(std.dt* self, uint count)
+    internal static unsafe void Grow(std.dt* self, uint count)
     {
         byte* old = StlGrow(self, count, 32u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 32, to += 32)
@@ -198,18 +198,18 @@ internal partial class Module1
             *(int*)to = *(int*)from;
             *(long*)(to + 8) = *(long*)(from + 8);
             to[16] = from[16];
-            bnp((std.dr*)(to + 20), (std.dr*)(from + 20));
+            CopyConstruct((std.dr*)(to + 20), (std.dr*)(from + 20));
         }
         blm(self, (WMInfo*)old, (WMInfo*)from);
         delete(old);
     }
 
-    internal static unsafe void bme(std.dy* self, uint count)
+    internal static unsafe void Grow(std.dy* self, uint count)
     {
         StlGrow(self, count, 4u, true);
     }
 
-    internal static unsafe void bpw(std.dq* self, uint count)
+    internal static unsafe void Grow(std.dq* self, uint count)
     {
         byte* old = StlGrow(self, count, 136u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 136, to += 136)
@@ -218,37 +218,37 @@ internal partial class Module1
         delete(old);
     }
 
-    internal static unsafe void bsk(std.gv* self, uint count)
+    internal static unsafe void Grow(std.gv* self, uint count)
     {
         StlGrow(self, count, 4u, true);
     }
 
-    internal static unsafe void cdy(std.jz* self, uint count)
+    internal static unsafe void Grow(std.jz* self, uint count)
     {
         StlGrow(self, count, 8u, true);
     }
 
-    internal static unsafe void cxo(std.ok* self, uint count)
+    internal static unsafe void Grow(std.ok* self, uint count)
     {
         StlGrow(self, count, 16u, true);
     }
 
-    internal static unsafe void cxq(std.ol* self, uint count)
+    internal static unsafe void Grow(std.ol* self, uint count)
     {
         StlGrow(self, count, 16u, true);
     }
 
-    internal static unsafe void bli(std.dr* self, uint count)
+    internal static unsafe void Grow(std.dr* self, uint count)
     {
         StlGrow(self, count, 4u, true);
     }
 
-    internal static unsafe void cxu(std.oi* self, uint count)
+    internal static unsafe void Grow(std.oi* self, uint count)
     {
         StlGrow(self, count, 4u, true);
     }
 
-    internal static unsafe void cib(std.lc* self, uint count)
+    internal static unsafe void Grow(std.lc* self, uint count)
     {
         byte* old = StlGrow(self, count, 88u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 88, to += 88)
@@ -260,14 +260,14 @@ internal partial class Module1
     /// <summary>
     /// Copy-constructs an int vector, with storage for exactly right's elements.
     /// </summary>
-    internal static unsafe std.dr* bnp(std.dr* self, std.dr* right)
+    internal static unsafe std.dr* CopyConstruct(std.dr* self, std.dr* right)
     {
         int bytes = *(int*)((nint)right + 4) - *(int*)right, block = 0;
         if (bytes != 0)
         {
             block = (int)@new((uint)bytes);
             if (block == 0)
-                dng();
+                ThrowBadAlloc();
             memmove((void*)block, (void*)*(int*)right, (uint)bytes);
         }
         *(int*)self = block;
@@ -278,7 +278,7 @@ internal partial class Module1
     /// <summary>
     /// Int vector assignment: reuses the storage when right's elements fit in it.
     /// </summary>
-    internal static unsafe std.dr* bnm(std.dr* self, std.dr* right)
+    internal static unsafe std.dr* Assign(std.dr* self, std.dr* right)
     {
         if (self == right)
             return self;
@@ -286,14 +286,14 @@ internal partial class Module1
         if (bytes > *(int*)((nint)self + 8) - *(int*)self)
         {
             blj(self);
-            return bnp(self, right);
+            return CopyConstruct(self, right);
         }
         memmove((void*)*(int*)self, (void*)*(int*)right, (uint)bytes);
         *(int*)((nint)self + 4) = *(int*)self + bytes;
         return self;
     }
 
-    internal static unsafe void bls(std.du* self)
+    internal static unsafe void Tidy(std.du* self)
     {
         if (*(int*)self != 0)
         {
@@ -313,17 +313,17 @@ internal partial class Module1
         return node;
     }
 
-    internal static unsafe std.eg* bnc(std.eh* self)
+    internal static unsafe std.eg* BuyHeadNode(std.eh* self)
     {
         return (std.eg*)StlTreeHead(bng(1u, null));
     }
 
-    internal static unsafe std.qy* dif(std.qz* self)
+    internal static unsafe std.qy* BuyHeadNode(std.qz* self)
     {
         return (std.qy*)StlTreeHead(dim(1u, null));
     }
 
-    internal static unsafe std.rb* dig(std.rc* self)
+    internal static unsafe std.rb* BuyHeadNode(std.rc* self)
     {
         return (std.rb*)StlTreeHead(din(1u, null));
     }
@@ -335,28 +335,28 @@ internal partial class Module1
     {
         int node = (int)@new(size);
         if (node == 0)
-            dng();
+            ThrowBadAlloc();
         *(int*)node = next != 0 ? next : node;
         *(int*)(node + 4) = prev != 0 ? prev : node;
         return node;
     }
 
-    internal static unsafe std.go* brt(std.gp* self, int next, int prev)
+    internal static unsafe std.go* BuyNode(std.gp* self, int next, int prev)
     {
         return (std.go*)StlNode(40u, next, prev);
     }
 
-    internal static unsafe std.gk* brs(std.gl* self, int next, int prev)
+    internal static unsafe std.gk* BuyNode(std.gl* self, int next, int prev)
     {
         return (std.gk*)StlNode(12u, next, prev);
     }
 
-    internal static unsafe std.ri* cpq(std.nk* self, int next, int prev)
+    internal static unsafe std.ri* BuyNode(std.nk* self, int next, int prev)
     {
         return (std.ri*)StlNode(12u, next, prev);
     }
 
-    internal static unsafe void bkj(std.ds* self)
+    internal static unsafe void Clear(std.ds* self)
     {
         int head = *(int*)self;
         blk(self, (std.eg*)*(int*)(head + 4));
@@ -374,7 +374,7 @@ internal partial class Module1
         *(int*)prev = next;
         *(int*)(next + 4) = prev;
         if (param)
-            dmc((ATL.ck*)(node + 8));
+            Destroy((ATL.ck*)(node + 8));
         delete(node);
         --*(int*)((nint)list + 4);
         return next;
@@ -410,7 +410,7 @@ internal partial class Module1
                 *(int*)prev = *(int*)(head + 4) = node;
                 ++*(int*)((nint)self + 4);
                 if (param)
-                    dma((ATL.ck*)(node + 8));
+                    Construct((ATL.ck*)(node + 8));
             }
             if (param)
                 cuo((CFileParam*)(node + 8), (CFileParam*)(from + 8));
@@ -422,12 +422,12 @@ internal partial class Module1
             node = StlErase(self, node, param);
     }
 
-    internal static unsafe void bri(std.gf* self)
+    internal static unsafe void Destroy(std.gf* self)
     {
         StlFree(self, true);
     }
 
-    internal static unsafe std.gf* brg(std.gf* self, std.gf* right)
+    internal static unsafe std.gf* Assign(std.gf* self, std.gf* right)
     {
         StlAssign(self, right, true);
         return self;
@@ -436,7 +436,7 @@ internal partial class Module1
     /// <summary>
     /// Moves the nodes first..last (last excluded) of right in before where.
     /// </summary>
-    internal static unsafe void ddb(std.gf* self, std.gc where, std.gf* right, std.gc first, std.gc last, uint count)
+    internal static unsafe void SpliceSame(std.gf* self, std.gc where, std.gf* right, std.gc first, std.gc last, uint count)
     {
         int at = *(int*)&where, from = *(int*)&first, to = *(int*)&last;
         if (self != right)
@@ -456,12 +456,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void brd(std.gg* self)
+    internal static unsafe void Destroy(std.gg* self)
     {
         StlFree(self, false);
     }
 
-    internal static unsafe std.gg* dct(std.gg* self, std.gg* right)
+    internal static unsafe std.gg* Assign(std.gg* self, std.gg* right)
     {
         StlAssign(self, right, false);
         return self;
@@ -475,7 +475,7 @@ internal partial class Module1
         return *(uint*)((nint)self + 20) >= 8u ? (char*)*(int*)self : (char*)self;
     }
 
-    internal static unsafe void bpk(std.dp* self, bool built, uint newSize)
+    internal static unsafe void Tidy(std.dp* self, bool built, uint newSize)
     {
         if (built && *(uint*)((nint)self + 20) >= 8u)
             delete(*(int*)self);
@@ -484,7 +484,7 @@ internal partial class Module1
         ((char*)self)[newSize] = '\0';
     }
 
-    internal static unsafe std.dp* bow(std.dp* self, char* ptr, uint count)
+    internal static unsafe std.dp* Assign(std.dp* self, char* ptr, uint count)
     {
         char* text = StlText(self);
         if (count > *(uint*)((nint)self + 20))
@@ -493,9 +493,9 @@ internal partial class Module1
             uint room = count | 7u;
             text = (char*)@new((room + 1u) * 2u);
             if (text == null)
-                dng();
+                ThrowBadAlloc();
             memmove(text, ptr, count * 2u);
-            bpk(self, true, 0u);
+            Tidy(self, true, 0u);
             *(int*)self = (int)text;
             *(uint*)((nint)self + 20) = room;
         }
@@ -509,66 +509,66 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.dp* bow(std.dp* self, std.dp* right, uint offset, uint count)
+    internal static unsafe std.dp* Assign(std.dp* self, std.dp* right, uint offset, uint count)
     {
         uint size = *(uint*)((nint)right + 16);
         if (offset > size)
             throw new ArgumentOutOfRangeException(nameof(offset));
-        return bow(self, StlText(right) + offset, Math.Min(count, size - offset));
+        return Assign(self, StlText(right) + offset, Math.Min(count, size - offset));
     }
 
-    internal static unsafe std.dp* bys(std.dp* self, std.dp* right)
+    internal static unsafe std.dp* AssignRv(std.dp* self, std.dp* right)
     {
-        return bow(self, right, 0u, uint.MaxValue);
+        return Assign(self, right, 0u, uint.MaxValue);
     }
 
     /// <summary>
     /// Read buffer: get area first, next, end at 4, 8, 12; put area first, next, end at 16, 20, 24.
     /// </summary>
-    internal static unsafe char* dol(std.ho* self)
+    internal static unsafe char* Eback(std.ho* self)
     {
         return (char*)*(int*)((nint)self + 4);
     }
 
-    internal static unsafe char* dom(std.ho* self)
+    internal static unsafe char* Gptr(std.ho* self)
     {
         return (char*)*(int*)((nint)self + 8);
     }
 
-    internal static unsafe char* dop(std.ho* self)
+    internal static unsafe char* Egptr(std.ho* self)
     {
         return (char*)*(int*)((nint)self + 12);
     }
 
-    internal static unsafe char* doo(std.ho* self)
+    internal static unsafe char* Pptr(std.ho* self)
     {
         return (char*)*(int*)((nint)self + 20);
     }
 
-    internal static unsafe char* dos(std.ho* self)
+    internal static unsafe char* Epptr(std.ho* self)
     {
         return (char*)*(int*)((nint)self + 24);
     }
 
-    internal static unsafe void doq(std.ho* self, int count)
+    internal static unsafe void Gbump(std.ho* self, int count)
     {
         *(int*)((nint)self + 8) += count * 2;
     }
 
-    internal static unsafe void dor(std.ho* self, char* first, char* next, char* last)
+    internal static unsafe void Setg(std.ho* self, char* first, char* next, char* last)
     {
         *(int*)((nint)self + 4) = (int)first;
         *(int*)((nint)self + 8) = (int)next;
         *(int*)((nint)self + 12) = (int)last;
     }
 
-    internal static unsafe void dou(std.ho* self, char* first, char* last)
+    internal static unsafe void Setp(std.ho* self, char* first, char* last)
     {
         *(int*)((nint)self + 16) = *(int*)((nint)self + 20) = (int)first;
         *(int*)((nint)self + 24) = (int)last;
     }
 
-    internal static unsafe void cci(std.ig* self, char* text, uint count, int state)
+    internal static unsafe void Init(std.ig* self, char* text, uint count, int state)
     {
         std.ho* buffer = (std.ho*)self;
         *(int*)((nint)self + 60) = state;
@@ -576,28 +576,28 @@ internal partial class Module1
             return;
         char* block = (char*)@new(count * 2u);
         if (block == null)
-            dng();
+            ThrowBadAlloc();
         memmove(block, text, count * 2u);
         char* end = block + count;
         *(int*)((nint)self + 56) = (int)end;
         if ((state & 4) == 0)
-            dor(buffer, block, block, end);
+            Setg(buffer, block, block, end);
         if ((state & 2) == 0)
         {
-            dou(buffer, block, end);
+            Setp(buffer, block, end);
             if ((state & 24) != 0)
                 *(int*)((nint)self + 20) = (int)end;
         }
         // Without a get area the block still starts one, with no current position, for ccf.
-        if (dol(buffer) == null)
-            dor(buffer, block, null, block);
+        if (Eback(buffer) == null)
+            Setg(buffer, block, null, block);
         *(int*)((nint)self + 60) |= 1;
     }
 
     /// <summary>
     /// cbr passes the stream's buffer itself (stream + 80).
     /// </summary>
-    internal static unsafe void cbu(std.ie* self)
+    internal static unsafe void DestroyStringBuf(std.ie* self)
     {
         ccf((std.ig*)self);
     }
@@ -605,7 +605,7 @@ internal partial class Module1
     /// <summary>
     /// The buffer base holds nothing of its own.
     /// </summary>
-    internal static unsafe void dog(std.hp* self)
+    internal static unsafe void Destroy(std.hp* self)
     {
     }
 
@@ -634,27 +634,27 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void czr(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred)
+    internal static unsafe void Med3(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred)
     {
         StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
     }
 
-    internal static unsafe void czt(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred)
+    internal static unsafe void Med3(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred)
     {
         StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
     }
 
-    internal static unsafe void czv(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred)
+    internal static unsafe void Med3(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred)
     {
         StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.om*)l, (std.om*)r));
     }
 
-    internal static unsafe void czx(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred)
+    internal static unsafe void Med3(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred)
     {
         StlMedian(first, mid, last, 104, (l, r) => pred.Invoke((std.oh*)l, (std.oh*)r));
     }
 
-    internal static unsafe void czz(int* first, int* mid, int* last, f.__l27.od pred)
+    internal static unsafe void Med3(int* first, int* mid, int* last, f.__l27.od pred)
     {
         StlMedian(first, mid, last, 4, (l, r) => pred.Invoke((int*)l, (int*)r));
     }
@@ -663,7 +663,7 @@ internal partial class Module1
     /// Pops the heap: its top goes to the back, and the value from the back sinks from the top
     /// through the larger children of the rest.
     /// </summary>
-    internal static unsafe void dah(std.om* first, std.om* last, w.__l46.nz pred, int unused)
+    internal static unsafe void PopHeap(std.om* first, std.om* last, w.__l46.nz pred, int unused)
     {
         int count = (int)(last - first) - 1;
         StlSwap((byte*)first, (byte*)(first + count), 16);
@@ -680,7 +680,7 @@ internal partial class Module1
     /// <summary>
     /// Rotates so mid comes first: each part reversed, then the whole.
     /// </summary>
-    internal static unsafe void djn(byte* first, byte* mid, byte* last, int unused1, int unused2)
+    internal static unsafe void Rotate(byte* first, byte* mid, byte* last, int unused1, int unused2)
     {
         StlReverse(first, mid);
         StlReverse(mid, last);

@@ -15,7 +15,7 @@ public unsafe class ContainerTests
     private static void Push(void* list, int value, string name)
     {
         int head = *(int*)list, prev = *(int*)(head + 4);
-        int* node = (int*)brt((std.gp*)list, head, prev);
+        int* node = (int*)BuyNode((std.gp*)list, head, prev);
         *(int*)prev = *(int*)(head + 4) = (int)node;
         ++*(int*)((byte*)list + 4);
         node[8] = value;
@@ -159,12 +159,12 @@ public unsafe class ContainerTests
     {
         var a = bkc((std.dp*)New(24), Chars("short")); var b = bkc((std.dp*)New(24), a);
         Assert.True(Str(b) == "short" && *(int*)((byte*)b + 20) == 7);
-        bow(a, Chars("a text longer than eight"));
+        Assign(a, Chars("a text longer than eight"));
         cbs(b, a);
         Assert.True(Str(b) == "a text longer than eight" && *(int*)a != *(int*)b);
-        bow(b, b, 2u, 4u);
+        Assign(b, b, 2u, 4u);
         Assert.Equal("text", Str(b));
-        Assert.Throws<ArgumentOutOfRangeException>(() => bow(a, b, 5u, 1u));
+        Assert.Throws<ArgumentOutOfRangeException>(() => Assign(a, b, 5u, 1u));
         bpj(b);
         cbp((CGpsLogWriter*)a);
         Assert.True(Str(a) + Str(b) == "" && *(int*)((byte*)a + 20) == 7 && *(int*)((byte*)b + 16) == 0);
@@ -179,7 +179,7 @@ public unsafe class ContainerTests
         *(int*)(stream + 140) = ccj(r, 1);
         duq(r, text);
         Assert.Equal('x', (char)cbz(r));
-        doq((std.ho*)r, 2);
+        Gbump((std.ho*)r, 2);
         Assert.Equal('\uffff', (char)cby(r, 'q'));
         Assert.Equal('y', (char)cby(r, 'y'));
         Assert.Equal('y', (char)cbz(r));
@@ -188,14 +188,14 @@ public unsafe class ContainerTests
         // Writable: another character may be put back; write-only at end: nothing to read.
         var w = (std.ig*)New(64);
         duq(w, text);
-        doq((std.ho*)w, 1);
+        Gbump((std.ho*)w, 1);
         Assert.Equal('q', (char)cby(w, 'q'));
         Assert.Equal('q', (char)cbz(w));
         *(int*)((byte*)w + 60) |= ccj(w, 6);
         duq(w, text);
-        Assert.True(cbz(w) == 65535 && doo((std.ho*)w) == dos((std.ho*)w));
+        Assert.True(cbz(w) == 65535 && Pptr((std.ho*)w) == Epptr((std.ho*)w));
         ccf(w);
-        Assert.True(dol((std.ho*)w) == null && *(int*)((byte*)w + 60) == 20);
+        Assert.True(Eback((std.ho*)w) == null && *(int*)((byte*)w + 60) == 20);
     }
 
     [Fact]

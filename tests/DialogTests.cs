@@ -20,7 +20,7 @@ public unsafe class DialogTests
     // A dialog's window and an exchange with it.
     private static CDataExchange* Dialog(void* self)
     {
-        Assert.Equal(1, csg((CDialog*)self, 0x10082u, null));
+        Assert.Equal(1, Create((CDialog*)self, 0x10082u, null));
         CDataExchange* dx = New<CDataExchange>();
         I(dx, 4) = (int)self;
         return dx;
@@ -32,7 +32,7 @@ public unsafe class DialogTests
         CWnd* dlg = New<CWnd>();
         CListCtrlEx2* list = New<CListCtrlEx2>();
         DDX_Control(Dialog(dlg), 1000, (CWnd*)list);
-        CWnd* box = drd(dlg, 1001);
+        CWnd* box = GetDlgItem(dlg, 1001);
         I(list, 148) = H(box);
         SendMessageW(H(list), 4143u, 3u, 0);
 
@@ -41,7 +41,7 @@ public unsafe class DialogTests
         bip((CWnd*)list);
         Assert.True(W(list).Enabled);
         Assert.Equal((1, 0), (crc((CWnd*)list, 1030u, 4u, 5), crc(New<CWnd>(), 1030u, 4u, 5)));
-        crb((CHeaderCtrlEx*)drd((CWnd*)list, 0));
+        crb((CHeaderCtrlEx*)GetDlgItem((CWnd*)list, 0));
         Assert.Equal(new[] { (1030u, 4u, 5), (1025u, 0u, 0) }, W(list).Posted);
 
         tagNMHDR* nm = New<tagNMHDR>();
@@ -76,7 +76,7 @@ public unsafe class DialogTests
         var error = Console.Error;
         var text = new System.IO.StringWriter();
         Console.SetError(text);
-        int answer = ddi(dlg, dnd((ATL.cl*)Native.CString("Done")), dnd((ATL.cl*)Native.CString("Convert")), 0u);
+        int answer = ddi(dlg, GetString((ATL.cl*)Native.CString("Done")), GetString((ATL.cl*)Native.CString("Convert")), 0u);
         Console.SetError(error);
         Assert.Equal((1, "Convert: Done"), (answer, text.ToString().Trim()));
     }
@@ -90,13 +90,13 @@ public unsafe class DialogTests
         cts(d, dx);
         int picker = I(d, 452 + 32);
         cts(d, dx);
-        Assert.Equal((picker, (nint)d + 336), (I(d, 452 + 32), (nint)drd(dw, 1029)));
+        Assert.Equal((picker, (nint)d + 336), (I(d, 452 + 32), (nint)GetDlgItem(dw, 1029)));
 
         *(byte*)((nint)d + 200) = 1;
         Assert.Equal(1, ctv(d));
         int[] icons = Enumerable.Range(0, 11).Select(i => I(d, 284 + 4 * i)).ToArray();
         Assert.Equal(11, icons.Distinct().Count());
-        Assert.Equal((icons[0], icons[0], (int)d, 1), (W(d).BigIcon, W(d).SmallIcon, I(d, 256), W(drd(dw, 1023)).Check));
+        Assert.Equal((icons[0], icons[0], (int)d, 1), (W(d).BigIcon, W(d).SmallIcon, I(d, 256), W(GetDlgItem(dw, 1023)).Check));
 
         int[] buttons = { 1006, 1009, 1010, 1011, 1012 };
         var options = Enumerable.Range(1013, 10).Concat(Enumerable.Range(1025, 5));
@@ -104,8 +104,8 @@ public unsafe class DialogTests
         DateTimePicker start = cvd((nq*)((nint)d + 568)), end = cvd((nq*)((nint)d + 684));
         start.Value = new DateTime(2024, 5, 2);
         end.Value = new DateTime(2024, 5, 1);
-        CWnd* option = drd(dw, 1023);
-        (bool, bool) Shown() => (W(drd(dw, 1024)).Visible, W(drd(dw, 1031)).Visible);
+        CWnd* option = GetDlgItem(dw, 1023);
+        (bool, bool) Shown() => (W(GetDlgItem(dw, 1024)).Visible, W(GetDlgItem(dw, 1031)).Visible);
         // Source -1: as ctv left it, reset.
         for (int source = -1; source < 5; source++)
         {
@@ -118,8 +118,8 @@ public unsafe class DialogTests
                 case 4: cua(d); break;
             }
             for (int i = 0; i < 5; i++)
-                Assert.Equal(icons[i == source ? 1 + 2 * i : 2 + 2 * i], W(drd(dw, buttons[i])).Image);
-            Assert.Equal(enabled[source + 1], options.Where(id => W(drd(dw, id)).Enabled));
+                Assert.Equal(icons[i == source ? 1 + 2 * i : 2 + 2 * i], W(GetDlgItem(dw, buttons[i])).Image);
+            Assert.Equal(enabled[source + 1], options.Where(id => W(GetDlgItem(dw, id)).Enabled));
             Assert.Equal(new[] { 1026, 1027, 1028 }.Intersect(enabled[source + 1]), new[] { 452, 568, 684 }.Where(at => cvd((nq*)((nint)d + at)).Enabled).Select(at => 1026 + (at - 452) / 116));
             Assert.Equal((source < 0 ? 19 : source, (false, false)), (I(d, 196), Shown()));
             SetCheck(option, 1u);
@@ -144,9 +144,9 @@ public unsafe class DialogTests
         CWnd* dlg = New<CWnd>();
         Dialog(dlg);
         nq* control = New<nq>();
-        Assert.Equal(1, cve(control, 0u, 1026, (int)dlg));
+        Assert.Equal(1, CreateManagedControl(control, 0u, 1026, (int)dlg));
         Assert.Equal((1026, H(dlg)), (W(control).Id, W(control).Parent));
-        CWinFormsControlSite* site = (CWinFormsControlSite*)dsl((CWnd*)control);
+        CWinFormsControlSite* site = (CWinFormsControlSite*)GetControlSite((CWnd*)control);
         DateTimePicker picker = cvd(control);
         Assert.Same(picker, csy(site));
         Assert.Equal(picker.Handle, (IntPtr)cvg(control));
@@ -177,7 +177,7 @@ public unsafe class DialogTests
         dca(main, Dialog(main));
         foreach ((nint self, int offset, int id) in new[] { ((nint)load, 188, 1032), ((nint)load, 312, 1033), ((nint)trend, 1020, 1032),
             ((nint)trend, 1136, 1034), ((nint)trend, 332, 1037), ((nint)trend, 448, 1038), ((nint)main, 1208, 1000), ((nint)main, 1332, 1001) })
-            Assert.Equal(self + offset, (nint)drd((CWnd*)self, id));
+            Assert.Equal(self + offset, (nint)GetDlgItem((CWnd*)self, id));
         I(main, 1552) = 77;
         Assert.Equal(77, (int)dcg(main));
 
@@ -193,7 +193,7 @@ public unsafe class DialogTests
         CDCallavioPath* path = New<CDCallavioPath>();
         nq* picker = New<nq>();
         Dialog(path);
-        cve(picker, 0u, 1026, (int)path);
+        CreateManagedControl(picker, 0u, 1026, (int)path);
         TearsDown(picker, 0, () => cto(picker));
         TearsDown(path, 0, () => bim(path));
         CTrendvaluegrid1* grid = New<CTrendvaluegrid1>();
@@ -279,7 +279,7 @@ public unsafe class DialogTests
         Assert.All(Enumerable.Range(0, 7), i => Assert.Equal(@"D:\out", Text(table, 72 + 80 * i + 4)));
     }
 
-    // Runs on the standard library's lists (bro, bre, dct, brg, brd, bri).
+    // Runs on the standard library's lists (bro, bre, Assign, Assign, Destroy, Destroy).
     [Fact]
     public void ConverterSettingsCopyWithTheirLists()
     {

@@ -14,5 +14,5 @@ internal static unsafe class Native
         return field;
     }
 
-    internal static string Text(ATL.ck* field) => new string(Module1.dnd((ATL.cl*)field));
+    internal static string Text(ATL.ck* field) => new string(Module1.GetString((ATL.cl*)field));
 }

@@ -145,7 +145,7 @@ public unsafe class RecordTests : IDisposable
         Assert.Equal(0, M.clz(helper, Native.CString(Path.Combine(dir, "y.dat"))));
     }
 
-    // Growth (bpw, cib) and dmk are container steps; dei frees a package's vector through dmk.
+    // Growth (Grow, Grow) and OrphanAll are container steps; dei frees a package's vector through OrphanAll.
     [Fact]
     public void RecordVectorsGrowCopyAndFree()
     {
