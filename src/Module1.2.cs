@@ -50,7 +50,7 @@ internal unsafe partial class Module1
         Destroy((std.hp*)p);
     }
 
-    public static unsafe std.dp* bkc(std.dp* _this, char* _Ptr)
+    public static unsafe std.dp* Construct(std.dp* _this, char* _Ptr)
     {
         *(int*)((byte*)_this + 16) = 0;
         *(int*)((byte*)_this + 20) = 0;
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe CompressionInfo* boq(CompressionInfo* _this)
+    public static unsafe CompressionInfo* Construct(CompressionInfo* _this)
     {
         Construct((ATL.ck*)((byte*)_this + 12));
         return _this;

@@ -36,36 +36,36 @@ using LRESULT_PTR = System.Int64;
 
 internal partial class Module1
 {
-    internal static unsafe void bim(CDCallavioPath* self)
+    internal static unsafe void Destroy(CDCallavioPath* self)
     {
         Destroy((CWnd*)self);
     }
 
-    internal static unsafe CRuntimeClass* bin()
+    internal static unsafe CRuntimeClass* CDCallavioPathBaseClass()
     {
         return CWndGetThisClass();
     }
 
     /// <summary>
     /// Uses the window handle stored at offset 32. Passing 1 here enables the window, and passing 0
-    /// in biq disables it.
+    /// in Disable disables it.
     /// </summary>
-    internal static unsafe void bip(CWnd* self)
+    internal static unsafe void Enable(CWnd* self)
     {
         EnableWindow(*(int_t*)((nint)self + 32), 1);
     }
 
-    internal static unsafe void biq(CWnd* self)
+    internal static unsafe void Disable(CWnd* self)
     {
         EnableWindow(*(int_t*)((nint)self + 32), 0);
     }
 
-    internal static unsafe void bir(CWnd* self, CDataExchange* pDX)
+    internal static unsafe void DoDataExchange(CWnd* self, CDataExchange* pDX)
     {
         /* do nothing*/
     }
 
-    internal static unsafe void bis(CObject* self, CDumpContext* dc)
+    internal static unsafe void DumpObject(CObject* self, CDumpContext* dc)
     {
         /* do nothing*/
     }
@@ -75,7 +75,7 @@ internal partial class Module1
         /* do nothing*/
     }
 
-    internal static unsafe void biu(CObject* self, CArchive* ar)
+    internal static unsafe void Serialize(CObject* self, CArchive* ar)
     {
         /* do nothing*/
     }
@@ -103,7 +103,7 @@ internal partial class Module1
     /// Zeroes the counters. The member at offset 28 goes to Clear only when the int at offset 32 is
     /// nonzero.
     /// </summary>
-    internal static unsafe void bje(datPpsErrorsStruct* self)
+    internal static unsafe void Reset(datPpsErrorsStruct* self)
     {
         *(int64_t*)self = 0;
         *(int64_t*)((nint)self + 8) = 0;
@@ -116,20 +116,20 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bjn(WMInfo* self)
+    internal static unsafe void Destroy(WMInfo* self)
     {
-        blj((std.dr*)((nint)self + 20));
+        Tidy((std.dr*)((nint)self + 20));
     }
 
-    internal static unsafe void bjq(CDatConverter* self)
+    internal static unsafe void ResetPpsErrors(CDatConverter* self)
     {
-        bje((datPpsErrorsStruct*)((nint)self + 88));
+        Reset((datPpsErrorsStruct*)((nint)self + 88));
     }
 
     /// <summary>
     /// Keeps a 512-byte recording header at offset 216 of the converter.
     /// </summary>
-    internal static unsafe void bju(CDatConverter* self, sbyte_t* pBuffer, int_t size)
+    internal static unsafe void SetHeader(CDatConverter* self, sbyte_t* pBuffer, int_t size)
     {
         // A buffer shorter than 512 bytes leaves the stored header as it was.
         if ((uint32_t)size >= 512u)
@@ -151,7 +151,7 @@ internal partial class Module1
     /// Zeroes both length fields before Tidy runs and then copies all of _Right. A count of
     /// uint.MaxValue means copy up to its end.
     /// </summary>
-    internal static unsafe std.dp* bkc(std.dp* self, std.dp* _Right)
+    internal static unsafe std.dp* Construct(std.dp* self, std.dp* _Right)
     {
         *(int_t*)((nint)self + 16) = 0;
         *(int_t*)((nint)self + 20) = 0;
@@ -164,7 +164,7 @@ internal partial class Module1
     /// Counts used elements: the bytes from first to last divided by 136. Example: 408 bytes gives
     /// 3.
     /// </summary>
-    internal static unsafe uint32_t bkd(std.dq* self)
+    internal static unsafe uint32_t Size(std.dq* self)
     {
         return (uint32_t)((*(int_t*)((nint)self + 4) - *(int_t*)self) / 136);
     }
@@ -173,7 +173,7 @@ internal partial class Module1
     /// Destroys each 136-byte channel entry and then sets last back to first. The storage stays
     /// allocated for reuse.
     /// </summary>
-    internal static unsafe void bke(std.dq* self)
+    internal static unsafe void Clear(std.dq* self)
     {
         OrphanAll((std._Container_base0*)self);
         deviceparcer.channeldata* current;
@@ -191,29 +191,29 @@ internal partial class Module1
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
-    internal static unsafe void bkf(std.dr* self)
+    internal static unsafe void Destroy(std.dr* self)
     {
-        blj(self);
+        Tidy(self);
     }
 
-    internal static unsafe std.dn* bki(std.ds* self, std.dn* result)
-    {
-        *(int_t*)result = *(int_t*)self;
-        return result;
-    }
-
-    internal static unsafe void bkk(std.dt* self)
-    {
-        blo(self);
-    }
-
-    internal static unsafe std.dk* bkl(std.dt* self, std.dk* result)
+    internal static unsafe std.dn* End(std.ds* self, std.dn* result)
     {
         *(int_t*)result = *(int_t*)self;
         return result;
     }
 
-    internal static unsafe std.dk* bkm(std.dt* self, std.dk* result)
+    internal static unsafe void Destroy(std.dt* self)
+    {
+        Tidy(self);
+    }
+
+    internal static unsafe std.dk* Begin(std.dt* self, std.dk* result)
+    {
+        *(int_t*)result = *(int_t*)self;
+        return result;
+    }
+
+    internal static unsafe std.dk* End(std.dt* self, std.dk* result)
     {
         *(int_t*)result = *(int_t*)((nint)self + 4);
         return result;
@@ -222,7 +222,7 @@ internal partial class Module1
     /// <summary>
     /// Shifting right by 5 divides by 32, the size of one WMInfo.
     /// </summary>
-    internal static unsafe uint32_t bkn(std.dt* self)
+    internal static unsafe uint32_t Size(std.dt* self)
     {
         return (uint32_t)((*(int_t*)((nint)self + 4) - *(int_t*)self) >>5);
     }
@@ -231,7 +231,7 @@ internal partial class Module1
     /// Appends a copy of *_Val as a 32-byte WMInfo. It grows by one slot only when the end pointer
     /// at offset 4 has reached the capacity pointer at offset 8.
     /// </summary>
-    internal static unsafe void bkp(std.dt* self, WMInfo* _Val)
+    internal static unsafe void PushBack(std.dt* self, WMInfo* _Val)
     {
         WMInfo* dest, source;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
@@ -297,44 +297,44 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bkr(std.du* self)
+    internal static unsafe void Destroy(std.du* self)
     {
         Tidy(self);
     }
 
-    internal static unsafe void bkt(std.dv* self)
+    internal static unsafe void Destroy(std.dv* self)
     {
-        blv(self);
+        Tidy(self);
     }
 
-    internal static unsafe void bkx(std.dw* self)
+    internal static unsafe void Destroy(std.dw* self)
     {
-        blx(self);
+        Tidy(self);
     }
 
-    internal static unsafe void bkz(std.dw* self)
-    {
-        OrphanAll((std._Container_base0*)self);
-        *(int_t*)((nint)self + 4) = *(int_t*)self;
-    }
-
-    internal static unsafe void bla(std.dx* self)
-    {
-        blz(self);
-    }
-
-    internal static unsafe void blc(std.dx* self)
+    internal static unsafe void Clear(std.dw* self)
     {
         OrphanAll((std._Container_base0*)self);
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
-    internal static unsafe void bld(std.dj* self)
+    internal static unsafe void Destroy(std.dx* self)
     {
-        bmd(self);
+        Tidy(self);
     }
 
-    internal static unsafe void blf(std.dy* self, float_t* _Val)
+    internal static unsafe void Clear(std.dx* self)
+    {
+        OrphanAll((std._Container_base0*)self);
+        *(int_t*)((nint)self + 4) = *(int_t*)self;
+    }
+
+    internal static unsafe void Destroy(std.dj* self)
+    {
+        Tidy(self);
+    }
+
+    internal static unsafe void PushBack(std.dy* self, float_t* _Val)
     {
         float_t* dest;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
@@ -380,12 +380,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void blg(std.eb* self)
+    internal static unsafe void Destroy(std.eb* self)
     {
         delete((void*)(*(int_t*)self));
     }
 
-    internal static unsafe void blh(std.dq* self, deviceparcer.channeldata* _First, deviceparcer.channeldata* _Last)
+    internal static unsafe void DestroyRange(std.dq* self, deviceparcer.channeldata* _First, deviceparcer.channeldata* _Last)
     {
         deviceparcer.channeldata* current = _First;
         if ((nint)_First != (nint)_Last)
@@ -402,7 +402,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the storage and nulls all three pointers, so calling again does nothing.
     /// </summary>
-    internal static unsafe void blj(std.dr* self)
+    internal static unsafe void Tidy(std.dr* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -419,14 +419,14 @@ internal partial class Module1
     /// offset 0 is walked by the loop, so stack depth follows right branches only. A node whose
     /// byte at offset 13 is nonzero ends the walk and is not freed.
     /// </summary>
-    internal static unsafe void blk(std.ds* self, std.eg* _Rootnode)
+    internal static unsafe void Erase(std.ds* self, std.eg* _Rootnode)
     {
         std.eg* node = _Rootnode;
         if (*(sbyte_t*)((nint)_Rootnode + 13) == 0)
         {
             do
             {
-                blk(self, (std.eg*)(*(int_t*)((nint)node + 8)));
+                Erase(self, (std.eg*)(*(int_t*)((nint)node + 8)));
                 node = (std.eg*)(*(int_t*)node);
                 delete(_Rootnode);
                 _Rootnode = node;
@@ -435,14 +435,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void blm(std.dt* self, WMInfo* _First, WMInfo* _Last)
+    internal static unsafe void DestroyRange(std.dt* self, WMInfo* _First, WMInfo* _Last)
     {
         WMInfo* current = _First;
         if ((nint)_First != (nint)_Last)
         {
             do
             {
-                blj((std.dr*)((nint)current + 20));
+                Tidy((std.dr*)((nint)current + 20));
                 current = (WMInfo*)((nint)current + 32);
             }
             while ((nint)current != (nint)_Last);
@@ -452,12 +452,12 @@ internal partial class Module1
     /// <summary>
     /// Releases the buffer at offset 20 of every 32-byte WMInfo before freeing the array itself.
     /// </summary>
-    internal static unsafe void blo(std.dt* self)
+    internal static unsafe void Tidy(std.dt* self)
     {
         if (*(int_t*)self != 0)
         {
             OrphanAll((std._Container_base0*)self);
-            blm(self, (WMInfo*)(*(int_t*)self), (WMInfo*)(*(int_t*)((nint)self + 4)));
+            DestroyRange(self, (WMInfo*)(*(int_t*)self), (WMInfo*)(*(int_t*)((nint)self + 4)));
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -469,13 +469,13 @@ internal partial class Module1
     /// Drops the last _Count 16-byte elements by moving only the end pointer, so nothing is
     /// destroyed or freed. Example: a _Count of 3 moves it back 48 bytes.
     /// </summary>
-    internal static unsafe void blt(std.dv* self, uint32_t _Count)
+    internal static unsafe void PopBackN(std.dv* self, uint32_t _Count)
     {
         datQualityStruct* newLast = (datQualityStruct*)(*(int_t*)((nint)self + 4) - (int_t)(_Count * 16u));
         *(int_t*)((nint)self + 4) = (int_t)newLast;
     }
 
-    internal static unsafe void blv(std.dv* self)
+    internal static unsafe void Tidy(std.dv* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -487,7 +487,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void blx(std.dw* self)
+    internal static unsafe void Tidy(std.dw* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -499,7 +499,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void blz(std.dx* self)
+    internal static unsafe void Tidy(std.dx* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -515,17 +515,17 @@ internal partial class Module1
     /// This reads offset 8, the capacity end, so it counts allocated 12-byte slots rather than used
     /// ones.
     /// </summary>
-    internal static unsafe uint32_t bma(std.dj* self)
+    internal static unsafe uint32_t Capacity(std.dj* self)
     {
         return (uint32_t)((*(int_t*)((nint)self + 8) - *(int_t*)self) / 12);
     }
 
-    internal static unsafe void bmd(std.dj* self)
+    internal static unsafe void Tidy(std.dj* self)
     {
         if (*(int_t*)self != 0)
         {
             OrphanAll((std._Container_base0*)self);
-            bmr(self, (std.dy*)(*(int_t*)self), (std.dy*)(*(int_t*)((nint)self + 4)));
+            DestroyRange(self, (std.dy*)(*(int_t*)self), (std.dy*)(*(int_t*)((nint)self + 4)));
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -534,7 +534,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool_t bmg(std.cz* self, std.cz* _Right)
+    internal static unsafe bool_t IsEqual(std.cz* self, std.cz* _Right)
     {
         // Two iterators are equal only when they hold the same pointer.
         return *(int_t*)self == *(int_t*)_Right;
@@ -543,7 +543,7 @@ internal partial class Module1
     /// <summary>
     /// The head pointer is zeroed before BuyHeadNode runs and is then replaced by its result.
     /// </summary>
-    internal static unsafe std.eb* bmk(std.eb* self, std.ee* unusedHelper, std.ef* _Al)
+    internal static unsafe std.eb* Construct(std.eb* self, std.ee* unusedHelper, std.ef* _Al)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -551,38 +551,38 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void bml(std.eh* self, std.eg* _Pnode)
+    internal static unsafe void FreeHeadNode(std.eh* self, std.eg* _Pnode)
     {
         delete(_Pnode);
     }
 
-    internal static unsafe void bmr(std.dj* self, std.dy* _First, std.dy* _Last)
+    internal static unsafe void DestroyRange(std.dj* self, std.dy* _First, std.dy* _Last)
     {
         std.dy* current = _First;
         if ((nint)_First != (nint)_Last)
         {
             do
             {
-                bol(current);
+                Tidy(current);
                 current = (std.dy*)((nint)current + 12);
             }
             while ((nint)current != (nint)_Last);
         }
     }
 
-    internal static unsafe std.cp* bmt(std.cp* self, WMInfo* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.cp* Construct(std.cp* self, WMInfo* _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
     }
 
-    internal static unsafe std.eq* bmu(std.eq* self, CSingleTrendWriter* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.eq* Construct(std.eq* self, CSingleTrendWriter* _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
     }
 
-    internal static unsafe std.dz* bmv(std.dz* self, deviceparcer.channeldata* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.dz* Construct(std.dz* self, deviceparcer.channeldata* _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
@@ -591,17 +591,17 @@ internal partial class Module1
     /// <summary>
     /// Gives the capacity in floats: the bytes up to offset 8, shifted right by 2.
     /// </summary>
-    internal static unsafe uint32_t bmx(std.dy* self)
+    internal static unsafe uint32_t Capacity(std.dy* self)
     {
         return (uint32_t)(*(int_t*)((nint)self + 8) - *(int_t*)self >> 2);
     }
 
-    internal static unsafe void bmy(std.dy* self, float_t* _First, float_t* _Last)
+    internal static unsafe void DestroyRange(std.dy* self, float_t* _First, float_t* _Last)
     {
         /* do nothing*/
     }
 
-    internal static unsafe std.es* bmz(std.es* self, std.eg* _Pnode, std.er* _Plist)
+    internal static unsafe std.es* Construct(std.es* self, std.eg* _Pnode, std.er* _Plist)
     {
         *(int_t*)self = (int_t)_Pnode;
         return self;
@@ -611,7 +611,7 @@ internal partial class Module1
     /// Copies 32-byte WMInfo elements front to back and returns the end of the written range. If
     /// the ranges overlap, _Dest must not lie after _First.
     /// </summary>
-    internal static unsafe WMInfo* bnd(WMInfo* _First, WMInfo* _Last, WMInfo* _Dest)
+    internal static unsafe WMInfo* CopyRange(WMInfo* _First, WMInfo* _Last, WMInfo* _Dest)
     {
         WMInfo* dest = _Dest;
         WMInfo* source;
@@ -637,12 +637,12 @@ internal partial class Module1
         return dest;
     }
 
-    internal static unsafe void bne(int_t* _First, int_t* _Last, std.ed* _Al)
+    internal static unsafe void DestroyRange(int_t* _First, int_t* _Last, std.ed* _Al)
     {
         /* do nothing*/
     }
 
-    internal static unsafe void bnf(float_t* _First, float_t* _Last, std.ep* _Al)
+    internal static unsafe void DestroyRange(float_t* _First, float_t* _Last, std.ep* _Al)
     {
         /* do nothing*/
     }
@@ -651,7 +651,7 @@ internal partial class Module1
     /// Allocates raw storage for _Count 24-byte tree nodes. A count of zero returns null without
     /// being treated as a failure.
     /// </summary>
-    internal static unsafe std.eg* bng(uint32_t _Count, std.eg* unusedHint)
+    internal static unsafe std.eg* AllocatePpsErrorNodes(uint32_t _Count, std.eg* unusedHint)
     {
         void* memory = null;
         if (_Count != 0u)
@@ -671,24 +671,24 @@ internal partial class Module1
         return (std.eg*)memory;
     }
 
-    internal static unsafe void bnn(std.ds* self, std.eg* _Newnode)
+    internal static unsafe void DestroyIfNotNil(std.ds* self, std.eg* _Newnode)
     {
         delete(_Newnode);
     }
 
-    internal static unsafe void bnq(std.dr* self)
+    internal static unsafe void Clear(std.dr* self)
     {
         OrphanAll((std._Container_base0*)self);
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
-    internal static unsafe std.dd* bnt(std.dd* self, int_t* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.dd* Construct(std.dd* self, int_t* _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
     }
 
-    internal static unsafe std.dy* bnx(std.dy* self)
+    internal static unsafe std.dy* Construct(std.dy* self)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -696,7 +696,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe int_t* bnz(int_t* _First, int_t* _Last, int_t* _Dest, std.ed* unusedAlloc, int_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
+    internal static unsafe int_t* UninitMove(int_t* _First, int_t* _Last, int_t* _Dest, std.ed* unusedAlloc, int_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
     {
         // The byte count is the element count times 4, and memmove allows the ranges to overlap.
         // The result is one past the last written element. Example: 3 ints move 12 bytes and
@@ -705,7 +705,7 @@ internal partial class Module1
         return (int_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
-    internal static unsafe float_t* bof(float_t* _First, float_t* _Last, float_t* _Dest, std.ep* unusedAlloc, float_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
+    internal static unsafe float_t* UninitMove(float_t* _First, float_t* _Last, float_t* _Dest, std.ep* unusedAlloc, float_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
         return (float_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
@@ -723,12 +723,12 @@ internal partial class Module1
         return (int_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
-    internal static unsafe void bok(std.dy* self)
+    internal static unsafe void Destroy(std.dy* self)
     {
-        bol(self);
+        Tidy(self);
     }
 
-    internal static unsafe void bol(std.dy* self)
+    internal static unsafe void Tidy(std.dy* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -740,7 +740,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe CompressionInfo* boq(CompressionInfo* self, CompressionInfo* other)
+    internal static unsafe CompressionInfo* Construct(CompressionInfo* self, CompressionInfo* other)
     {
         *(float_t*)self = *(float_t*)other;
         *(float_t*)((nint)self + 4) = *(float_t*)((nint)other + 4);
@@ -749,7 +749,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void bor(CompressionInfo* self)
+    internal static unsafe void Destroy(CompressionInfo* self)
     {
         Destroy((ATL.ck*)((nint)self + 12));
     }
@@ -758,7 +758,7 @@ internal partial class Module1
     /// Moves _Right's three pointers into self and nulls them in _Right, so only self frees the
     /// buffer.
     /// </summary>
-    internal static unsafe std.dy* dup(std.dy* self, std.dy* _Right)
+    internal static unsafe std.dy* MoveConstruct(std.dy* self, std.dy* _Right)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -777,7 +777,7 @@ internal partial class Module1
     /// Frees the wide string and the narrow copy separately. Each pointer is zeroed after it is
     /// freed, so a second call does nothing.
     /// </summary>
-    internal static unsafe void bpa(_bstr_t.Data_t* self)
+    internal static unsafe void _Free(_bstr_t.Data_t* self)
     {
         uint32_t narrowString;
         uint32_t wideString = (uint32_t)(*(int_t*)self);
@@ -794,7 +794,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bpc(_bstr_t* self)
+    internal static unsafe void _Free(_bstr_t* self)
     {
         uint32_t data = (uint32_t)(*(int_t*)self);
         if (data != 0u)
@@ -808,7 +808,7 @@ internal partial class Module1
     /// This method never returns normally, because both branches throw. Codes other than out of
     /// memory become a COleException carrying hr.
     /// </summary>
-    internal static void bpi(int_t hr)
+    internal static void AtlThrowImpl(int_t hr)
     {
 
         if (hr == -2147024882)      // out of memory
@@ -821,12 +821,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void bpj(std.dp* self)
+    internal static unsafe void Destroy(std.dp* self)
     {
         Tidy(self, true, 0u);
     }
 
-    internal static unsafe deviceparcer.deviceparcer* bpl(deviceparcer.deviceparcer* self)
+    internal static unsafe deviceparcer.deviceparcer* Construct(deviceparcer.deviceparcer* self)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -834,15 +834,15 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void bpm(deviceparcer.deviceparcer* self)
+    internal static unsafe void Destroy(deviceparcer.deviceparcer* self)
     {
-        bpx((std.dq*)self);
+        Tidy((std.dq*)self);
     }
 
     /// <summary>
     /// Returns the sampling rate as an integer truncated toward zero.
     /// </summary>
-    internal static unsafe int_t bpr(deviceparcer.deviceparcer* self, double_t* oporFreq, _ADC_INFO_USB* AdcInfo)
+    internal static unsafe int_t GetSamplingRate(deviceparcer.deviceparcer* self, double_t* oporFreq, _ADC_INFO_USB* AdcInfo)
     {
         ushort_t factor;
         ushort_t divider = *(ushort_t*)((nint)AdcInfo + 188);
@@ -916,7 +916,7 @@ internal partial class Module1
     /// <summary>
     /// Computes the full-scale level from 2^bits, the digital resolution and the sensitivity.
     /// </summary>
-    internal static unsafe void bpt(deviceparcer.deviceparcer* self, float_t* maxlevel, deviceparcer.devicetype* type, double_t* digres, float_t* sense)
+    internal static unsafe void GetMaxLevel(deviceparcer.deviceparcer* self, float_t* maxlevel, deviceparcer.devicetype* type, double_t* digres, float_t* sense)
     {
         int_t bits;
         int_t typeValue = *(int_t*)type;
@@ -945,7 +945,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bpv(std.dq* self, deviceparcer.channeldata* _Val)
+    internal static unsafe void PushBack(std.dq* self, deviceparcer.channeldata* _Val)
     {
         deviceparcer.channeldata* dest;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
@@ -1003,10 +1003,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Like bke, this destroys each 136-byte channel entry, but it also frees the array and zeroes
+    /// Like Clear, this destroys each 136-byte channel entry, but it also frees the array and zeroes
     /// all three pointers. A vector whose first pointer is null is skipped.
     /// </summary>
-    internal static unsafe void bpx(std.dq* self)
+    internal static unsafe void Tidy(std.dq* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -1034,7 +1034,7 @@ internal partial class Module1
     /// Raises _X to an integer power by repeated squaring. A _Y of zero gives 1, and a negative _Y
     /// gives the reciprocal, which is infinity when _X is zero.
     /// </summary>
-    internal static float bqd(float_t _X, int_t _Y)
+    internal static float _Pow_int(float_t _X, int_t _Y)
     {
         uint32_t bits;
         if (_Y >= 0)
@@ -1149,7 +1149,7 @@ internal partial class Module1
     /// <summary>
     /// Zeroes the two doubles at offsets 40 and 48, which bqs and bqt return.
     /// </summary>
-    internal static unsafe void bqm(CBasicCallavioConv* self)
+    internal static unsafe void Destroy(CBasicCallavioConv* self)
     {
         Destroy((ATL.cl*)self);
         Destroy((ATL.cl*)((nint)self + 4));
@@ -1162,12 +1162,12 @@ internal partial class Module1
         *(double_t*)((nint)self + 48) = 0.0;
     }
 
-    internal static unsafe void bqn(CBasicCallavioConv* self, std.gf* files_)
+    internal static unsafe void SetFiles(CBasicCallavioConv* self, std.gf* files_)
     {
         Assign((std.gf*)((nint)self + 24), files_);
     }
 
-    internal static unsafe std.gf* bqp(CBasicCallavioConv* self)
+    internal static unsafe std.gf* GetFiles(CBasicCallavioConv* self)
     {
         return (std.gf*)((nint)self + 24);
     }
@@ -1190,7 +1190,7 @@ internal partial class Module1
     /// <summary>
     /// The head pointer is zeroed before BuyNode runs and is then replaced by its result.
     /// </summary>
-    internal static unsafe std.gf* bre(std.gf* self)
+    internal static unsafe std.gf* Construct(std.gf* self)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -1198,17 +1198,17 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void brj(std.gh* self)
+    internal static unsafe void Destroy(std.gh* self)
     {
         delete((void*)(*(int_t*)self));
     }
 
-    internal static unsafe void brk(std.gi* self)
+    internal static unsafe void Destroy(std.gi* self)
     {
         delete((void*)(*(int_t*)self));
     }
 
-    internal static unsafe std.gi* brl(std.gi* self, std.gn* _Al)
+    internal static unsafe std.gi* Construct(std.gi* self, std.gn* _Al)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -1217,12 +1217,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool_t brn(std.gc* self, std.gc* _Right)
+    internal static unsafe bool_t IsEqual(std.gc* self, std.gc* _Right)
     {
         return *(int_t*)self == *(int_t*)_Right;
     }
 
-    internal static unsafe std.gl* bro(std.gl* self, std.gj* allocator)
+    internal static unsafe std.gl* Construct(std.gl* self, std.gj* allocator)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -1230,7 +1230,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.gp* brp(std.gp* self, std.gn* allocator)
+    internal static unsafe std.gp* Construct(std.gp* self, std.gn* allocator)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -1238,29 +1238,29 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void brq(std.gp* self, std.go* _Pnode)
+    internal static unsafe void FreeHeadNode(std.gp* self, std.go* _Pnode)
     {
         delete(_Pnode);
     }
 
-    internal static unsafe std.ge* brr(std.ge* self, std.go* _Pnode, std.gq* _Plist)
+    internal static unsafe std.ge* Construct(std.ge* self, std.go* _Pnode, std.gq* _Plist)
     {
         *(int_t*)self = (int_t)_Pnode;
         return self;
     }
 
-    internal static unsafe std.gr* brv(std.gf* self, std.gr* result)
+    internal static unsafe std.gr* End(std.gf* self, std.gr* result)
     {
         *(int_t*)result = *(int_t*)self;
         return result;
     }
 
-    internal static unsafe void bsh(std.gv* self)
+    internal static unsafe void Destroy(std.gv* self)
     {
-        bsl(self);
+        Tidy(self);
     }
 
-    internal static unsafe void bsi(std.gv* self, HWND__** _Val)
+    internal static unsafe void PushBack(std.gv* self, HWND__** _Val)
     {
         HWND__** dest;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
@@ -1305,13 +1305,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.gx* bsj(std.gv* self, std.gx* result)
+    internal static unsafe std.gx* Begin(std.gv* self, std.gx* result)
     {
         *(int_t*)result = *(int_t*)self;
         return result;
     }
 
-    internal static unsafe void bsl(std.gv* self)
+    internal static unsafe void Tidy(std.gv* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -1323,7 +1323,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.gx* bsn(std.gx* self, HWND__** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.gx* Construct(std.gx* self, HWND__** _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
@@ -1334,7 +1334,7 @@ internal partial class Module1
     /// non-null and wm is nonzero, and any other value does nothing. Posting returns without
     /// waiting for the window to handle the message.
     /// </summary>
-    internal static unsafe void bsp(TypeDoingAfterError doing, HWND__* hWnd, uint32_t wm, uint32_t wparam, int_t lparam)
+    internal static unsafe void DoAfterError(TypeDoingAfterError doing, HWND__* hWnd, uint32_t wm, uint32_t wparam, int_t lparam)
     {
         if (doing != TypeDoingAfterError.ExitProgram)
         {
@@ -1349,18 +1349,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe HWND__** bsr(HWND__** _First, HWND__** _Last, HWND__** _Dest, std.gy* unusedAlloc, HWND__** unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
+    internal static unsafe HWND__** UninitMove(HWND__** _First, HWND__** _Last, HWND__** _Dest, std.gy* unusedAlloc, HWND__** unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
         return (HWND__**)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
-    internal static unsafe void bsv(CTrendvaluegrid1* self)
+    internal static unsafe void Destroy(CTrendvaluegrid1* self)
     {
         Destroy((CWnd*)self);
     }
 
-    internal static unsafe CRuntimeClass* bsw()
+    internal static unsafe CRuntimeClass* CTrendvaluegrid1BaseClass()
     {
         return CWndGetThisClass();
     }

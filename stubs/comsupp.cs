@@ -19,7 +19,7 @@ internal partial class Module1
         _bstr_t.Data_t* block = (_bstr_t.Data_t*)(int)data;
         if (--*(int*)((nint)block + 8) == 0)
         {
-            bpa(block);
+            _Free(block);
             delete(block);
         }
     }

@@ -200,7 +200,7 @@ internal partial class Module1
             to[16] = from[16];
             CopyConstruct((std.dr*)(to + 20), (std.dr*)(from + 20));
         }
-        blm(self, (WMInfo*)old, (WMInfo*)from);
+        DestroyRange(self, (WMInfo*)old, (WMInfo*)from);
         delete(old);
     }
 
@@ -214,7 +214,7 @@ internal partial class Module1
         byte* old = StlGrow(self, count, 136u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 136, to += 136)
             bjl((deviceparcer.channeldata*)to, (deviceparcer.channeldata*)from);
-        blh(self, (deviceparcer.channeldata*)old, (deviceparcer.channeldata*)from);
+        DestroyRange(self, (deviceparcer.channeldata*)old, (deviceparcer.channeldata*)from);
         delete(old);
     }
 
@@ -285,7 +285,7 @@ internal partial class Module1
         int bytes = *(int*)((nint)right + 4) - *(int*)right;
         if (bytes > *(int*)((nint)self + 8) - *(int*)self)
         {
-            blj(self);
+            Tidy(self);
             return CopyConstruct(self, right);
         }
         memmove((void*)*(int*)self, (void*)*(int*)right, (uint)bytes);
@@ -315,7 +315,7 @@ internal partial class Module1
 
     internal static unsafe std.eg* BuyHeadNode(std.eh* self)
     {
-        return (std.eg*)StlTreeHead(bng(1u, null));
+        return (std.eg*)StlTreeHead(AllocatePpsErrorNodes(1u, null));
     }
 
     internal static unsafe std.qy* BuyHeadNode(std.qz* self)
@@ -359,7 +359,7 @@ internal partial class Module1
     internal static unsafe void Clear(std.ds* self)
     {
         int head = *(int*)self;
-        blk(self, (std.eg*)*(int*)(head + 4));
+        Erase(self, (std.eg*)*(int*)(head + 4));
         *(int*)head = *(int*)(head + 4) = *(int*)(head + 8) = head;
         *(int*)((nint)self + 4) = 0;
     }

@@ -53,10 +53,10 @@ public unsafe class ContainerTests
             *(float*)(v + 16) = i;
             double* pd = own ? At<double>(d, k) : (double*)v;
             float* pf = own ? At<float>(f, k) : (float*)(v + 16);
-            if (i % 2 == 0) { cdt(d, pd); blf(f, pf); } else { dur(d, pd); duo(f, pf); }
+            if (i % 2 == 0) { cdt(d, pd); PushBack(f, pf); } else { dur(d, pd); duo(f, pf); }
             cxj(n, own ? At<int>(n, k) : (int*)(v + 8));
             cxk(u, own ? At<uint>(u, k) : (uint*)(v + 8));
-            bsi(h, (HWND__**)(own ? At<int>(h, k) : (int*)(v + 8)));
+            PushBack(h, (HWND__**)(own ? At<int>(h, k) : (int*)(v + 8)));
             cwx(g, own ? At<std.og>(g, k) : (std.og*)v);
             cxb(m, own ? At<std.om>(m, k) : (std.om*)v);
         }
@@ -66,12 +66,12 @@ public unsafe class ContainerTests
             Assert.True(*At<double>(d, j) == e && *At<float>(f, j) == e && *At<int>(n, j) == e && *At<uint>(u, j) == e
                 && *At<int>(h, j) == e && *At<double>(g, 2 * j) == e && *At<int>(g, 4 * j + 2) == e && *At<double>(m, 2 * j) == e);
         }
-        Assert.True(cdw(d) == 40u && cxm(u) == 40u && bmx(f) == 42u);
+        Assert.True(cdw(d) == 40u && cxm(u) == 40u && Capacity(f) == 42u);
         cov(f);
-        var moved = dup((std.dy*)New(12), f);
-        blt((std.dv*)g, 3u);
+        var moved = MoveConstruct((std.dy*)New(12), f);
+        PopBackN((std.dv*)g, 3u);
         cdz(d);
-        Assert.True(Count(moved, 4) == 0 && bmx(moved) == 42u && *(int*)f == 0 && Count(g, 16) == 37 && *(int*)d == 0);
+        Assert.True(Count(moved, 4) == 0 && Capacity(moved) == 42u && *(int*)f == 0 && Count(g, 16) == 37 && *(int*)d == 0);
     }
 
     [Fact]
@@ -84,11 +84,11 @@ public unsafe class ContainerTests
             // Pushes 6 to 11 copy the first six, two of them when the storage is full.
             *(int*)info = i;
             *(long*)(info + 8) = i * 10L;
-            bnq((std.dr*)(info + 20));
+            Clear((std.dr*)(info + 20));
             cxj((std.dr*)(info + 20), (int*)info);
-            bkp(infos, i < 6 ? (WMInfo*)info : At<WMInfo>(infos, i - 6));
+            PushBack(infos, i < 6 ? (WMInfo*)info : At<WMInfo>(infos, i - 6));
         }
-        Assert.Equal(12u, bkn(infos));
+        Assert.Equal(12u, Size(infos));
         for (int j = 0; j < 12; j++)
         {
             byte* e = (byte*)At<WMInfo>(infos, j);
@@ -97,10 +97,10 @@ public unsafe class ContainerTests
         }
         byte* first = (byte*)At<WMInfo>(infos, 0);
         cxj((std.dr*)(first + 116), (int*)info);
-        bnd(At<WMInfo>(infos, 3), At<WMInfo>(infos, 6), (WMInfo*)first);
+        CopyRange(At<WMInfo>(infos, 3), At<WMInfo>(infos, 6), (WMInfo*)first);
         Assert.True(*(int*)first == 3 && Count(first + 20, 4) == 2 && *At<int>(first + 20, 1) == 11 && *At<int>(first + 52, 0) == 4);
         Assert.NotEqual(*(int*)(first + 20), *(int*)(first + 116));
-        blo(infos);
+        Tidy(infos);
         Assert.Equal(0, *(int*)infos);
     }
 
@@ -108,9 +108,9 @@ public unsafe class ContainerTests
     public void NodeContainersStartEmptyAndASetClears()
     {
         byte* p = New(64);
-        bmk((std.eb*)p, null, null); dia((std.qz*)(p + 8), null); dic((std.rc*)(p + 16), null);
-        bre((std.gf*)(p + 24)); brl((std.gi*)(p + 32), null); bro((std.gl*)(p + 40), null);
-        brp((std.gp*)(p + 48), null); cpo((std.ni*)(p + 56), null);
+        Construct((std.eb*)p, null, null); dia((std.qz*)(p + 8), null); dic((std.rc*)(p + 16), null);
+        Construct((std.gf*)(p + 24)); Construct((std.gi*)(p + 32), null); Construct((std.gl*)(p + 40), null);
+        Construct((std.gp*)(p + 48), null); cpo((std.ni*)(p + 56), null);
         for (int i = 0; i < 64; i += 8)
         {
             int* head = (int*)*(int*)(p + i);
@@ -120,21 +120,21 @@ public unsafe class ContainerTests
         }
         // A set with two nodes, cleared.
         byte* s = New(36);
-        bmk((std.eb*)(s + 28), null, null);
-        int* set = (int*)*(int*)(s + 28), root = (int*)bng(1u, null), leaf = (int*)bng(1u, null);
+        Construct((std.eb*)(s + 28), null, null);
+        int* set = (int*)*(int*)(s + 28), root = (int*)AllocatePpsErrorNodes(1u, null), leaf = (int*)AllocatePpsErrorNodes(1u, null);
         set[0] = (int)leaf; set[1] = (int)root; set[2] = (int)root;
         root[0] = (int)leaf; root[1] = (int)set; root[2] = (int)set;
         leaf[0] = (int)set; leaf[1] = (int)root; leaf[2] = (int)set;
         *(int*)(s + 32) = 2;
         *(int*)(s + 16) = 5;
-        bje((datPpsErrorsStruct*)s);
+        Reset((datPpsErrorsStruct*)s);
         Assert.True(set[0] == (int)set && set[1] == (int)set && set[2] == (int)set && *(int*)(s + 32) == 0 && *(int*)(s + 16) == 0);
     }
 
     [Fact]
     public void FileListsSwapAndSplice()
     {
-        var a = bre((std.gf*)New(8)); var b = bre((std.gf*)New(8));
+        var a = Construct((std.gf*)New(8)); var b = Construct((std.gf*)New(8));
         Push(a, 1, "a"); Push(a, 2, "b"); Push(b, 3, "c"); Push(b, 4, "d"); Push(b, 5, "e");
         dcz(a, b);
         Assert.Equal("c3d4e5|3", Dump(a));
@@ -148,7 +148,7 @@ public unsafe class ContainerTests
     [Fact]
     public void NodeAllocatorsRefuseCountsPastTheirLimits()
     {
-        Action[] calls = { () => bng(178956971u, null), () => dim(178956971u, null),
+        Action[] calls = { () => AllocatePpsErrorNodes(178956971u, null), () => dim(178956971u, null),
             () => din(134217728u, null), () => cja(134217728u, null), () => cjb(134217728u, null) };
         foreach (Action call in calls)
             Assert.Throws<OutOfMemoryException>(call);
@@ -157,7 +157,7 @@ public unsafe class ContainerTests
     [Fact]
     public void WideStringsAssignShortAndLongText()
     {
-        var a = bkc((std.dp*)New(24), Chars("short")); var b = bkc((std.dp*)New(24), a);
+        var a = Construct((std.dp*)New(24), Chars("short")); var b = Construct((std.dp*)New(24), a);
         Assert.True(Str(b) == "short" && *(int*)((byte*)b + 20) == 7);
         Assign(a, Chars("a text longer than eight"));
         cbs(b, a);
@@ -165,7 +165,7 @@ public unsafe class ContainerTests
         Assign(b, b, 2u, 4u);
         Assert.Equal("text", Str(b));
         Assert.Throws<ArgumentOutOfRangeException>(() => Assign(a, b, 5u, 1u));
-        bpj(b);
+        Destroy(b);
         cbp((CGpsLogWriter*)a);
         Assert.True(Str(a) + Str(b) == "" && *(int*)((byte*)a + 20) == 7 && *(int*)((byte*)b + 16) == 0);
     }
@@ -173,7 +173,7 @@ public unsafe class ContainerTests
     [Fact]
     public void ReadBufferTakesTextPeeksAndPutsBack()
     {
-        var text = bkc((std.dp*)New(24), Chars("xyz"));
+        var text = Construct((std.dp*)New(24), Chars("xyz"));
         byte* stream = New(144);
         var r = (std.ig*)(stream + 80);
         *(int*)(stream + 140) = ccj(r, 1);

@@ -36,9 +36,9 @@ public unsafe class DialogTests
         I(list, 148) = H(box);
         SendMessageW(H(list), 4143u, 3u, 0);
 
-        biq((CWnd*)list);
+        Disable((CWnd*)list);
         Assert.False(W(list).Enabled);
-        bip((CWnd*)list);
+        Enable((CWnd*)list);
         Assert.True(W(list).Enabled);
         Assert.Equal((1, 0), (crc((CWnd*)list, 1030u, 4u, 5), crc(New<CWnd>(), 1030u, 4u, 5)));
         crb((CHeaderCtrlEx*)GetDlgItem((CWnd*)list, 0));
@@ -195,10 +195,10 @@ public unsafe class DialogTests
         Dialog(path);
         CreateManagedControl(picker, 0u, 1026, (int)path);
         TearsDown(picker, 0, () => cto(picker));
-        TearsDown(path, 0, () => bim(path));
+        TearsDown(path, 0, () => Destroy(path));
         CTrendvaluegrid1* grid = New<CTrendvaluegrid1>();
         Dialog(grid);
-        TearsDown(grid, 0, () => bsv(grid));
+        TearsDown(grid, 0, () => Destroy(grid));
         CSelectDialog* select = New<CSelectDialog>();
         Dialog(select);
         TearsDown(select, 0, () => cuu(select));
@@ -227,9 +227,9 @@ public unsafe class DialogTests
         data[2] = 2;
         _bstr_t* first = New<_bstr_t>(), second = New<_bstr_t>();
         I(first, 0) = I(second, 0) = (int)data;
-        bpc(first);
+        _Free(first);
         Assert.Equal((0, 1), (I(first, 0), data[2]));
-        bpc(second);
+        _Free(second);
         Assert.Equal(((int)data, narrow, wide), ((int)New<_bstr_t.Data_t>(), (int)@new(216u), (int)@new(200u)));
         ATL.CComBSTR* bstr = New<ATL.CComBSTR>();
         cjx(bstr);
@@ -238,12 +238,12 @@ public unsafe class DialogTests
         Assert.Equal(I(bstr, 0), (int)@new(232u));
 
         var post = TypeDoingAfterError.SendMessageToWindow;
-        bsp(post, (HWND__*)H(grid), 1030u, 1u, 2);
-        bsp(post, (HWND__*)H(grid), 0u, 1u, 2);
-        bsp(post, null, 1030u, 1u, 2);
+        DoAfterError(post, (HWND__*)H(grid), 1030u, 1u, 2);
+        DoAfterError(post, (HWND__*)H(grid), 0u, 1u, 2);
+        DoAfterError(post, null, 1030u, 1u, 2);
         Assert.Equal(new[] { (1030u, 1u, 2) }, W(grid).Posted);
-        Assert.Throws<OutOfMemoryException>(() => bpi(-2147024882));
-        Assert.Equal(-2147467259, Assert.Throws<COMException>(() => bpi(-2147467259)).ErrorCode);
+        Assert.Throws<OutOfMemoryException>(() => AtlThrowImpl(-2147024882));
+        Assert.Equal(-2147467259, Assert.Throws<COMException>(() => AtlThrowImpl(-2147467259)).ErrorCode);
 
         CFileParam* full = New<CFileParam>(), name = New<CFileParam>(), other = New<CFileParam>();
         SetText(full, 0, @"D:\rec\a.dat");
@@ -269,9 +269,9 @@ public unsafe class DialogTests
         for (int i = 0; i < 12; i += 4)
             I(info, i) = i + 1;
         SetText(info, 12, "zip");
-        boq(infoCopy, info);
+        Construct(infoCopy, info);
         Assert.Equal((1, 5, 9, "zip"), (I(infoCopy, 0), I(infoCopy, 4), I(infoCopy, 8), Text(infoCopy, 12)));
-        bor(infoCopy);
+        Destroy(infoCopy);
         Assert.Equal(0, I(infoCopy, 12));
 
         mv* table = New<mv>();
@@ -279,15 +279,15 @@ public unsafe class DialogTests
         Assert.All(Enumerable.Range(0, 7), i => Assert.Equal(@"D:\out", Text(table, 72 + 80 * i + 4)));
     }
 
-    // Runs on the standard library's lists (bro, bre, Assign, Assign, Destroy, Destroy).
+    // Runs on the standard library's lists (Construct, Construct, Assign, Assign, Destroy, Destroy).
     [Fact]
     public void ConverterSettingsCopyWithTheirLists()
     {
         CBasicCallavioConv* conv = New<CBasicCallavioConv>(), copy = New<CBasicCallavioConv>(), other = New<CBasicCallavioConv>();
         foreach (nint c in new[] { (nint)conv, (nint)copy, (nint)other })
         {
-            bro((std.gl*)(c + 16), null);
-            bre((std.gf*)(c + 24));
+            Construct((std.gl*)(c + 16), null);
+            Construct((std.gf*)(c + 24));
         }
         int[] texts = { 0, 4, 8, 12, 32 };
         foreach (int offset in texts)
@@ -305,13 +305,13 @@ public unsafe class DialogTests
         }
 
         Assert.Equal((nint)copy, (nint)dce(copy, conv));
-        bqn(other, (std.gf*)((nint)conv + 24));
+        SetFiles(other, (std.gf*)((nint)conv + 24));
         Assert.All(texts, offset => Assert.Equal("s" + offset, Text(copy, offset)));
         Assert.All(Enumerable.Range(10, 20), i => Assert.Equal(4 * i, I(copy, 4 * i)));
         int* Front(void* c, int offset) => (int*)(*(int*)I(c, offset) + 8);
         Assert.Equal((1, 5, 1, "x.dat", 1, "x.dat"), (I(copy, 20), *Front(copy, 16), I(copy, 28), Text(Front(copy, 24), 0), I(other, 28), Text(Front(other, 24), 0)));
 
-        bqm(copy);
+        Destroy(copy);
         Assert.Equal((0, 0L, 0L), (I(copy, 0) | I(copy, 32), *(long*)((nint)copy + 40), *(long*)((nint)copy + 48)));
     }
 }

@@ -151,16 +151,16 @@ public unsafe class RecordTests : IDisposable
     {
         byte* rec = Filled(136);
         var v = (std.dq*)M.@new(12u);
-        M.bpv(v, (deviceparcer.channeldata*)rec);
-        M.bpv(v, (deviceparcer.channeldata*)*(int*)v);
-        M.bpv(v, (deviceparcer.channeldata*)rec);
+        M.PushBack(v, (deviceparcer.channeldata*)rec);
+        M.PushBack(v, (deviceparcer.channeldata*)*(int*)v);
+        M.PushBack(v, (deviceparcer.channeldata*)rec);
         int first = *(int*)v;
         Assert.Equal(first + 408, *(int*)((byte*)v + 4));
         for (int i = 0; i < 3; i++)
             Assert.Equal(Bytes(rec, 136), Bytes((void*)(first + i * 136), 136));
-        M.bke(v);
+        M.Clear(v);
         Assert.Equal(first, *(int*)((byte*)v + 4));
-        M.bpx(v);
+        M.Tidy(v);
         Assert.Equal(new byte[12], Bytes(v, 12));
 
         var c = (std.lc*)M.@new(12u);

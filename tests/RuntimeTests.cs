@@ -7,10 +7,10 @@ public unsafe class RuntimeTests
     [Fact]
     public void IntegerPowerSquaresAndInverts()
     {
-        Assert.Equal(32f, Module1.bqd(2f, 5));
-        Assert.Equal(1f, Module1.bqd(7f, 0));
-        Assert.Equal(0.25f, Module1.bqd(2f, -2));
-        Assert.True(float.IsPositiveInfinity(Module1.bqd(0f, -1)));
+        Assert.Equal(32f, Module1._Pow_int(2f, 5));
+        Assert.Equal(1f, Module1._Pow_int(7f, 0));
+        Assert.Equal(0.25f, Module1._Pow_int(2f, -2));
+        Assert.True(float.IsPositiveInfinity(Module1._Pow_int(0f, -1)));
     }
 
     [Fact]
@@ -58,9 +58,9 @@ public unsafe class RuntimeTests
         sbyte* buffer = (sbyte*)Module1.@new(600u);
         for (int i = 0; i < 600; i++)
             buffer[i] = (sbyte)i;
-        Module1.bju(converter, buffer, 511);
+        Module1.SetHeader(converter, buffer, 511);
         Assert.Equal(0, *((byte*)converter + 216 + 5));
-        Module1.bju(converter, buffer, 512);
+        Module1.SetHeader(converter, buffer, 512);
         Assert.Equal(5, *((byte*)converter + 216 + 5));
         Assert.Equal(255, *((byte*)converter + 216 + 511));
     }
@@ -75,7 +75,7 @@ public unsafe class RuntimeTests
             *(ushort*)(buffer + 224 + 2 * i) = marker[i];
         buffer[2] = 9;
         buffer[512] = 7;
-        Module1.bju(converter, (sbyte*)buffer, 512);
+        Module1.SetHeader(converter, (sbyte*)buffer, 512);
         Assert.Equal(9, *((byte*)converter + 216));
         // Nothing past the caller's 512 bytes is read.
         Assert.NotEqual(7, *((byte*)converter + 216 + 510));
@@ -88,17 +88,17 @@ public unsafe class RuntimeTests
         double* frequency = (double*)Module1.@new(8u);
         *frequency = 25600000;
         *(ushort*)((byte*)adc + 188) = 2;
-        Assert.Equal(50000, Module1.bpr(null, frequency, adc));
+        Assert.Equal(50000, Module1.GetSamplingRate(null, frequency, adc));
         *frequency = 37200000;
         *(ushort*)((byte*)adc + 186) = 1;
         *(ushort*)((byte*)adc + 188) = 0;
         *(ushort*)((byte*)adc + 36) = 3;
-        Assert.Equal(5000, Module1.bpr(null, frequency, adc));
+        Assert.Equal(5000, Module1.GetSamplingRate(null, frequency, adc));
         *(ushort*)((byte*)adc + 36) = 6;
-        Assert.Equal(2500, Module1.bpr(null, frequency, adc));
+        Assert.Equal(2500, Module1.GetSamplingRate(null, frequency, adc));
         *(ushort*)((byte*)adc + 186) = 0;
         *frequency = 2.56e9;
-        Assert.Equal(500, Module1.bpr(null, frequency, adc));
+        Assert.Equal(500, Module1.GetSamplingRate(null, frequency, adc));
     }
 
     [Fact]
@@ -111,12 +111,12 @@ public unsafe class RuntimeTests
         *(int*)type = 12;
         *resolution = 0.0001;
         *sense = 1f;
-        Module1.bpt(null, level, type, resolution, sense);
+        Module1.GetMaxLevel(null, level, type, resolution, sense);
         Assert.Equal(26.2144f, *level, 4);
         *(int*)type = 16;
         *resolution = 0.0002;
         *sense = 2f;
-        Module1.bpt(null, level, type, resolution, sense);
+        Module1.GetMaxLevel(null, level, type, resolution, sense);
         Assert.Equal((float)(Math.Pow(2, 32) * 0.0001 * 0.5), *level);
     }
 
