@@ -29,13 +29,13 @@ internal static unsafe class Example
         var rate = (double*)Module1.@new(8u);
         *rate = 1000;
         var filter = (CIirFiltrInternalDouble*)Module1.@new(64u);
-        Module1.cdm((CCustomIirFiltrDouble*)filter, rate);
-        Module1.cfl(filter, TypeFiltr.notchFilt, 50);
+        Module1.Init((CCustomIirFiltrDouble*)filter, rate);
+        Module1.Init(filter, TypeFiltr.notchFilt, 50);
         const int count = 2000;
         var signal = (double*)Module1.@new(count * 8u);
         for (int i = 0; i < count; i++)
             signal[i] = Math.Sin(2 * Math.PI * 50 * i / *rate);
-        Module1.cdr((CCustomIirFiltrDouble*)filter, signal, count);
+        Module1.FilterInPlace((CCustomIirFiltrDouble*)filter, signal, count);
         double power = 0;
         for (int i = count / 2; i < count; i++)
             power += signal[i] * signal[i];

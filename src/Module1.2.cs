@@ -2,7 +2,7 @@ using System;
 
 internal unsafe partial class Module1
 {
-    internal static unsafe byte* cad(ushort* data, uint size, byte* result, pugi.impl.ab.latin1_writer _)
+    internal static unsafe byte* DecodeUtf16ToLatin1(ushort* data, uint size, byte* result, pugi.impl.ab.latin1_writer _)
     {
         while (size != 0)
         {
@@ -38,12 +38,12 @@ internal unsafe partial class Module1
         return result;
     }
 
-    public static unsafe void cbp(CGpsLogWriter* this_ptr)
+    public static unsafe void Destroy(CGpsLogWriter* this_ptr)
     {
         Tidy((std.dp*)this_ptr, true, 0u);
     }
 
-    public static unsafe void cbr(std.ie* _this)
+    public static unsafe void DestroyStream(std.ie* _this)
     {
         std.ie* p = (std.ie*)((byte*)_this + 80);
         DestroyStringBuf(p);
@@ -70,7 +70,7 @@ internal unsafe partial class Module1
         return _this;
     }
 
-    public static unsafe std.dp* cbs(std.dp* _this, std.dp* _Right)
+    public static unsafe std.dp* Assign(std.dp* _this, std.dp* _Right)
     {
         // Self-assignment is skipped because Tidy runs on this object before AssignRv copies, and with
         // equal pointers that would act on the source too.
@@ -85,7 +85,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Put a character back into the read buffer. Returns eof on failure
     /// </summary>
-    public static unsafe ushort cby(std.ig* _this, ushort _Meta)
+    public static unsafe ushort PBackFail(std.ig* _this, ushort _Meta)
     {
         std.ho* buffer = (std.ho*)_this;
         // Putback needs a current position past the start of the buffer.
@@ -108,7 +108,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Get the current character of the read buffer. Returns eof on failure
     /// </summary>
-    public static unsafe ushort cbz(std.ig* _this)
+    public static unsafe ushort Underflow(std.ig* _this)
     {
         std.ho* buffer = (std.ho*)_this;
         if (Gptr(buffer) == null)
@@ -136,7 +136,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Free read buffer
     /// </summary>
-    public static unsafe void ccf(std.ig* _this)
+    public static unsafe void Tidy(std.ig* _this)
     {
         std.ho* buffer = (std.ho*)_this;
         // Storage is deleted only when bit 1 of the flags marks it as owned.
@@ -160,7 +160,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Convert read mode flags to seekg() mode
     /// </summary>
-    public static unsafe int ccj(std.ig* _this, int _Mode)
+    public static unsafe int GetState(std.ig* _this, int _Mode)
     {
         // Example: mode 1 gives 2, mode 2 gives 4, mode 0 gives 6, and mode 1 | 2 | 8 gives 8.
         int _Omode = 0;
@@ -171,33 +171,33 @@ internal unsafe partial class Module1
         return _Omode;
     }
 
-    public static void ccp()
+    public static void InitTenLog10E()
     {
         // 10 * log10(e), about 4.3429, the factor from a natural logarithm to decibels.
-        agg = Math.Log10(2.718281828459045) * 10;
+        TenLog10E = Math.Log10(2.718281828459045) * 10;
     }
 
-    public static void ccq()
+    public static void InitTwentyLog10E()
     {
-        // Must run after ccp, since it doubles agg to about 8.6859.
-        age = agg * 2;
+        // Must run after InitTenLog10E, since it doubles TenLog10E to about 8.6859.
+        TwentyLog10E = TenLog10E * 2;
     }
 
-    public static void ccr()
+    public static void InitTenLog10EFloat()
     {
-        // Depends on ccp having run; ccs likewise depends on ccq.
-        agc = (float)agg;
+        // Depends on InitTenLog10E having run; InitTwentyLog10EFloat likewise depends on InitTwentyLog10E.
+        TenLog10EFloat = (float)TenLog10E;
     }
 
-    public static void ccs()
+    public static void InitTwentyLog10EFloat()
     {
-        aga = (float)age;
+        TwentyLog10EFloat = (float)TwentyLog10E;
     }
 
     /// <summary>
     /// Initialize
     /// </summary>
-    public static unsafe bool cdm(CCustomIirFiltrDouble* this_ptr, double* pfreqADC)
+    public static unsafe bool Init(CCustomIirFiltrDouble* this_ptr, double* pfreqADC)
     {
         *(int*)((sbyte*)this_ptr + 0x28) = (int)pfreqADC;
         // The address of the frequency is stored, not its value, so that double must stay valid
@@ -208,7 +208,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Filtration Apply
     /// </summary>
-    public static unsafe bool cdo(CCustomIirFiltrDouble* this_ptr, double* pInpData, double* pOutData, int num,
+    public static unsafe bool ApplyFilter(CCustomIirFiltrDouble* this_ptr, double* pInpData, double* pOutData, int num,
         bool flag_I)
     {
         // Filtering runs only when the byte at offset 20 is set and an IPP state exists at offset
@@ -231,7 +231,7 @@ internal unsafe partial class Module1
         return false;
     }
 
-    public static unsafe bool cdp(CCustomIirFiltrDouble* this_ptr, TypeFiltr type, double freq)
+    public static unsafe bool Init(CCustomIirFiltrDouble* this_ptr, TypeFiltr type, double freq)
     {
         // Only the notch type is accepted; every other type returns false and changes nothing.
         if (type == TypeFiltr.notchFilt)
@@ -242,17 +242,17 @@ internal unsafe partial class Module1
         return false;
     }
 
-    public static unsafe bool cdq(CCustomIirFiltrDouble* this_ptr, double* pInpData, double* pOutData, int num)
+    public static unsafe bool Filter(CCustomIirFiltrDouble* this_ptr, double* pInpData, double* pOutData, int num)
     {
-        return cdo(this_ptr, pInpData, pOutData, num, false);
+        return ApplyFilter(this_ptr, pInpData, pOutData, num, false);
     }
 
-    public static unsafe bool cdr(CCustomIirFiltrDouble* this_ptr, double* pInpOutData, int num)
+    public static unsafe bool FilterInPlace(CCustomIirFiltrDouble* this_ptr, double* pInpOutData, int num)
     {
-        return cdo(this_ptr, pInpOutData, pInpOutData, num, true);
+        return ApplyFilter(this_ptr, pInpOutData, pInpOutData, num, true);
     }
 
-    public static unsafe void cdt(std.jz* _this, double* _Val)
+    public static unsafe void PushBack(std.jz* _this, double* _Val)
     {
         double* first = (double*)*(int*)_this;
         double* last = (double*)*(int*)((byte*)_this + 4);
@@ -280,25 +280,25 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe void cdu(std.jz* _this)
+    public static unsafe void Destroy(std.jz* _this)
     {
-        cdz(_this);
+        Tidy(_this);
     }
 
     /// <summary>
     /// Get the size of the vector
     /// </summary>
-    public static unsafe uint cdw(std.jz* _this)
+    public static unsafe uint Size(std.jz* _this)
     {
         // Byte distance divided by 8, the size of a double: 40 bytes give 5 elements.
         return (uint)((*(int*)((byte*)_this + 4) - *(int*)_this) >> 3);
     }
 
-    public static unsafe void cdx(std.jz* this_ptr, double* _First, double* _Last)
+    public static unsafe void DestroyRange(std.jz* this_ptr, double* _First, double* _Last)
     {
     }
 
-    public static unsafe void cdz(std.jz* _this)
+    public static unsafe void Tidy(std.jz* _this)
     {
         // Nothing happens when no storage is held; after freeing, all three pointers are zeroed so
         // a repeat call does nothing.
@@ -312,7 +312,7 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe double* ced(double* _First, double* _Last, double* _Dest, std.ka* _U1, double* _U2, std._Scalar_ptr_iterator_tag _U3)
+    public static unsafe double* UninitializedCopy(double* _First, double* _Last, double* _Dest, std.ka* _U1, double* _U2, std._Scalar_ptr_iterator_tag _U3)
     {
         uint _Count = (uint)((sbyte*)_Last - (sbyte*)_First);
         // memmove tolerates overlapping ranges; the count is in bytes and the return points past
@@ -323,35 +323,35 @@ internal unsafe partial class Module1
     /// <summary>
     /// Initialize
     /// </summary>
-    public static unsafe bool cfl(CIirFiltrInternalDouble* this_ptr, TypeFiltr type, double freq)
+    public static unsafe bool Init(CIirFiltrInternalDouble* this_ptr, TypeFiltr type, double freq)
     {
-        return cfl(this_ptr, type, 0, freq);
+        return Init(this_ptr, type, 0, freq);
     }
 
-    public static unsafe int cfn(CIirFiltrInternalDouble* this_ptr)
+    public static unsafe int GetOrder(CIirFiltrInternalDouble* this_ptr)
     {
         return *(int*)((sbyte*)this_ptr + 0x38);
     }
 
-    public static unsafe void cfp(std.kd* _this)
+    public static unsafe void Destroy(std.kd* _this)
     {
-        cfs(_this);
+        Tidy(_this);
     }
 
-    public static unsafe uint cfq(std.kd* _this)
+    public static unsafe uint Size(std.kd* _this)
     {
         // Elements are one byte each, so the byte distance is the count.
         return (uint)(*(int*)((byte*)_this + 4) - *(int*)_this);
     }
 
-    public static unsafe void cfr(std.kd* _this)
+    public static unsafe void Clear(std.kd* _this)
     {
         // Clearing moves the end back to the start and keeps the storage.
         OrphanAll((std._Container_base0*)_this);
         *(int*)((byte*)_this + 4) = *(int*)_this;
     }
 
-    public static unsafe void cfs(std.kd* _this)
+    public static unsafe void Tidy(std.kd* _this)
     {
         if (*(int*)_this != 0)
         {
@@ -363,13 +363,13 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe byte* cft(byte* _First, byte* _Last, byte* _Dest, std.ke* _Al)
+    public static unsafe byte* UninitializedCopy(byte* _First, byte* _Last, byte* _Dest, std.ke* _Al)
     {
         uint _Count = (uint)((sbyte*)_Last - (sbyte*)_First);
         return (byte*)((sbyte*)memmove(_Dest, _First, _Count) + _Count);
     }
 
-    public static unsafe bool cgl(CIirFiltrSeismoCorrectionDouble* this_ptr)
+    public static unsafe bool Reinit(CIirFiltrSeismoCorrectionDouble* this_ptr)
     {
         if (*((byte*)this_ptr + 20) != 0)
         {
@@ -382,24 +382,24 @@ internal unsafe partial class Module1
         return false;
     }
 
-    public static unsafe bool chk(CDescriptorFileHelperImpl* this_ptr, ATL.ck* sDirectory, CChannel* channel)
+    public static unsafe bool SaveDescriptor(CDescriptorFileHelperImpl* this_ptr, ATL.ck* sDirectory, CChannel* channel)
     {
         return chc(this_ptr, sDirectory, channel);
     }
 
-    public static unsafe std.lb* chn(std.la* _this, std.lb* result)
+    public static unsafe std.lb* End(std.la* _this, std.lb* result)
     {
         *(int*)result = *(int*)_this;
         return result;
     }
 
-    public static unsafe std.le* chq(std.ld* _this, std.le* result)
+    public static unsafe std.le* End(std.ld* _this, std.le* result)
     {
         *(int*)result = *(int*)_this;
         return result;
     }
 
-    public static unsafe void cht(std.lc* this_ptr, CChannel* _Val)
+    public static unsafe void PushBack(std.lc* this_ptr, CChannel* _Val)
     {
         byte* first = (byte*)*(int*)this_ptr;
         byte* last = (byte*)*(int*)((byte*)this_ptr + 4);
@@ -427,33 +427,33 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe bool chu(std.kt* _this, std.kt* _Right)
+    public static unsafe bool IsEqual(std.kt* _this, std.kt* _Right)
     {
         return *(int*)_this == *(int*)_Right;
     }
 
-    public static unsafe bool chv(std.ku* this_ptr, std.ku* _Right)
+    public static unsafe bool IsEqual(std.ku* this_ptr, std.ku* _Right)
     {
         return *(int*)this_ptr == *(int*)_Right;
     }
 
-    public static unsafe void chw(std.lg* _this)
+    public static unsafe void Destroy(std.lg* _this)
     {
         delete(*(int*)_this);
     }
 
-    public static unsafe void chx(std.lh* _this)
+    public static unsafe void Destroy(std.lh* _this)
     {
         delete(*(int*)_this);
     }
 
-    public static unsafe std.lf* cih(std.lf* _this, CChannelEx* _Parg, std._Container_base0* _Pvector)
+    public static unsafe std.lf* Construct(std.lf* _this, CChannelEx* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)_this = (int)_Parg;
         return _this;
     }
 
-    public static unsafe void cil(std.lc* this_ptr, CChannel* _First, CChannel* _Last)
+    public static unsafe void DestroyRange(std.lc* this_ptr, CChannel* _First, CChannel* _Last)
     {
         CChannel* current = _First;
         while (current != _Last)
@@ -466,7 +466,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Construct with node
     /// </summary>
-    public static unsafe std.ls* cim(std.ls* _this, std.lk* _Pnode, std.lq* _Plist)
+    public static unsafe std.ls* Construct(std.ls* _this, std.lk* _Pnode, std.lq* _Plist)
     {
         *(int*)_this = (int)_Pnode;
         return _this;
@@ -475,7 +475,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Construct with node
     /// </summary>
-    public static unsafe std.lv* cin(std.lv* _this, std.lm* _Pnode, std.lt* _Plist)
+    public static unsafe std.lv* Construct(std.lv* _this, std.lm* _Pnode, std.lt* _Plist)
     {
         *(int*)_this = (int)_Pnode;
         return _this;
@@ -532,13 +532,13 @@ internal unsafe partial class Module1
         return (std.lm*)memory;
     }
 
-    public static unsafe void cjs(std.lc* this_ptr)
+    public static unsafe void Tidy(std.lc* this_ptr)
     {
         if (*(int*)this_ptr != 0)
         {
             OrphanAll((std._Container_base0*)this_ptr);
             // Elements are destroyed before their storage is freed.
-            cil(this_ptr, (CChannel*)*(int*)this_ptr, (CChannel*)*(int*)((byte*)this_ptr + 4));
+            DestroyRange(this_ptr, (CChannel*)*(int*)this_ptr, (CChannel*)*(int*)((byte*)this_ptr + 4));
             delete(*(int*)this_ptr);
             *(int*)this_ptr = 0;
             *(int*)((byte*)this_ptr + 4) = 0;
@@ -546,13 +546,13 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe void cjx(ATL.CComBSTR* _this)
+    public static unsafe void Destroy(ATL.CComBSTR* _this)
     {
         // SysFreeString accepts a null BSTR, so an empty wrapper needs no check.
         SysFreeString(*(int*)_this);
     }
 
-    public static unsafe CDriveCheckerImpl* cjz(CDriveCheckerImpl* _this)
+    public static unsafe CDriveCheckerImpl* Construct(CDriveCheckerImpl* _this)
     {
         *(double*)_this = 0d;
         *(double*)((byte*)_this + 8) = 0d;
@@ -562,16 +562,16 @@ internal unsafe partial class Module1
     /// <summary>
     /// Free
     /// </summary>
-    public static unsafe void cka(CDriveCheckerImpl* _this)
+    public static unsafe void Destroy(CDriveCheckerImpl* _this)
     {
     }
 
-    public static unsafe void ckg(CCommonWriter* _this, CDriveChecker* pDriveChecker)
+    public static unsafe void SetDriveChecker(CCommonWriter* _this, CDriveChecker* pDriveChecker)
     {
         *(int*)((byte*)_this + 20) = (int)pDriveChecker;
     }
 
-    public static unsafe void ckh(CCommonWriter* _this, CDescriptorFileHelper* pDescriptorFileHelper)
+    public static unsafe void SetDescriptorFileHelper(CCommonWriter* _this, CDescriptorFileHelper* pDescriptorFileHelper)
     {
         *(int*)((byte*)_this + 28) = (int)pDescriptorFileHelper;
     }
@@ -579,47 +579,47 @@ internal unsafe partial class Module1
     /// <summary>
     /// m_ChannelParameter
     /// </summary>
-    public static unsafe CChannel* cki(CCommonWriter* this_ptr)
+    public static unsafe CChannel* GetChannelParameter(CCommonWriter* this_ptr)
     {
         // Returns the address of the member itself, so changes through it act on this writer.
         return (CChannel*)((byte*)this_ptr + 32);
     }
 
-    public static unsafe bool clc(CDescriptorFileHelper* this_ptr, ATL.ck* sDirectory, CChannel* channel)
+    public static unsafe bool SaveDescriptor(CDescriptorFileHelper* this_ptr, ATL.ck* sDirectory, CChannel* channel)
     {
         return ckv(this_ptr, sDirectory, channel);
     }
 
-    public static unsafe void clh(CDriveChecker* _ptr)
+    public static unsafe void DeleteDriveChecker(CDriveChecker* _ptr)
     {
         cll((mg*)_ptr);
     }
 
-    public static unsafe void clo(std.mj* _this)
+    public static unsafe void Destroy(std.mj* _this)
     {
         delete(*(int*)_this);
     }
 
-    public static unsafe CFileHelper* clx(CFileHelper* _this)
+    public static unsafe CFileHelper* Construct(CFileHelper* _this)
     {
         return _this;
     }
 
-    public static unsafe void cly(CFileHelper* _this)
+    public static unsafe void Destroy(CFileHelper* _this)
     {
     }
 
     /// <summary>
     /// Check for file exist
     /// </summary>
-    public static unsafe int clz(CFileHelper* _this, ATL.ck* sFileName)
+    public static unsafe int FileExists(CFileHelper* _this, ATL.ck* sFileName)
     {
         return zfFileExistsW(GetString((ATL.cl*)sFileName));
     }
 
-    public static unsafe void duq(std.ig* _this, std.dp* _Newstr)
+    public static unsafe void SetStr(std.ig* _this, std.dp* _Newstr)
     {
-        ccf(_this);
+        Tidy(_this);
         uint size = (uint)*(int*)((byte*)_Newstr + 16);
         char* text;
         // A capacity of 8 or more at offset 20 means the text is on the heap at offset 0; below
@@ -632,7 +632,7 @@ internal unsafe partial class Module1
         Init(_this, text, size, *(int*)((byte*)_this + 60));
     }
 
-    public static unsafe void cmi(CSingleTrendWriter* this_ptr)
+    public static unsafe void Destroy(CSingleTrendWriter* this_ptr)
     {
         Destroy((ATL.cl*)((byte*)this_ptr + 264));
         uint buffer = (uint)*(int*)((byte*)this_ptr + 280);
@@ -662,7 +662,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Keep the minimum
     /// </summary>
-    public static unsafe void cmm(CTrendWriter* this_ptr, float* fDst, float* fSrc)
+    public static unsafe void KeepMinimum(CTrendWriter* this_ptr, float* fDst, float* fSrc)
     {
         // A NaN or infinite minimum is sticky: later samples never replace it.
         if (_finite(*fDst) == 0)
@@ -692,7 +692,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Keep the maximum
     /// </summary>
-    public static unsafe void cmn(CTrendWriter* this_ptr, float* fDst, float* fSrc)
+    public static unsafe void KeepMaximum(CTrendWriter* this_ptr, float* fDst, float* fSrc)
     {
         // A NaN or infinite maximum is sticky, with the same rules as the minimum; e.g. maximum 3
         // with source 5 gives 5, with source 0 gives NaN.
@@ -720,7 +720,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Set last value
     /// </summary>
-    public static unsafe void cmo(CTrendWriter* this_ptr, float* fDst, float* fSrc)
+    public static unsafe void SetLastValue(CTrendWriter* this_ptr, float* fDst, float* fSrc)
     {
         // Unlike the minimum and maximum helpers, a non-finite value here is replaced by the
         // source.
@@ -750,7 +750,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Interpolate
     /// </summary>
-    public static unsafe void cmp(CTrendWriter* this_ptr, float* pSource, int lSourceSize, float* pDestination,
+    public static unsafe void Interpolate(CTrendWriter* this_ptr, float* pSource, int lSourceSize, float* pDestination,
         int lDestinationSize)
     {
         // Requires lSourceSize >= 1; the last source value is saved at offset 276 and serves as
@@ -780,7 +780,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Zeroes the first 44 bytes: two 8-byte fields and seven 4-byte fields.
     /// </summary>
-    public static unsafe _ChannelStatistic* cnf(_ChannelStatistic* _this)
+    public static unsafe _ChannelStatistic* Construct(_ChannelStatistic* _this)
     {
         *(long*)_this = 0L;
         *(long*)((byte*)_this + 8) = 0L;
@@ -801,7 +801,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// CleanUp
     /// </summary>
-    public static unsafe void cnq(mx* _this)
+    public static unsafe void CloseHandles(mx* _this)
     {
         uint handle = (uint)*(int*)((byte*)_this + 20);
         // Each handle is zeroed after closing, so calling this again closes nothing.
@@ -821,7 +821,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// CleanUp
     /// </summary>
-    public static unsafe void coa(mx* _this)
+    public static unsafe void CleanUp(mx* _this)
     {
         uint handle = (uint)*(int*)((byte*)_this + 20);
         if (0u != handle)
@@ -837,7 +837,7 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe void coc(na* _this)
+    public static unsafe void FreeBuffer(na* _this)
     {
         // The release at offset 8 happens only when the count at offset 4 is positive.
         if ((uint)*(int*)((byte*)_this + 4) > 0u)
@@ -847,10 +847,10 @@ internal unsafe partial class Module1
     /// <summary>
     /// CleanUp
     /// </summary>
-    public static unsafe void cof(my* _this)
+    public static unsafe void CleanUp(my* _this)
     {
         uint view = (uint)*(int*)((byte*)_this + 52);
-        // The view is unmapped before coa closes the handles at offsets 20 and 16.
+        // The view is unmapped before CleanUp closes the handles at offsets 20 and 16.
         if (0u != view)
         {
             UnmapViewOfFile(view);
@@ -858,13 +858,13 @@ internal unsafe partial class Module1
         }
         *(long*)((byte*)_this + 56) = 0L;
         *(long*)((byte*)_this + 64) = 0L;
-        coa((mx*)_this);
+        CleanUp((mx*)_this);
     }
 
     /// <summary>
     /// Keep the minimum
     /// </summary>
-    public static unsafe void cog(my* __unnamed000, float* fDst, float* fSrc)
+    public static unsafe void KeepMinimum(my* __unnamed000, float* fDst, float* fSrc)
     {
         // Same rules as the CTrendWriter minimum: a non-finite result stays, and a zero or
         // non-finite source gives NaN.
@@ -892,7 +892,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Keep the maximum
     /// </summary>
-    public static unsafe void coh(my* this_ptr, float* fDst, float* fSrc)
+    public static unsafe void KeepMaximum(my* this_ptr, float* fDst, float* fSrc)
     {
         // Same rules as the CTrendWriter maximum.
         if (_finite(*fDst) == 0)
@@ -919,13 +919,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// Iterator by position
     /// </summary>
-    public static unsafe std.mu* coq(std.mu* _this, std.gk* _Pnode, std.gm* _Plist)
+    public static unsafe std.mu* Construct(std.mu* _this, std.gk* _Pnode, std.gm* _Plist)
     {
         *(int*)_this = (int)_Pnode;
         return _this;
     }
 
-    public static unsafe bool cou(float* pSrc, uint srcLen, float* pDst, uint dstLen)
+    public static unsafe bool ResampleLinear(float* pSrc, uint srcLen, float* pDst, uint dstLen)
     {
         // Null buffers return false with nothing written. Equal lengths are copied with byte
         // counts (count << 2, four bytes per float) and succeed only when memcpy_s returns 0.
@@ -961,29 +961,29 @@ internal unsafe partial class Module1
         return false;
     }
 
-    public static unsafe void cov(std.dy* _this)
+    public static unsafe void Clear(std.dy* _this)
     {
         OrphanAll((std._Container_base0*)_this);
         *(int*)((byte*)_this + 4) = *(int*)_this;
     }
 
-    public static unsafe CDeviceFSO* cpc(CDeviceFSO* this_ptr, int typeDevice_, int numberDevice_)
+    public static unsafe CDeviceFSO* Construct(CDeviceFSO* this_ptr, int typeDevice_, int numberDevice_)
     {
         *(int*)this_ptr = typeDevice_;
         *(int*)((byte*)this_ptr + 4) = numberDevice_;
         return this_ptr;
     }
 
-    public static unsafe void cpd(CDeviceFSO* _this)
+    public static unsafe void Destroy(CDeviceFSO* _this)
     {
     }
 
-    public static unsafe void cpj(CDeviceFSO* _this)
+    public static unsafe void CloseExclusive(CDeviceFSO* _this)
     {
         ZExclusive1Close(*(int*)_this, *(int*)((byte*)_this + 4));
     }
 
-    public static unsafe void cpn(std.ni* _this)
+    public static unsafe void Destroy(std.ni* _this)
     {
         delete(*(int*)_this);
     }
@@ -991,7 +991,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Both fields are zeroed before BuyNode receives the object.
     /// </summary>
-    public static unsafe std.ni* cpo(std.ni* _this, std.nj* _Al)
+    public static unsafe std.ni* Construct(std.ni* _this, std.nj* _Al)
     {
         *(int*)_this = 0;
         *(int*)((byte*)_this + 4) = 0;
@@ -999,18 +999,18 @@ internal unsafe partial class Module1
         return _this;
     }
 
-    public static unsafe CFlashCallavioConv240* cpw(CFlashCallavioConv240* _this)
+    public static unsafe CFlashCallavioConv240* Construct(CFlashCallavioConv240* _this)
     {
         Construct((ATL.ck*)((byte*)_this + 36));
         return _this;
     }
 
-    public static unsafe void cpx(CFlashCallavioConv240* _this)
+    public static unsafe void Destroy(CFlashCallavioConv240* _this)
     {
         Destroy((ATL.ck*)((byte*)_this + 36));
     }
 
-    public static unsafe HWND__* cpy(CFlashCallavioConv240* _this)
+    public static unsafe HWND__* GetHwnd(CFlashCallavioConv240* _this)
     {
         return (HWND__*)*(int*)((byte*)_this + 4);
     }
@@ -1040,7 +1040,7 @@ internal unsafe partial class Module1
         return *((byte*)_this + 32) != 0;
     }
 
-    public static unsafe CFlashCallavioConv7xxx* cqo(CFlashCallavioConv7xxx* _this)
+    public static unsafe CFlashCallavioConv7xxx* Construct(CFlashCallavioConv7xxx* _this)
     {
         return _this;
     }
@@ -1048,7 +1048,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// basic_ and hwnd_ are kept as pointers, so they must outlive this object.
     /// </summary>
-    public static unsafe CFlashCallavioConv7xxx* cqo(CFlashCallavioConv7xxx* _this, CBasicCallavioConv* basic_, bool needOversampling_, float newFreq_
+    public static unsafe CFlashCallavioConv7xxx* Construct(CFlashCallavioConv7xxx* _this, CBasicCallavioConv* basic_, bool needOversampling_, float newFreq_
         , HWND__* hwnd_)
     {
         *(int*)_this = (int)basic_;
@@ -1058,31 +1058,31 @@ internal unsafe partial class Module1
         return _this;
     }
 
-    public static unsafe void cqp(CFlashCallavioConv7xxx* _this)
+    public static unsafe void Destroy(CFlashCallavioConv7xxx* _this)
     {
     }
 
-    public static unsafe bool cqq(CFlashCallavioConv7xxx* _this)
+    public static unsafe bool GetNeedOversampling(CFlashCallavioConv7xxx* _this)
     {
         return *((byte*)_this + 4) != 0;
     }
 
-    public static unsafe float cqr(CFlashCallavioConv7xxx* _this)
+    public static unsafe float GetNewFreq(CFlashCallavioConv7xxx* _this)
     {
         return *(float*)((byte*)_this + 8);
     }
 
-    public static unsafe HWND__* cqs(CFlashCallavioConv7xxx* _this)
+    public static unsafe HWND__* GetHwnd(CFlashCallavioConv7xxx* _this)
     {
         return (HWND__*)*(int*)((byte*)_this + 12);
     }
 
-    public static unsafe CRuntimeClass* cqu()
+    public static unsafe CRuntimeClass* CHeaderCtrlExBaseClass()
     {
         return CHeaderCtrlGetThisClass();
     }
 
-    public static unsafe AFX_MSGMAP* cqz(CHeaderCtrlEx* this_ptr)
+    public static unsafe AFX_MSGMAP* GetMessageMap(CHeaderCtrlEx* this_ptr)
     {
         return CHeaderCtrlExGetThisMessageMap();
     }

@@ -768,7 +768,7 @@ internal unsafe partial class Module1 {
                 dib(self, (std.rb*)*(int*)((nint)node + 8));
                 node = (std.rb*)*(int*)node;
                 std.qm* value = (std.qm*)((nint)_Rootnode + 16);
-                cfs((std.kd*)((nint)value + 4));
+                Tidy((std.kd*)((nint)value + 4));
                 delete(_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 13) == 0);
@@ -857,7 +857,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe void dja(std.qh* self, std.rb* _Newnode) {
         std.qm* value = (std.qm*)((nint)_Newnode + 16);
-        cfs((std.kd*)((nint)value + 4));
+        Tidy((std.kd*)((nint)value + 4));
         delete(_Newnode);
         return;
     }

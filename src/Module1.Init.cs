@@ -3,17 +3,17 @@ internal partial class Module1
     /// <summary>
     /// The decibel constants: 10 log10(e) and twice that, in double and in float.
     /// </summary>
-    internal static double agg, age;
-    internal static float agc, aga;
+    internal static double TenLog10E, TwentyLog10E;
+    internal static float TenLog10EFloat, TwentyLog10EFloat;
 
     /// <summary>
     /// The module's global initializers, run at load in this order.
     /// </summary>
     static Module1()
     {
-        ccp();
-        ccq();
-        ccr();
-        ccs();
+        InitTenLog10E();
+        InitTwentyLog10E();
+        InitTenLog10EFloat();
+        InitTwentyLog10EFloat();
     }
 }

@@ -67,7 +67,7 @@ internal partial class Module1
 
     internal static unsafe void cll(mg* self)
     {
-        cka((CDriveCheckerImpl*)self);
+        Destroy((CDriveCheckerImpl*)self);
         delete(self);
     }
 

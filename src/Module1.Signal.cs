@@ -3,7 +3,7 @@ using System;
 internal partial class Module1
 {
     /// <summary>
-    /// The sampling rate from the double whose address cdm keeps at +40, or 0 when unset or when
+    /// The sampling rate from the double whose address Init keeps at +40, or 0 when unset or when
     /// freq is not between 0 and half the rate.
     /// </summary>
     private static unsafe double IirRate(void* self, double freq)
@@ -38,7 +38,7 @@ internal partial class Module1
     /// <summary>
     /// Second-order notch, Q = 30; the notch design is second order whatever order is asked.
     /// </summary>
-    internal static unsafe bool cfl(CIirFiltrInternalDouble* self, TypeFiltr type, int order, double freq)
+    internal static unsafe bool Init(CIirFiltrInternalDouble* self, TypeFiltr type, int order, double freq)
     {
         double fs = IirRate(self, freq);
         if (fs <= 0d || type != TypeFiltr.notchFilt)

@@ -253,7 +253,7 @@ internal partial class Module1
         byte* old = StlGrow(self, count, 88u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 88, to += 88)
             biw((CChannel*)to, (CChannel*)from);
-        cil(self, (CChannel*)old, (CChannel*)from);
+        DestroyRange(self, (CChannel*)old, (CChannel*)from);
         delete(old);
     }
 
@@ -588,18 +588,18 @@ internal partial class Module1
             if ((state & 24) != 0)
                 *(int*)((nint)self + 20) = (int)end;
         }
-        // Without a get area the block still starts one, with no current position, for ccf.
+        // Without a get area the block still starts one, with no current position, for Tidy.
         if (Eback(buffer) == null)
             Setg(buffer, block, null, block);
         *(int*)((nint)self + 60) |= 1;
     }
 
     /// <summary>
-    /// cbr passes the stream's buffer itself (stream + 80).
+    /// DestroyStream passes the stream's buffer itself (stream + 80).
     /// </summary>
     internal static unsafe void DestroyStringBuf(std.ie* self)
     {
-        ccf((std.ig*)self);
+        Tidy((std.ig*)self);
     }
 
     /// <summary>

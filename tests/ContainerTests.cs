@@ -53,7 +53,7 @@ public unsafe class ContainerTests
             *(float*)(v + 16) = i;
             double* pd = own ? At<double>(d, k) : (double*)v;
             float* pf = own ? At<float>(f, k) : (float*)(v + 16);
-            if (i % 2 == 0) { cdt(d, pd); PushBack(f, pf); } else { dur(d, pd); duo(f, pf); }
+            if (i % 2 == 0) { PushBack(d, pd); PushBack(f, pf); } else { dur(d, pd); duo(f, pf); }
             cxj(n, own ? At<int>(n, k) : (int*)(v + 8));
             cxk(u, own ? At<uint>(u, k) : (uint*)(v + 8));
             PushBack(h, (HWND__**)(own ? At<int>(h, k) : (int*)(v + 8)));
@@ -66,11 +66,11 @@ public unsafe class ContainerTests
             Assert.True(*At<double>(d, j) == e && *At<float>(f, j) == e && *At<int>(n, j) == e && *At<uint>(u, j) == e
                 && *At<int>(h, j) == e && *At<double>(g, 2 * j) == e && *At<int>(g, 4 * j + 2) == e && *At<double>(m, 2 * j) == e);
         }
-        Assert.True(cdw(d) == 40u && cxm(u) == 40u && Capacity(f) == 42u);
-        cov(f);
+        Assert.True(Size(d) == 40u && cxm(u) == 40u && Capacity(f) == 42u);
+        Clear(f);
         var moved = MoveConstruct((std.dy*)New(12), f);
         PopBackN((std.dv*)g, 3u);
-        cdz(d);
+        Tidy(d);
         Assert.True(Count(moved, 4) == 0 && Capacity(moved) == 42u && *(int*)f == 0 && Count(g, 16) == 37 && *(int*)d == 0);
     }
 
@@ -110,7 +110,7 @@ public unsafe class ContainerTests
         byte* p = New(64);
         Construct((std.eb*)p, null, null); dia((std.qz*)(p + 8), null); dic((std.rc*)(p + 16), null);
         Construct((std.gf*)(p + 24)); Construct((std.gi*)(p + 32), null); Construct((std.gl*)(p + 40), null);
-        Construct((std.gp*)(p + 48), null); cpo((std.ni*)(p + 56), null);
+        Construct((std.gp*)(p + 48), null); Construct((std.ni*)(p + 56), null);
         for (int i = 0; i < 64; i += 8)
         {
             int* head = (int*)*(int*)(p + i);
@@ -160,13 +160,13 @@ public unsafe class ContainerTests
         var a = Construct((std.dp*)New(24), Chars("short")); var b = Construct((std.dp*)New(24), a);
         Assert.True(Str(b) == "short" && *(int*)((byte*)b + 20) == 7);
         Assign(a, Chars("a text longer than eight"));
-        cbs(b, a);
+        Assign(b, a);
         Assert.True(Str(b) == "a text longer than eight" && *(int*)a != *(int*)b);
         Assign(b, b, 2u, 4u);
         Assert.Equal("text", Str(b));
         Assert.Throws<ArgumentOutOfRangeException>(() => Assign(a, b, 5u, 1u));
         Destroy(b);
-        cbp((CGpsLogWriter*)a);
+        Destroy((CGpsLogWriter*)a);
         Assert.True(Str(a) + Str(b) == "" && *(int*)((byte*)a + 20) == 7 && *(int*)((byte*)b + 16) == 0);
     }
 
@@ -176,25 +176,25 @@ public unsafe class ContainerTests
         var text = Construct((std.dp*)New(24), Chars("xyz"));
         byte* stream = New(144);
         var r = (std.ig*)(stream + 80);
-        *(int*)(stream + 140) = ccj(r, 1);
-        duq(r, text);
-        Assert.Equal('x', (char)cbz(r));
+        *(int*)(stream + 140) = GetState(r, 1);
+        SetStr(r, text);
+        Assert.Equal('x', (char)Underflow(r));
         Gbump((std.ho*)r, 2);
-        Assert.Equal('\uffff', (char)cby(r, 'q'));
-        Assert.Equal('y', (char)cby(r, 'y'));
-        Assert.Equal('y', (char)cbz(r));
-        cbr((std.ie*)stream);
-        Assert.True(cbz(r) == 65535 && *(int*)(stream + 140) == 2);
+        Assert.Equal('\uffff', (char)PBackFail(r, 'q'));
+        Assert.Equal('y', (char)PBackFail(r, 'y'));
+        Assert.Equal('y', (char)Underflow(r));
+        DestroyStream((std.ie*)stream);
+        Assert.True(Underflow(r) == 65535 && *(int*)(stream + 140) == 2);
         // Writable: another character may be put back; write-only at end: nothing to read.
         var w = (std.ig*)New(64);
-        duq(w, text);
+        SetStr(w, text);
         Gbump((std.ho*)w, 1);
-        Assert.Equal('q', (char)cby(w, 'q'));
-        Assert.Equal('q', (char)cbz(w));
-        *(int*)((byte*)w + 60) |= ccj(w, 6);
-        duq(w, text);
-        Assert.True(cbz(w) == 65535 && Pptr((std.ho*)w) == Epptr((std.ho*)w));
-        ccf(w);
+        Assert.Equal('q', (char)PBackFail(w, 'q'));
+        Assert.Equal('q', (char)Underflow(w));
+        *(int*)((byte*)w + 60) |= GetState(w, 6);
+        SetStr(w, text);
+        Assert.True(Underflow(w) == 65535 && Pptr((std.ho*)w) == Epptr((std.ho*)w));
+        Tidy(w);
         Assert.True(Eback((std.ho*)w) == null && *(int*)((byte*)w + 60) == 20);
     }
 

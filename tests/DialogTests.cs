@@ -232,9 +232,9 @@ public unsafe class DialogTests
         _Free(second);
         Assert.Equal(((int)data, narrow, wide), ((int)New<_bstr_t.Data_t>(), (int)@new(216u), (int)@new(200u)));
         ATL.CComBSTR* bstr = New<ATL.CComBSTR>();
-        cjx(bstr);
+        Destroy(bstr);
         I(bstr, 0) = (int)@new(232u);
-        cjx(bstr);
+        Destroy(bstr);
         Assert.Equal(I(bstr, 0), (int)@new(232u));
 
         var post = TypeDoingAfterError.SendMessageToWindow;

@@ -86,18 +86,18 @@ public unsafe class RecordTests : IDisposable
     public void WriterHelperWritesTheDescriptorAndCheckerIsFreed()
     {
         byte* writer = (byte*)M.@new(120u);
-        var checker = M.cjz((CDriveCheckerImpl*)M.@new(16u));
-        M.ckg((CCommonWriter*)writer, (CDriveChecker*)checker);
-        M.ckh((CCommonWriter*)writer, (CDescriptorFileHelper*)M.@new(4u));
-        CChannel* channel = M.cki((CCommonWriter*)writer);
+        var checker = M.Construct((CDriveCheckerImpl*)M.@new(16u));
+        M.SetDriveChecker((CCommonWriter*)writer, (CDriveChecker*)checker);
+        M.SetDescriptorFileHelper((CCommonWriter*)writer, (CDescriptorFileHelper*)M.@new(4u));
+        CChannel* channel = M.GetChannelParameter((CCommonWriter*)writer);
         M.memmove(channel, Filled(88), 88u);
         var helper = (CDescriptorFileHelper*)*(int*)(writer + 28);
-        Assert.True(M.clc(helper, Native.CString(dir.Replace('/', '\\') + "\\"), channel));
+        Assert.True(M.SaveDescriptor(helper, Native.CString(dir.Replace('/', '\\') + "\\"), channel));
         Assert.Equal(Bytes(channel, 88), File.ReadAllBytes(Path.Combine(dir, "desc.dat")));
-        Assert.True(M.chk((CDescriptorFileHelperImpl*)helper, Native.CString(dir), channel));
-        Assert.False(M.chk((CDescriptorFileHelperImpl*)helper, Native.CString(dir + "/none"), channel));
+        Assert.True(M.SaveDescriptor((CDescriptorFileHelperImpl*)helper, Native.CString(dir), channel));
+        Assert.False(M.SaveDescriptor((CDescriptorFileHelperImpl*)helper, Native.CString(dir + "/none"), channel));
 
-        M.clh((CDriveChecker*)*(int*)(writer + 20));
+        M.DeleteDriveChecker((CDriveChecker*)*(int*)(writer + 20));
         Assert.True(M.@new(16u) == checker);
     }
 
@@ -106,31 +106,31 @@ public unsafe class RecordTests : IDisposable
     {
         void* mx = M.@new(24u);
         int[] fds = Handles(mx, 20, 16);
-        M.cnq((mx*)mx);
+        M.CloseHandles((mx*)mx);
         AssertClosed(mx, fds, 20, 16);
         fds = Handles(mx, 20, 16);
-        M.coa((mx*)mx);
+        M.CleanUp((mx*)mx);
         AssertClosed(mx, fds, 20, 16);
 
         byte* my = (byte*)M.@new(80u);
         fds = Handles(my, 20, 16);
         *(int*)(my + 52) = 4096;
         *(long*)(my + 56) = *(long*)(my + 64) = -1;
-        M.cof((my*)my);
+        M.CleanUp((my*)my);
         AssertClosed(my, fds, 20, 16, 52, 56, 60, 64, 68);
 
         byte* trend = (byte*)M.@new(284u);
         *(int*)(trend + 264) = *(int*)Native.CString("t");
         *(int*)(trend + 280) = (int)M.@new(64u);
         fds = Handles(trend, 136, 124);
-        M.cmi((CSingleTrendWriter*)trend);
+        M.Destroy((CSingleTrendWriter*)trend);
         AssertClosed(trend, fds, 124, 264, 280);
 
         byte* array = (byte*)M.@new(12u);
         *(int*)(array + 4) = 1;
         void* buffer = M.@new(48u);
         *(int*)(array + 8) = (int)buffer;
-        M.coc((na*)array);
+        M.FreeBuffer((na*)array);
         Assert.True(M.@new(48u) == buffer);
         M.cuz((jx*)array);
         Assert.True(M.@new(48u) == buffer);
@@ -141,8 +141,8 @@ public unsafe class RecordTests : IDisposable
     {
         File.WriteAllText(Path.Combine(dir, "x.dat"), "");
         var helper = (CFileHelper*)M.@new(1u);
-        Assert.Equal(1, M.clz(helper, Native.CString(Path.Combine(dir, "x.dat").Replace('/', '\\'))));
-        Assert.Equal(0, M.clz(helper, Native.CString(Path.Combine(dir, "y.dat"))));
+        Assert.Equal(1, M.FileExists(helper, Native.CString(Path.Combine(dir, "x.dat").Replace('/', '\\'))));
+        Assert.Equal(0, M.FileExists(helper, Native.CString(Path.Combine(dir, "y.dat"))));
     }
 
     // Growth (Grow, Grow) and OrphanAll are container steps; dei frees a package's vector through OrphanAll.
@@ -164,12 +164,12 @@ public unsafe class RecordTests : IDisposable
         Assert.Equal(new byte[12], Bytes(v, 12));
 
         var c = (std.lc*)M.@new(12u);
-        M.cht(c, (CChannel*)rec);
-        M.cht(c, (CChannel*)*(int*)c);
+        M.PushBack(c, (CChannel*)rec);
+        M.PushBack(c, (CChannel*)*(int*)c);
         first = *(int*)c;
         Assert.Equal(first + 176, *(int*)((byte*)c + 4));
         Assert.Equal(Bytes(rec, 88), Bytes((void*)(first + 88), 88));
-        M.cjs(c);
+        M.Tidy(c);
         Assert.Equal(new byte[12], Bytes(c, 12));
         byte* package = (byte*)M.@new(32u);
         byte* vector = (byte*)M.@new(40u);

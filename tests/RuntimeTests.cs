@@ -21,7 +21,7 @@ public unsafe class RuntimeTests
         for (int i = 0; i < text.Length; i++)
             data[i] = text[i];
         byte* result = (byte*)Module1.@new(16u);
-        byte* end = Module1.cad(data, (uint)text.Length, result, default);
+        byte* end = Module1.DecodeUtf16ToLatin1(data, (uint)text.Length, result, default);
         Assert.Equal(4, end - result);
         Assert.Equal(new byte[] { 65, 0xE9, 63, 63 }, new[] { result[0], result[1], result[2], result[3] });
     }
@@ -29,10 +29,10 @@ public unsafe class RuntimeTests
     [Fact]
     public void DecibelConstantsAreSetAtLoad()
     {
-        Assert.Equal(10 / Math.Log(10), Module1.agg, 12);
-        Assert.Equal(20 / Math.Log(10), Module1.age, 12);
-        Assert.Equal((float)Module1.agg, Module1.agc);
-        Assert.Equal((float)Module1.age, Module1.aga);
+        Assert.Equal(10 / Math.Log(10), Module1.TenLog10E, 12);
+        Assert.Equal(20 / Math.Log(10), Module1.TwentyLog10E, 12);
+        Assert.Equal((float)Module1.TenLog10E, Module1.TenLog10EFloat);
+        Assert.Equal((float)Module1.TwentyLog10E, Module1.TwentyLog10EFloat);
     }
 
     [Fact]
@@ -126,21 +126,21 @@ public unsafe class RuntimeTests
         float* values = (float*)Module1.@new(8u);
         values[0] = 0f;
         values[1] = 3f;
-        Module1.cmm(null, values, values + 1);
+        Module1.KeepMinimum((CTrendWriter*)null, values, values + 1);
         Assert.Equal(3f, values[0]);
         values[1] = -1f;
-        Module1.cmm(null, values, values + 1);
+        Module1.KeepMinimum((CTrendWriter*)null, values, values + 1);
         Assert.Equal(-1f, values[0]);
         values[1] = 5f;
-        Module1.cmn(null, values, values + 1);
+        Module1.KeepMaximum((CTrendWriter*)null, values, values + 1);
         Assert.Equal(5f, values[0]);
         values[1] = 0f;
-        Module1.cmn(null, values, values + 1);
+        Module1.KeepMaximum((CTrendWriter*)null, values, values + 1);
         Assert.True(float.IsNaN(values[0]));
         values[1] = 7f;
-        Module1.cmm(null, values, values + 1);
+        Module1.KeepMinimum((CTrendWriter*)null, values, values + 1);
         Assert.True(float.IsNaN(values[0]));
-        Module1.cmo(null, values, values + 1);
+        Module1.SetLastValue(null, values, values + 1);
         Assert.Equal(7f, values[0]);
     }
 
@@ -152,7 +152,7 @@ public unsafe class RuntimeTests
         float* destination = (float*)Module1.@new(32u);
         for (int i = 0; i < 4; i++)
             source[i] = i * 2;
-        Module1.cmp(writer, source, 4, destination, 8);
+        Module1.Interpolate(writer, source, 4, destination, 8);
         Assert.Equal(3f, destination[3]);
         Assert.Equal(6f, destination[7]);
         Assert.Equal(6f, *(float*)((byte*)writer + 276));
@@ -165,12 +165,12 @@ public unsafe class RuntimeTests
         float* destination = (float*)Module1.@new(32u);
         for (int i = 0; i < 4; i++)
             source[i] = i * 2;
-        Assert.True(Module1.cou(source, 4, destination, 4));
+        Assert.True(Module1.ResampleLinear(source, 4, destination, 4));
         Assert.Equal(6f, destination[3]);
-        Assert.True(Module1.cou(source, 4, destination, 8));
+        Assert.True(Module1.ResampleLinear(source, 4, destination, 8));
         Assert.Equal(new[] { 0f, 1f, 2f, 3f }, new[] { destination[0], destination[1], destination[2], destination[3] });
         Assert.Equal(6f, destination[7]);
-        Assert.False(Module1.cou(null, 4, destination, 8));
+        Assert.False(Module1.ResampleLinear(null, 4, destination, 8));
     }
 
     [Fact]
@@ -182,7 +182,7 @@ public unsafe class RuntimeTests
             channel[i] = 0xFF;
         for (int i = 0; i < 56; i++)
             work[i] = 0xFF;
-        Module1.cnf((_ChannelStatistic*)channel);
+        Module1.Construct((_ChannelStatistic*)channel);
         Module1.ddx((_WorkStatistic*)work);
         for (int i = 0; i < 44; i++)
             Assert.Equal(0, channel[i]);

@@ -29,36 +29,36 @@ public unsafe class SignalTests
         double* rate = (double*)Module1.@new(8u);
         *rate = 1000;
         double* x = Sine(2000, 50, 1000), y = (double*)Module1.@new(16000u);
-        Assert.False(Module1.cdq(f, x, y, 1000));
-        Assert.True(Module1.cdm(f, rate));
-        Assert.False(Module1.cfl(fi, TypeFiltr.notchFilt, 500));
-        Assert.True(Module1.cdp(f, TypeFiltr.notchFilt, 50));
-        Assert.True(Module1.cfl(fi, TypeFiltr.notchFilt, 50));
-        Assert.Equal(2, Module1.cfn(fi));
-        Assert.True(Module1.cdq(f, x, y, 1000));
-        Assert.True(Module1.cdr(f, x + 1000, 1000));
-        Assert.False(Module1.cdr(f, x, 0));
+        Assert.False(Module1.Filter(f, x, y, 1000));
+        Assert.True(Module1.Init(f, rate));
+        Assert.False(Module1.Init(fi, TypeFiltr.notchFilt, 500));
+        Assert.True(Module1.Init(f, TypeFiltr.notchFilt, 50));
+        Assert.True(Module1.Init(fi, TypeFiltr.notchFilt, 50));
+        Assert.Equal(2, Module1.GetOrder(fi));
+        Assert.True(Module1.Filter(f, x, y, 1000));
+        Assert.True(Module1.FilterInPlace(f, x + 1000, 1000));
+        Assert.False(Module1.FilterInPlace(f, x, 0));
         Assert.True(20 * Math.Log10(Amp(x + 1500, 500)) < -60);
         double* z = Sine(2000, 200, 1000);
-        Assert.True(Module1.cfl(fi, TypeFiltr.notchFilt, 50));
-        Assert.True(Module1.cdr(f, z, 2000));
+        Assert.True(Module1.Init(fi, TypeFiltr.notchFilt, 50));
+        Assert.True(Module1.FilterInPlace(f, z, 2000));
         Assert.Equal(1, Amp(z + 1000, 1000), 2);
 
         // Seismometer of 10 Hz corrected to 1 Hz, damping 0.7, seen at 3 Hz.
         var s = (CIirFiltrSeismoCorrectionDouble*)Module1.@new(128u);
-        Module1.cdm((CCustomIirFiltrDouble*)s, rate);
+        Module1.Init((CCustomIirFiltrDouble*)s, rate);
         *((byte*)s + 20) = 1;
         double* p = (double*)((byte*)s + 104);
         p[0] = 10; p[1] = 0.7; p[2] = 1;
-        Assert.True(Module1.cgl(s));
-        Assert.Equal(2, Module1.cfn((CIirFiltrInternalDouble*)s));
+        Assert.True(Module1.Reinit(s));
+        Assert.Equal(2, Module1.GetOrder((CIirFiltrInternalDouble*)s));
         double* w = Sine(3000, 3, 1000);
-        Assert.True(Module1.cdr((CCustomIirFiltrDouble*)s, w, 3000));
+        Assert.True(Module1.FilterInPlace((CCustomIirFiltrDouble*)s, w, 3000));
         double w0 = 20 * Math.PI, w1 = 2 * Math.PI, v = 6 * Math.PI;
         double gain = Math.Sqrt((Math.Pow(w0 * w0 - v * v, 2) + Math.Pow(1.4 * w0 * v, 2)) / (Math.Pow(w1 * w1 - v * v, 2) + Math.Pow(1.4 * w1 * v, 2)));
         Assert.Equal(1, Amp(w + 2000, 1000) / gain, 2);
         *(int*)((byte*)s + 24) = (int)TypeFiltr.notchFilt;
-        Assert.False(Module1.cgl(s));
+        Assert.False(Module1.Reinit(s));
 
         Assert.Equal(new uint[] { 0, 12, 12, 10, 8, 6, 4, 2 },
             new[] { Module1.dii(60, 100), Module1.dii(30, 100), Module1.dii(15, 100), Module1.dii(7, 100),
