@@ -13,17 +13,17 @@ internal static unsafe class Example
         Module1.Create((CDialog*)dialog, 0u, null);
         var exchange = (CDataExchange*)Module1.@new(8u);
         *(int*)((nint)exchange + 4) = (int)dialog;
-        Module1.cts(dialog, exchange);
-        Module1.ctv(dialog);
-        Module1.ctz(dialog);
+        Module1.DoDataExchange(dialog, exchange);
+        Module1.OnInitDialog(dialog);
+        Module1.SelectSource3(dialog);
         Module1.SendMessageW(Handle(dialog, 1023), 241u, 1u, 0);
-        Module1.cub(dialog);
+        Module1.UpdateOptionControls(dialog);
 
         int[] controls = Enumerable.Range(1013, 17).ToArray();
         Console.WriteLine("selection: " + *(int*)((nint)dialog + 196));
         Console.WriteLine("enabled: " + string.Join(" ", controls.Where(id => Module1.Window(Handle(dialog, id)).Enabled)));
         Console.WriteLine("shown: " + string.Join(" ", new[] { 1024, 1031 }.Where(id => Module1.Window(Handle(dialog, id)).Visible)));
-        Console.WriteLine("date picker: " + Module1.cvd((Microsoft.VisualC.MFC.nq*)((nint)dialog + 452)).Value);
+        Console.WriteLine("date picker: " + Module1.GetControl((Microsoft.VisualC.MFC.nq*)((nint)dialog + 452)).Value);
 
         // A 50 Hz sine at 1000 samples a second through a 50 Hz notch.
         var rate = (double*)Module1.@new(8u);

@@ -3,23 +3,23 @@ internal partial class Module1 {
     /// Posts message 1025 to the parent with wParam 0, so the parent refreshes after the header
     /// handler returns.
     /// </summary>
-    internal static unsafe void crb(CHeaderCtrlEx* self) {
+    internal static unsafe void NotifyParent(CHeaderCtrlEx* self) {
         PostMessageW(*(int*)((nint)CWndFromHandle(GetParent(*(int*)((nint)self + 32))) + 32), 1025u, 0u, 0);
     }
-    internal static unsafe int crc(CWnd* self, uint message, uint wParam, int lParam) {
+    internal static unsafe int PostMessage(CWnd* self, uint message, uint wParam, int lParam) {
         return PostMessageW(*(int*)((nint)self + 32), message, wParam, lParam);
     }
-    internal static unsafe CRuntimeClass* cre() {
+    internal static unsafe CRuntimeClass* CListCtrlEx2BaseClass() {
         return CListCtrlGetThisClass();
     }
-    internal static unsafe AFX_MSGMAP* crj(CListCtrlEx2* self) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CListCtrlEx2* self) {
         return CListCtrlEx2GetThisMessageMap();
     }
     /// <summary>
     /// Keeps the "all" checkbox in step with the item checkboxes whenever a list item's state image
     /// changes.
     /// </summary>
-    internal static unsafe void crl(CListCtrlEx2* self, tagNMHDR* pNMHDR, int* pResult) {
+    internal static unsafe void OnItemChanged(CListCtrlEx2* self, tagNMHDR* pNMHDR, int* pResult) {
         *pResult = 0;
         int item;
         uint checkedCount;
@@ -72,10 +72,10 @@ internal partial class Module1 {
     /// <summary>
     /// Returns 1 only for state image 2, using the same test as the counting loop.
     /// </summary>
-    internal static unsafe int crm(CListCtrlEx2* self, int iItem) {
+    internal static unsafe int GetItemCheck(CListCtrlEx2* self, int iItem) {
         return (SendMessageW(*(int*)((nint)self + 32), 4140u, (uint)iItem, 61440) - 1 & -4096) == 4096 ? 1 : 0;
     }
-    internal static unsafe void crn(CListCtrlEx2* self, int iItem, int bEnabled) {
+    internal static unsafe void SetItemCheck(CListCtrlEx2* self, int iItem, int bEnabled) {
         // bEnabled 0 selects image 1 and bEnabled 1 selects image 2. Any other value selects a
         // different image, so pass 0 or 1 only.
         SetItemState((CListCtrl*)self, iItem, (uint)((bEnabled + 1) * 4096), 61440u);
@@ -84,7 +84,7 @@ internal partial class Module1 {
     /// Applies the "all" checkbox to every item. When the box reads checked, every item is
     /// unchecked. When it reads unchecked or indeterminate, every item is checked.
     /// </summary>
-    internal static unsafe void cro(CListCtrlEx2* self) {
+    internal static unsafe void ToggleAllChecks(CListCtrlEx2* self) {
         int item, count, state;
         if (SendMessageW(*(int*)((nint)self + 148), 240u, 0u, 0) != 1) {
             state = 2;
@@ -104,14 +104,14 @@ internal partial class Module1 {
         // immediately.
         RedrawWindow(*(int*)((nint)self + 32), 0, 0, 261u);
     }
-    internal static unsafe CRuntimeClass* crs() {
+    internal static unsafe CRuntimeClass* CLoadFileProcessBaseClass() {
         return CDialogGetThisClass();
     }
-    internal static unsafe void csa(CLoadFileProcess* self, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CLoadFileProcess* self, CDataExchange* pDX) {
         DDX_Control(pDX, 1032, (CWnd*)((nint)self + 188));
         DDX_Control(pDX, 1033, (CWnd*)((nint)self + 312));
     }
-    internal static unsafe AFX_MSGMAP* csc(CLoadFileProcess* self) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLoadFileProcess* self) {
         return CLoadFileProcessGetThisMessageMap();
     }
     /// <summary>
@@ -122,10 +122,10 @@ internal partial class Module1 {
     }
     internal static unsafe void csj(CObject* self) {
     }
-    internal static unsafe CRuntimeClass* csm() {
+    internal static unsafe CRuntimeClass* CProgressCtrlExBaseClass() {
         return CProgressCtrlGetThisClass();
     }
-    internal static unsafe AFX_MSGMAP* csr(CProgressCtrlEx* self) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CProgressCtrlEx* self) {
         return CProgressCtrlExGetThisMessageMap();
     }
     /// <summary>
@@ -133,7 +133,7 @@ internal partial class Module1 {
     /// only when both searches return a negative index.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool csx(CFileParam* self, CFileParam* file1) {
+    internal static unsafe bool Matches(CFileParam* self, CFileParam* file1) {
         int selfInOther = Find((ATL.ck*)file1, GetString((ATL.cl*)self), 0);
         int otherInSelf = Find((ATL.ck*)self, GetString((ATL.cl*)file1), 0);
         if (selfInOther < 0 && otherInSelf < 0) {
@@ -144,13 +144,13 @@ internal partial class Module1 {
     /// <summary>
     /// Returns the hosted WinForms control.
     /// </summary>
-    internal static unsafe System.Windows.Forms.Control csy(Microsoft.VisualC.MFC.CWinFormsControlSite* self) {
+    internal static unsafe System.Windows.Forms.Control GetControl(Microsoft.VisualC.MFC.CWinFormsControlSite* self) {
         System.Windows.Forms.Control control;
         Microsoft.VisualC.MFC.CWinFormsControlSite* helperHandle = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)self + 240);
-        control = cuv((ns*)helperHandle) == null ? null : cuw((ns*)helperHandle).m_pControl;
+        control = GetTarget((ns*)helperHandle) == null ? null : OperatorArrow((ns*)helperHandle).m_pControl;
         // Throws if either the events helper or its control is missing, so callers never receive
         // null.
-        if (cuv((ns*)helperHandle) == null || control == null) {
+        if (GetTarget((ns*)helperHandle) == null || control == null) {
             AfxThrowInvalidArgException();
         }
         return control;
@@ -158,19 +158,19 @@ internal partial class Module1 {
     /// <summary>
     /// Frees the GC handle kept in slot 4.
     /// </summary>
-    internal static unsafe void csz(Microsoft.VisualC.MFC.CControlCreationInfoEx* self) {
+    internal static unsafe void Destroy(Microsoft.VisualC.MFC.CControlCreationInfoEx* self) {
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)((nint)self + 4));
         // The slot is zeroed right after freeing. Freeing the same handle again would throw.
         handle.Free();
         *(int*)((nint)self + 4) = 0;
     }
-    internal static unsafe void cto(Microsoft.VisualC.MFC.nq* self) {
+    internal static unsafe void Destroy(Microsoft.VisualC.MFC.nq* self) {
         Destroy((CWnd*)self);
     }
-    internal static unsafe void ctq(CSelectDialog* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool deviceOrFlash_) {
+    internal static unsafe void SetDeviceOrFlash(CSelectDialog* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool deviceOrFlash_) {
         *(bool*)((nint)self + 192) = deviceOrFlash_;
     }
-    internal static unsafe void ctr(CSelectDialog* self, int typeDSP_, int numberDSP_) {
+    internal static unsafe void SetDsp(CSelectDialog* self, int typeDSP_, int numberDSP_) {
         *(int*)((nint)self + 212) = typeDSP_;
         *(int*)((nint)self + 216) = numberDSP_;
     }
@@ -178,7 +178,7 @@ internal partial class Module1 {
     /// The three hosted controls are created on first exchange only, while no window exists yet. A
     /// failed creation throws, so the dialog never runs with a missing picker.
     /// </summary>
-    internal static unsafe void cts(CSelectDialog* self, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CSelectDialog* self, CDataExchange* pDX) {
         Microsoft.VisualC.MFC.nq* thirdControl, secondControl;
         Microsoft.VisualC.MFC.nq* firstControl = (Microsoft.VisualC.MFC.nq*)((nint)self + 452);
         if (*(int*)((nint)firstControl + 32) == 0 && GetControlSite((CWnd*)firstControl) == null && CreateManagedControl(firstControl, 0u, 1026, *(int*)((nint)pDX + 4)) == 0) {
@@ -194,16 +194,16 @@ internal partial class Module1 {
         }
         DDX_Control(pDX, 1029, (CWnd*)((nint)self + 336));
     }
-    internal static unsafe AFX_MSGMAP* ctt(CSelectDialog* self) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CSelectDialog* self) {
         return CSelectDialogGetThisMessageMap();
     }
     /// <summary>
     /// Loads eleven icons once. The five pairs serve as the selected and unselected images of the
     /// five source buttons.
     /// </summary>
-    internal static unsafe int ctv(CSelectDialog* self) {
+    internal static unsafe int OnInitDialog(CSelectDialog* self) {
         OnInitDialog((CDialog*)self);
-        bsf((COnHelp*)((nint)self + 256), 0, (CWnd*)self);
+        Attach((COnHelp*)((nint)self + 256), 0, (CWnd*)self);
         HINSTANCE__* instance = (HINSTANCE__*)*(int*)((nint)AfxGetModuleState() + 8);
         *(int*)((nint)self + 284) = (int)LoadIconW(instance, 128);
         instance = (HINSTANCE__*)*(int*)((nint)AfxGetModuleState() + 8);
@@ -230,9 +230,9 @@ internal partial class Module1 {
         // same image.
         SendMessageW(*(int*)((nint)self + 32), 128u, 1u, *(int*)((nint)self + 284));
         SendMessageW(*(int*)((nint)self + 32), 128u, 0u, *(int*)((nint)self + 284));
-        cue(self);
-        cuc(self);
-        cur(self, 19);
+        ShowStoredOption(self);
+        ResetSources(self);
+        SetSourceIndex(self, 19);
         // Returns TRUE so the system gives focus to the first control.
         return 1;
     }
@@ -241,24 +241,24 @@ internal partial class Module1 {
     /// controls. Calling the reset after the enables would undo them. The selection index, 0 to 4,
     /// is stored in slot 196.
     /// </summary>
-    internal static unsafe void ctw(CSelectDialog* self) {
-        cuc(self);
+    internal static unsafe void SelectSource0(CSelectDialog* self) {
+        ResetSources(self);
         int icon = *(int*)((nint)self + 288);
         SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1006) + 32), 247u, 1u, icon);
         CWndEnableWindow(GetDlgItem((CWnd*)self, 1013), 1);
         CWndEnableWindow(GetDlgItem((CWnd*)self, 1018), 1);
         *(int*)((nint)self + 196) = 0;
     }
-    internal static unsafe void ctx(CSelectDialog* self) {
-        cuc(self);
+    internal static unsafe void SelectSource1(CSelectDialog* self) {
+        ResetSources(self);
         int icon = *(int*)((nint)self + 296);
         SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1009) + 32), 247u, 1u, icon);
         CWndEnableWindow(GetDlgItem((CWnd*)self, 1014), 1);
         CWndEnableWindow(GetDlgItem((CWnd*)self, 1019), 1);
         *(int*)((nint)self + 196) = 1;
     }
-    internal static unsafe void cty(CSelectDialog* self) {
-        cuc(self);
+    internal static unsafe void SelectSource2(CSelectDialog* self) {
+        ResetSources(self);
         int icon = *(int*)((nint)self + 304);
         SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1010) + 32), 247u, 1u, icon);
         CWndEnableWindow(GetDlgItem((CWnd*)self, 1015), 1);
@@ -266,8 +266,8 @@ internal partial class Module1 {
         CWndEnableWindow((CWnd*)((nint)self + 336), 1);
         *(int*)((nint)self + 196) = 2;
     }
-    internal static unsafe void ctz(CSelectDialog* self) {
-        cuc(self);
+    internal static unsafe void SelectSource3(CSelectDialog* self) {
+        ResetSources(self);
         int icon = *(int*)((nint)self + 312);
         SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1011) + 32), 247u, 1u, icon);
         CWndEnableWindow(GetDlgItem((CWnd*)self, 1016), 1);
@@ -275,8 +275,8 @@ internal partial class Module1 {
         CWndEnableWindow((CWnd*)((nint)self + 452), 1);
         *(int*)((nint)self + 196) = 3;
     }
-    internal static unsafe void cua(CSelectDialog* self) {
-        cuc(self);
+    internal static unsafe void SelectSource4(CSelectDialog* self) {
+        ResetSources(self);
         int icon = *(int*)((nint)self + 320);
         SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1012) + 32), 247u, 1u, icon);
         CWndEnableWindow(GetDlgItem((CWnd*)self, 1017), 1);
@@ -286,14 +286,14 @@ internal partial class Module1 {
         CWndEnableWindow((CWnd*)((nint)self + 684), 1);
         *(int*)((nint)self + 196) = 4;
         // Selection 4 needs extra setup after its controls are enabled.
-        cun(self);
+        ClampRangeEnd(self);
     }
     /// <summary>
     /// Shows both dependent controls with SW_SHOW while checkbox 1023 is ticked, and hides them
-    /// with SW_HIDE otherwise. The reset in cuc also hides them, so a later source change hides
+    /// with SW_HIDE otherwise. The reset in ResetSources also hides them, so a later source change hides
     /// them whatever the checkbox shows.
     /// </summary>
-    internal static unsafe void cub(CSelectDialog* self) {
+    internal static unsafe void UpdateOptionControls(CSelectDialog* self) {
         if (SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1023) + 32), 240u, 0u, 0) != 0) {
             ShowWindow(GetDlgItem((CWnd*)self, 1024), 5);
             ShowWindow(GetDlgItem((CWnd*)self, 1031), 5);
@@ -306,7 +306,7 @@ internal partial class Module1 {
     /// Puts all five source buttons into their unselected icons. It disables every option control
     /// and hides both optional controls.
     /// </summary>
-    internal static unsafe void cuc(CSelectDialog* self) {
+    internal static unsafe void ResetSources(CSelectDialog* self) {
         int fifthIcon, fourthIcon, thirdIcon, secondIcon;
         int firstIcon = *(int*)((nint)self + 292);
         SendMessageW(*(int*)((nint)GetDlgItem((CWnd*)self, 1006) + 32), 247u, 1u, firstIcon);
@@ -339,14 +339,14 @@ internal partial class Module1 {
     /// <summary>
     /// Only the pointer is stored. The caller's list is not copied.
     /// </summary>
-    internal static unsafe void cuh(CSelectDialog* self, std.gf* currentFilesList_) {
+    internal static unsafe void SetCurrentFilesList(CSelectDialog* self, std.gf* currentFilesList_) {
         *(int*)((nint)self + 328) = (int)currentFilesList_;
     }
-    internal static unsafe void cui(CSelectDialog* self, std.gf* configFilesList_) {
+    internal static unsafe void SetConfigFilesList(CSelectDialog* self, std.gf* configFilesList_) {
         *(int*)((nint)self + 332) = (int)configFilesList_;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool cul(CSelectDialog* self) {
+    internal static unsafe bool GetStoredOption(CSelectDialog* self) {
         return *(byte*)((nint)self + 200) != 0;
     }
     internal static unsafe float cum(CSelectDialog* self) {
@@ -355,32 +355,32 @@ internal partial class Module1 {
     /// <summary>
     /// Copies every field of other and returns self, so assignments can be chained.
     /// </summary>
-    internal static unsafe CFileParam* cuo(CFileParam* self, CFileParam* other) {
+    internal static unsafe CFileParam* Assign(CFileParam* self, CFileParam* other) {
         Assign((ATL.ck*)self, (ATL.ck*)other);
         dmr((CCallavioTime*)((nint)self + 8), (CCallavioTime*)((nint)other + 8));
         *(int*)((nint)self + 24) = *(int*)((nint)other + 24);
         *(byte*)((nint)self + 28) = *(byte*)((nint)other + 28);
         return self;
     }
-    internal static unsafe void cut(CSelectDialog* self) {
-        bsg((COnHelp*)((nint)self + 256));
+    internal static unsafe void DetachHelp(CSelectDialog* self) {
+        Detach((COnHelp*)((nint)self + 256));
     }
-    internal static unsafe void cuu(CSelectDialog* self) {
+    internal static unsafe void Destroy(CSelectDialog* self) {
         DestroyDialogBase((CWnd*)self);
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper cuv(ns* self) {
+    internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper GetTarget(ns* self) {
         nint pointer = new System.IntPtr(*(int*)self);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
         return (Microsoft.VisualC.MFC.CWinFormsEventsHelper)handle.Target;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper cuw(ns* self) {
+    internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper OperatorArrow(ns* self) {
         nint pointer = new System.IntPtr(*(int*)self);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
         return (Microsoft.VisualC.MFC.CWinFormsEventsHelper)handle.Target;
     }
-    internal static unsafe void cuz(jx* self) {
+    internal static unsafe void FreeBuffer(jx* self) {
         if ((uint)(*(int*)((nint)self + 4)) > 0u) {
             free(*(int*)((nint)self + 8));
         }
@@ -389,26 +389,26 @@ internal partial class Module1 {
     /// Returns null when no site is attached. It throws if the hosted control is not a
     /// DateTimePicker.
     /// </summary>
-    internal static unsafe System.Windows.Forms.DateTimePicker cvd(Microsoft.VisualC.MFC.nq* self) {
+    internal static unsafe System.Windows.Forms.DateTimePicker GetControl(Microsoft.VisualC.MFC.nq* self) {
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)self + 108);
         System.Windows.Forms.Control control = null;
         if (site != null) {
-            control = csy(site);
+            control = GetControl(site);
         }
         return (System.Windows.Forms.DateTimePicker)control;
     }
-    internal static unsafe HWND__* cvg(Microsoft.VisualC.MFC.nq* self) {
+    internal static unsafe HWND__* GetControlHandle(Microsoft.VisualC.MFC.nq* self) {
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)self + 108);
         System.Windows.Forms.Control control = null;
         if (site != null) {
-            control = csy(site);
+            control = GetControl(site);
         }
         return (HWND__*)control.Handle.ToPointer();
     }
     internal static unsafe void cvm(CTrendvaluegrid1* self, int propVal) {
         SetProperty((CWnd*)self, 22, 3, propVal);
     }
-    internal static unsafe AFX_MSGMAP* cvn(CSelectTrendDlg* self) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CSelectTrendDlg* self) {
         return CSelectTrendDlgGetThisMessageMap();
     }
     internal static unsafe double cvx(CSelectTrendDlg* self) {
@@ -417,7 +417,7 @@ internal partial class Module1 {
     internal static unsafe double cvy(CSelectTrendDlg* self) {
         return *(double*)((nint)self + 296);
     }
-    internal static unsafe void cwa(CSelectTrendDlg* self, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CSelectTrendDlg* self, CDataExchange* pDX) {
         DDX_Control(pDX, 1032, (CWnd*)((nint)self + 1020));
         DDX_Control(pDX, 1034, (CWnd*)((nint)self + 1136));
         DDX_Control(pDX, 1037, (CWnd*)((nint)self + 332));
@@ -426,7 +426,7 @@ internal partial class Module1 {
     /// <summary>
     /// Picks a trend channel colour from a 23-entry cycle. For example, index 25 uses entry 2.
     /// </summary>
-    internal static unsafe int cwi(CSelectTrendDlg* self, int number_) {
+    internal static unsafe int GetNumberColor(CSelectTrendDlg* self, int number_) {
         uint blue, red, green;
         // The remainder is taken toward zero, so a negative index gives a negative case. That case
         // falls to the default colour.
@@ -559,14 +559,14 @@ internal partial class Module1 {
     /// The reading drives green while red stays at 255. A reading of 5 gives 255 and so 0x00FFFF,
     /// 12.5 gives 127, and 20 gives 0 and so pure red. No clamping is applied here.
     /// </summary>
-    internal static unsafe int cwj(CSelectTrendDlg* self, int staLta_) {
+    internal static unsafe int GetStaLtaColor(CSelectTrendDlg* self, int staLta_) {
         return (byte)(uint)((15d - (staLta_ - 5d)) / 15d * 255d) << 8 | 255;
     }
     /// <summary>
     /// Maps voltage onto a red-yellow-green scale. Values at or below 10043 are red, 11421.5 is
     /// yellow, and values at or above 12800 are green.
     /// </summary>
-    internal static unsafe int cwk(CSelectTrendDlg* self, int voltage_) {
+    internal static unsafe int GetVoltageColor(CSelectTrendDlg* self, int voltage_) {
         double offset = voltage_ - 10043d;
         uint green, red, level;
         double clamped;
@@ -599,7 +599,7 @@ internal partial class Module1 {
     /// <summary>
     /// Maps temperature from blue at -40 or below, through green at 20, to red at 80 or above.
     /// </summary>
-    internal static unsafe int cwl(CSelectTrendDlg* self, int gradus_) {
+    internal static unsafe int GetTemperatureColor(CSelectTrendDlg* self, int gradus_) {
         double offset = gradus_ - -40d;
         uint blue, green, red, level;
         double clamped;
@@ -629,17 +629,17 @@ internal partial class Module1 {
         }
         return ((byte)blue << 8 | (byte)green) << 8 | (byte)red;
     }
-    internal static unsafe void cwm(CSelectTrendDlg* self) {
+    internal static unsafe void Destroy(CSelectTrendDlg* self) {
         Destroy((CDialog*)self);
     }
-    internal static unsafe void cwt(CSelectTrendDlg* self) {
-        bsg((COnHelp*)((nint)self + 304));
+    internal static unsafe void DetachHelp(CSelectTrendDlg* self) {
+        Detach((COnHelp*)((nint)self + 304));
     }
     /// <summary>
     /// Appends a copy of *_Val to the vector of doubles. Slot 0 is the first element, slot 4 is one
     /// past the last element, and slot 8 is the end of the buffer.
     /// </summary>
-    internal static unsafe void dur(std.jz* self, double* _Val) {
+    internal static unsafe void PushBackCopy(std.jz* self, double* _Val) {
         uint last = (uint)(*(int*)((nint)self + 4));
         int inside;
         // True only when _Val points into the vector's own live elements, first <= _Val < last. An
@@ -686,7 +686,7 @@ internal partial class Module1 {
     /// <summary>
     /// Same push logic as the double version, with 4-byte float elements, so the index shift is 2.
     /// </summary>
-    internal static unsafe void duo(std.dy* self, float* _Val) {
+    internal static unsafe void PushBackCopy(std.dy* self, float* _Val) {
         uint last = (uint)(*(int*)((nint)self + 4));
         int inside;
         if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)self) > (nuint)(nint)_Val)) {
@@ -735,7 +735,7 @@ internal partial class Module1 {
     /// <summary>
     /// Same push logic with 16-byte elements, so the index shift is 4.
     /// </summary>
-    internal static unsafe void cwx(std.ok* self, std.og* _Val) {
+    internal static unsafe void PushBack(std.ok* self, std.og* _Val) {
         uint last = (uint)(*(int*)((nint)self + 4));
         int inside;
         if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)self) > (nuint)(nint)_Val)) {
@@ -785,25 +785,25 @@ internal partial class Module1 {
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
         }
     }
-    internal static unsafe void cwy(std.ok* self) {
+    internal static unsafe void Destroy(std.ok* self) {
         cxp(self);
     }
     /// <summary>
     /// The begin iterator is the first-element pointer. The next method returns the one-past-last
     /// pointer as end.
     /// </summary>
-    internal static unsafe std.nx* cwz(std.ok* self, std.nx* result) {
+    internal static unsafe std.nx* Begin(std.ok* self, std.nx* result) {
         *(int*)result = *(int*)self;
         return result;
     }
-    internal static unsafe std.nx* cxa(std.ok* self, std.nx* result) {
+    internal static unsafe std.nx* End(std.ok* self, std.nx* result) {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
     /// <summary>
     /// Same 16-byte push logic as the previous vector type.
     /// </summary>
-    internal static unsafe void cxb(std.ol* self, std.om* _Val) {
+    internal static unsafe void PushBack(std.ol* self, std.om* _Val) {
         uint last = (uint)(*(int*)((nint)self + 4));
         int inside;
         if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)self) > (nuint)(nint)_Val)) {
@@ -851,32 +851,32 @@ internal partial class Module1 {
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
         }
     }
-    internal static unsafe void cxc(std.ol* self) {
+    internal static unsafe void Destroy(std.ol* self) {
         cxr(self);
     }
-    internal static unsafe std.oa* cxd(std.ol* self, std.oa* result) {
+    internal static unsafe std.oa* Begin(std.ol* self, std.oa* result) {
         *(int*)result = *(int*)self;
         return result;
     }
-    internal static unsafe std.oa* cxe(std.ol* self, std.oa* result) {
+    internal static unsafe std.oa* End(std.ol* self, std.oa* result) {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
-    internal static unsafe void cxg(std.oo* self) {
+    internal static unsafe void Destroy(std.oo* self) {
         cxt(self);
     }
-    internal static unsafe std.oc* cxh(std.oo* self, std.oc* result) {
+    internal static unsafe std.oc* Begin(std.oo* self, std.oc* result) {
         *(int*)result = *(int*)self;
         return result;
     }
-    internal static unsafe std.oc* cxi(std.oo* self, std.oc* result) {
+    internal static unsafe std.oc* End(std.oo* self, std.oc* result) {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
     /// <summary>
     /// Same push logic with 4-byte int elements.
     /// </summary>
-    internal static unsafe void cxj(std.dr* self, int* _Val) {
+    internal static unsafe void PushBack(std.dr* self, int* _Val) {
         uint last = (uint)(*(int*)((nint)self + 4));
         int inside;
         if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)self) > (nuint)(nint)_Val)) {

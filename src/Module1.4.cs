@@ -413,7 +413,7 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe void dcs(CSilentConverterDlg* self) {
-        bsg((COnHelp*)((nint)self + 1464));
+        Detach((COnHelp*)((nint)self + 1464));
         return;
     }
 

@@ -413,7 +413,7 @@ internal partial class Module1
                     Construct((ATL.ck*)(node + 8));
             }
             if (param)
-                cuo((CFileParam*)(node + 8), (CFileParam*)(from + 8));
+                Assign((CFileParam*)(node + 8), (CFileParam*)(from + 8));
             else
                 *(int*)(node + 8) = *(int*)(from + 8);
             node = *(int*)node;

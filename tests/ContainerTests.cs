@@ -53,12 +53,12 @@ public unsafe class ContainerTests
             *(float*)(v + 16) = i;
             double* pd = own ? At<double>(d, k) : (double*)v;
             float* pf = own ? At<float>(f, k) : (float*)(v + 16);
-            if (i % 2 == 0) { PushBack(d, pd); PushBack(f, pf); } else { dur(d, pd); duo(f, pf); }
-            cxj(n, own ? At<int>(n, k) : (int*)(v + 8));
+            if (i % 2 == 0) { PushBack(d, pd); PushBack(f, pf); } else { PushBackCopy(d, pd); PushBackCopy(f, pf); }
+            PushBack(n, own ? At<int>(n, k) : (int*)(v + 8));
             cxk(u, own ? At<uint>(u, k) : (uint*)(v + 8));
             PushBack(h, (HWND__**)(own ? At<int>(h, k) : (int*)(v + 8)));
-            cwx(g, own ? At<std.og>(g, k) : (std.og*)v);
-            cxb(m, own ? At<std.om>(m, k) : (std.om*)v);
+            PushBack(g, own ? At<std.og>(g, k) : (std.og*)v);
+            PushBack(m, own ? At<std.om>(m, k) : (std.om*)v);
         }
         for (int j = 0; j < 40; j++)
         {
@@ -85,7 +85,7 @@ public unsafe class ContainerTests
             *(int*)info = i;
             *(long*)(info + 8) = i * 10L;
             Clear((std.dr*)(info + 20));
-            cxj((std.dr*)(info + 20), (int*)info);
+            PushBack((std.dr*)(info + 20), (int*)info);
             PushBack(infos, i < 6 ? (WMInfo*)info : At<WMInfo>(infos, i - 6));
         }
         Assert.Equal(12u, Size(infos));
@@ -96,7 +96,7 @@ public unsafe class ContainerTests
             Assert.NotEqual(*(int*)(e + 20), *(int*)(info + 20));
         }
         byte* first = (byte*)At<WMInfo>(infos, 0);
-        cxj((std.dr*)(first + 116), (int*)info);
+        PushBack((std.dr*)(first + 116), (int*)info);
         CopyRange(At<WMInfo>(infos, 3), At<WMInfo>(infos, 6), (WMInfo*)first);
         Assert.True(*(int*)first == 3 && Count(first + 20, 4) == 2 && *At<int>(first + 20, 1) == 11 && *At<int>(first + 52, 0) == 4);
         Assert.NotEqual(*(int*)(first + 20), *(int*)(first + 116));

@@ -40,8 +40,8 @@ public unsafe class DialogTests
         Assert.False(W(list).Enabled);
         Enable((CWnd*)list);
         Assert.True(W(list).Enabled);
-        Assert.Equal((1, 0), (crc((CWnd*)list, 1030u, 4u, 5), crc(New<CWnd>(), 1030u, 4u, 5)));
-        crb((CHeaderCtrlEx*)GetDlgItem((CWnd*)list, 0));
+        Assert.Equal((1, 0), (PostMessage((CWnd*)list, 1030u, 4u, 5), PostMessage(New<CWnd>(), 1030u, 4u, 5)));
+        NotifyParent((CHeaderCtrlEx*)GetDlgItem((CWnd*)list, 0));
         Assert.Equal(new[] { (1030u, 4u, 5), (1025u, 0u, 0) }, W(list).Posted);
 
         tagNMHDR* nm = New<tagNMHDR>();
@@ -49,27 +49,27 @@ public unsafe class DialogTests
         // An item's image goes from old (+24) to new (+20); the box follows the checked count.
         void Change(int item, int from, int to, int check)
         {
-            crn(list, item, to - 1);
+            SetItemCheck(list, item, to - 1);
             I(nm, 12) = item;
             I(nm, 20) = to << 12;
             I(nm, 24) = from << 12 | 3;
             var before = W(dlg).Posted.ToList();
             *result = 7;
-            crl(list, nm, result);
+            OnItemChanged(list, nm, result);
             Assert.Equal((0, check), (*result, W(box).Check));
             Assert.Equal(from == to ? before : before.Append((1025u, (uint)item, 0)), W(dlg).Posted);
         }
-        int[] Checks() => Enumerable.Range(0, 3).Select(i => crm(list, i)).ToArray();
+        int[] Checks() => Enumerable.Range(0, 3).Select(i => GetItemCheck(list, i)).ToArray();
         Change(1, 0, 2, 2);
         // An item past the list's end is refused and changes nothing.
-        crn(list, 3, 1);
+        SetItemCheck(list, 3, 1);
         Assert.Equal(new[] { 0, 1, 0 }, Checks());
         Change(2, 1, 1, 2);
         Change(1, 2, 1, 0);
         // Unchecked or indeterminate checks every item; checked unchecks them.
-        cro(list);
+        ToggleAllChecks(list);
         Change(0, 1, 2, 1);
-        cro(list);
+        ToggleAllChecks(list);
         Assert.Equal(new[] { 0, 0, 0 }, Checks());
         Assert.Equal(2, W(list).Redraws);
 
@@ -87,13 +87,13 @@ public unsafe class DialogTests
         CSelectDialog* d = New<CSelectDialog>();
         CDataExchange* dx = Dialog(d);
         CWnd* dw = (CWnd*)d;
-        cts(d, dx);
+        DoDataExchange(d, dx);
         int picker = I(d, 452 + 32);
-        cts(d, dx);
+        DoDataExchange(d, dx);
         Assert.Equal((picker, (nint)d + 336), (I(d, 452 + 32), (nint)GetDlgItem(dw, 1029)));
 
         *(byte*)((nint)d + 200) = 1;
-        Assert.Equal(1, ctv(d));
+        Assert.Equal(1, OnInitDialog(d));
         int[] icons = Enumerable.Range(0, 11).Select(i => I(d, 284 + 4 * i)).ToArray();
         Assert.Equal(11, icons.Distinct().Count());
         Assert.Equal((icons[0], icons[0], (int)d, 1), (W(d).BigIcon, W(d).SmallIcon, I(d, 256), W(GetDlgItem(dw, 1023)).Check));
@@ -101,41 +101,41 @@ public unsafe class DialogTests
         int[] buttons = { 1006, 1009, 1010, 1011, 1012 };
         var options = Enumerable.Range(1013, 10).Concat(Enumerable.Range(1025, 5));
         int[][] enabled = { new int[0], new[] { 1013, 1018 }, new[] { 1014, 1019 }, new[] { 1015, 1020, 1029 }, new[] { 1016, 1021, 1026 }, new[] { 1017, 1022, 1025, 1027, 1028 } };
-        DateTimePicker start = cvd((nq*)((nint)d + 568)), end = cvd((nq*)((nint)d + 684));
+        DateTimePicker start = GetControl((nq*)((nint)d + 568)), end = GetControl((nq*)((nint)d + 684));
         start.Value = new DateTime(2024, 5, 2);
         end.Value = new DateTime(2024, 5, 1);
         CWnd* option = GetDlgItem(dw, 1023);
         (bool, bool) Shown() => (W(GetDlgItem(dw, 1024)).Visible, W(GetDlgItem(dw, 1031)).Visible);
-        // Source -1: as ctv left it, reset.
+        // Source -1: as OnInitDialog left it, reset.
         for (int source = -1; source < 5; source++)
         {
             switch (source)
             {
-                case 0: ctw(d); break;
-                case 1: ctx(d); break;
-                case 2: cty(d); break;
-                case 3: ctz(d); break;
-                case 4: cua(d); break;
+                case 0: SelectSource0(d); break;
+                case 1: SelectSource1(d); break;
+                case 2: SelectSource2(d); break;
+                case 3: SelectSource3(d); break;
+                case 4: SelectSource4(d); break;
             }
             for (int i = 0; i < 5; i++)
                 Assert.Equal(icons[i == source ? 1 + 2 * i : 2 + 2 * i], W(GetDlgItem(dw, buttons[i])).Image);
             Assert.Equal(enabled[source + 1], options.Where(id => W(GetDlgItem(dw, id)).Enabled));
-            Assert.Equal(new[] { 1026, 1027, 1028 }.Intersect(enabled[source + 1]), new[] { 452, 568, 684 }.Where(at => cvd((nq*)((nint)d + at)).Enabled).Select(at => 1026 + (at - 452) / 116));
+            Assert.Equal(new[] { 1026, 1027, 1028 }.Intersect(enabled[source + 1]), new[] { 452, 568, 684 }.Where(at => GetControl((nq*)((nint)d + at)).Enabled).Select(at => 1026 + (at - 452) / 116));
             Assert.Equal((source < 0 ? 19 : source, (false, false)), (I(d, 196), Shown()));
             SetCheck(option, 1u);
-            cub(d);
+            UpdateOptionControls(d);
             Assert.Equal((true, true), Shown());
         }
         SetCheck(option, 0u);
-        cub(d);
+        UpdateOptionControls(d);
         Assert.Equal(((false, false), start.Value), (Shown(), end.Value));
 
-        ctq(d, true);
-        ctr(d, 7, 9);
-        cuh(d, (std.gf*)12);
-        cui(d, (std.gf*)16);
+        SetDeviceOrFlash(d, true);
+        SetDsp(d, 7, 9);
+        SetCurrentFilesList(d, (std.gf*)12);
+        SetConfigFilesList(d, (std.gf*)16);
         *(float*)((nint)d + 204) = 2.5f;
-        Assert.Equal((1, 7, 9, 12, 16, true, 2.5f), (*(byte*)((nint)d + 192), I(d, 212), I(d, 216), I(d, 328), I(d, 332), cul(d), cum(d)));
+        Assert.Equal((1, 7, 9, 12, 16, true, 2.5f), (*(byte*)((nint)d + 192), I(d, 212), I(d, 216), I(d, 328), I(d, 332), GetStoredOption(d), cum(d)));
     }
 
     [Fact]
@@ -147,22 +147,22 @@ public unsafe class DialogTests
         Assert.Equal(1, CreateManagedControl(control, 0u, 1026, (int)dlg));
         Assert.Equal((1026, H(dlg)), (W(control).Id, W(control).Parent));
         CWinFormsControlSite* site = (CWinFormsControlSite*)GetControlSite((CWnd*)control);
-        DateTimePicker picker = cvd(control);
-        Assert.Same(picker, csy(site));
-        Assert.Equal(picker.Handle, (IntPtr)cvg(control));
-        Assert.Null(cvd(New<nq>()));
+        DateTimePicker picker = GetControl(control);
+        Assert.Same(picker, GetControl(site));
+        Assert.Equal(picker.Handle, (IntPtr)GetControlHandle(control));
+        Assert.Null(GetControl(New<nq>()));
 
         // A helper that lost its control is refused.
         ((CWinFormsEventsHelper)GCHandle.FromIntPtr((IntPtr)I(site, 240)).Target).m_pControl = null;
-        Assert.Throws<ArgumentException>(() => csy(site));
+        Assert.Throws<ArgumentException>(() => GetControl(site));
         // So is a site whose events helper is not yet set.
         GCHandle helper = GCHandle.FromIntPtr((IntPtr)I(site, 240));
         helper.Target = null;
-        Assert.Throws<ArgumentException>(() => csy(site));
+        Assert.Throws<ArgumentException>(() => GetControl(site));
 
         CControlCreationInfoEx* info = New<CControlCreationInfoEx>();
         I(info, 4) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(picker));
-        csz(info);
+        Destroy(info);
         Assert.Equal(0, I(info, 4));
     }
 
@@ -172,8 +172,8 @@ public unsafe class DialogTests
         CLoadFileProcess* load = New<CLoadFileProcess>();
         CSelectTrendDlg* trend = New<CSelectTrendDlg>();
         CSilentConverterDlg* main = New<CSilentConverterDlg>();
-        csa(load, Dialog(load));
-        cwa(trend, Dialog(trend));
+        DoDataExchange(load, Dialog(load));
+        DoDataExchange(trend, Dialog(trend));
         dca(main, Dialog(main));
         foreach ((nint self, int offset, int id) in new[] { ((nint)load, 188, 1032), ((nint)load, 312, 1033), ((nint)trend, 1020, 1032),
             ((nint)trend, 1136, 1034), ((nint)trend, 332, 1037), ((nint)trend, 448, 1038), ((nint)main, 1208, 1000), ((nint)main, 1332, 1001) })
@@ -189,26 +189,26 @@ public unsafe class DialogTests
             Assert.Equal((0, 0, 0), (H(self), I(self, child + 32), handles.Count(h => Window(h) != null)));
         }
         TearsDown(main, 1208, () => dcr(main));
-        TearsDown(trend, 332, () => cwm(trend));
+        TearsDown(trend, 332, () => Destroy(trend));
         CDCallavioPath* path = New<CDCallavioPath>();
         nq* picker = New<nq>();
         Dialog(path);
         CreateManagedControl(picker, 0u, 1026, (int)path);
-        TearsDown(picker, 0, () => cto(picker));
+        TearsDown(picker, 0, () => Destroy(picker));
         TearsDown(path, 0, () => Destroy(path));
         CTrendvaluegrid1* grid = New<CTrendvaluegrid1>();
         Dialog(grid);
         TearsDown(grid, 0, () => Destroy(grid));
         CSelectDialog* select = New<CSelectDialog>();
         Dialog(select);
-        TearsDown(select, 0, () => cuu(select));
+        TearsDown(select, 0, () => Destroy(select));
         TearsDown(load, 312, () => dav(New<CSilentConverterApp>()));
 
         foreach ((nint self, int offset) in new[] { ((nint)main, 1464), ((nint)select, 256), ((nint)trend, 304) })
-            bsf((COnHelp*)(self + offset), 7, (CWnd*)self);
+            Attach((COnHelp*)(self + offset), 7, (CWnd*)self);
         dcs(main);
-        cut(select);
-        cwt(trend);
+        DetachHelp(select);
+        DetachHelp(trend);
         Assert.Equal(0L, *(long*)((nint)main + 1464) | *(long*)((nint)select + 256) | *(long*)((nint)trend + 304));
     }
 
@@ -249,10 +249,10 @@ public unsafe class DialogTests
         SetText(full, 0, @"D:\rec\a.dat");
         SetText(name, 0, "a.dat");
         SetText(other, 0, "b.dat");
-        Assert.Equal((true, true, false), (csx(full, name), csx(name, full), csx(full, other)));
+        Assert.Equal((true, true, false), (Matches(full, name), Matches(name, full), Matches(full, other)));
         for (int i = 8; i < 32; i += 4)
             I(full, i) = i;
-        cuo(other, full);
+        Assign(other, full);
         Assert.Equal((@"D:\rec\a.dat", 8, 12, 16, 20, 24, 28), (Text(other, 0), I(other, 8), I(other, 12), I(other, 16), I(other, 20), I(other, 24), I(other, 28)));
 
         // Flash settings copy field by field, leaving the padding as it was.

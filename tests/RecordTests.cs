@@ -132,7 +132,7 @@ public unsafe class RecordTests : IDisposable
         *(int*)(array + 8) = (int)buffer;
         M.FreeBuffer((na*)array);
         Assert.True(M.@new(48u) == buffer);
-        M.cuz((jx*)array);
+        M.FreeBuffer((jx*)array);
         Assert.True(M.@new(48u) == buffer);
     }
 

@@ -38,17 +38,17 @@ public unsafe class RuntimeTests
     [Fact]
     public void TrendColoursFollowTheirScales()
     {
-        Assert.Equal(0x800000, Module1.cwi(null, 2));
-        Assert.Equal(0x800000, Module1.cwi(null, 25));
-        Assert.Equal(0x0000FF, Module1.cwi(null, -1));
-        Assert.Equal(0x00FFFF, Module1.cwj(null, 5));
-        Assert.Equal(0x0000FF, Module1.cwj(null, 20));
-        Assert.Equal(0x0000FF, Module1.cwk(null, 9000));
-        Assert.Equal(0x00FF80, Module1.cwk(null, 12110));
-        Assert.Equal(0x00FF00, Module1.cwk(null, 12800));
-        Assert.Equal(0xFF0000, Module1.cwl(null, -50));
-        Assert.Equal(0x00807F, Module1.cwl(null, 50));
-        Assert.Equal(0x0000FF, Module1.cwl(null, 80));
+        Assert.Equal(0x800000, Module1.GetNumberColor(null, 2));
+        Assert.Equal(0x800000, Module1.GetNumberColor(null, 25));
+        Assert.Equal(0x0000FF, Module1.GetNumberColor(null, -1));
+        Assert.Equal(0x00FFFF, Module1.GetStaLtaColor(null, 5));
+        Assert.Equal(0x0000FF, Module1.GetStaLtaColor(null, 20));
+        Assert.Equal(0x0000FF, Module1.GetVoltageColor(null, 9000));
+        Assert.Equal(0x00FF80, Module1.GetVoltageColor(null, 12110));
+        Assert.Equal(0x00FF00, Module1.GetVoltageColor(null, 12800));
+        Assert.Equal(0xFF0000, Module1.GetTemperatureColor(null, -50));
+        Assert.Equal(0x00807F, Module1.GetTemperatureColor(null, 50));
+        Assert.Equal(0x0000FF, Module1.GetTemperatureColor(null, 80));
     }
 
     [Fact]
