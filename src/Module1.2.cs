@@ -377,14 +377,14 @@ internal unsafe partial class Module1
             // The notch type is not rebuilt here and yields false; other types are rebuilt from
             // the stored type and the doubles at offsets 104, 112 and 120.
             if (type != TypeFiltr.notchFilt)
-                return cgj(this_ptr, type, *(double*)((byte*)this_ptr + 104), *(double*)((byte*)this_ptr + 112), *(double*)((byte*)this_ptr + 120));
+                return Init(this_ptr, type, *(double*)((byte*)this_ptr + 104), *(double*)((byte*)this_ptr + 112), *(double*)((byte*)this_ptr + 120));
         }
         return false;
     }
 
     public static unsafe bool SaveDescriptor(CDescriptorFileHelperImpl* this_ptr, ATL.ck* sDirectory, CChannel* channel)
     {
-        return chc(this_ptr, sDirectory, channel);
+        return SaveDescriptorImpl(this_ptr, sDirectory, channel);
     }
 
     public static unsafe std.lb* End(std.la* _this, std.lb* result)
@@ -413,7 +413,7 @@ internal unsafe partial class Module1
             CChannel* source = (CChannel*)((byte*)*(int*)this_ptr + _Idx * 88);
             CChannel* slot = (CChannel*)*(int*)((byte*)this_ptr + 4);
             if (slot != null)
-                biw(slot, source);
+                CopyConstruct(slot, source);
             *(int*)((byte*)this_ptr + 4) += 88;
         }
         else
@@ -422,7 +422,7 @@ internal unsafe partial class Module1
                 Grow(this_ptr, 1); // reallocate
             CChannel* slot = (CChannel*)*(int*)((byte*)this_ptr + 4);
             if (slot != null)
-                biw(slot, _Val);
+                CopyConstruct(slot, _Val);
             *(int*)((byte*)this_ptr + 4) += 88;
         }
     }
@@ -458,7 +458,7 @@ internal unsafe partial class Module1
         CChannel* current = _First;
         while (current != _Last)
         {
-            bix(current);
+            Destroy(current);
             current = (CChannel*)((byte*)current + 88);
         }
     }
@@ -587,12 +587,12 @@ internal unsafe partial class Module1
 
     public static unsafe bool SaveDescriptor(CDescriptorFileHelper* this_ptr, ATL.ck* sDirectory, CChannel* channel)
     {
-        return ckv(this_ptr, sDirectory, channel);
+        return SaveDescriptorVirtual(this_ptr, sDirectory, channel);
     }
 
     public static unsafe void DeleteDriveChecker(CDriveChecker* _ptr)
     {
-        cll((mg*)_ptr);
+        DestroyAndFree((mg*)_ptr);
     }
 
     public static unsafe void Destroy(std.mj* _this)

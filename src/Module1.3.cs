@@ -357,7 +357,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe CFileParam* Assign(CFileParam* self, CFileParam* other) {
         Assign((ATL.ck*)self, (ATL.ck*)other);
-        dmr((CCallavioTime*)((nint)self + 8), (CCallavioTime*)((nint)other + 8));
+        Assign((CCallavioTime*)((nint)self + 8), (CCallavioTime*)((nint)other + 8));
         *(int*)((nint)self + 24) = *(int*)((nint)other + 24);
         *(byte*)((nint)self + 28) = *(byte*)((nint)other + 28);
         return self;
@@ -786,7 +786,7 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void Destroy(std.ok* self) {
-        cxp(self);
+        Tidy(self);
     }
     /// <summary>
     /// The begin iterator is the first-element pointer. The next method returns the one-past-last
@@ -852,7 +852,7 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void Destroy(std.ol* self) {
-        cxr(self);
+        Tidy(self);
     }
     internal static unsafe std.oa* Begin(std.ol* self, std.oa* result) {
         *(int*)result = *(int*)self;
@@ -863,7 +863,7 @@ internal partial class Module1 {
         return result;
     }
     internal static unsafe void Destroy(std.oo* self) {
-        cxt(self);
+        Tidy(self);
     }
     internal static unsafe std.oc* Begin(std.oo* self, std.oc* result) {
         *(int*)result = *(int*)self;

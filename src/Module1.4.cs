@@ -6,7 +6,7 @@ internal unsafe partial class Module1 {
     /// 8). _Val may point into this same vector, so that case is handled apart: growing can move
     /// the buffer and leave _Val dangling.
     /// </summary>
-    internal static unsafe void cxk(std.oi* self, uint* _Val) {
+    internal static unsafe void PushBack(std.oi* self, uint* _Val) {
         uint end = (uint)(*(int*)((nint)self + 4));
         int inside;
         // Inside means first <= _Val < last. The end-of-storage slack is not counted, since no
@@ -62,18 +62,18 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void cxl(std.oi* self) {
-        cxv(self);
+    internal static unsafe void Destroy(std.oi* self) {
+        Tidy(self);
         return;
     }
 
-    internal static unsafe uint cxm(std.oi* self) {
+    internal static unsafe uint Size(std.oi* self) {
         // Element count is the byte distance divided by 4, e.g. first 0x1000 and last 0x100C gives
         // 3.
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe void cxp(std.ok* self) {
+    internal static unsafe void Tidy(std.ok* self) {
         // An empty vector (null first) owns nothing. All three pointers are zeroed afterwards, so
         // calling this a second time does nothing.
         if (*(int*)self != 0) {
@@ -86,7 +86,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void cxr(std.ol* self) {
+    internal static unsafe void Tidy(std.ol* self) {
         if (*(int*)self != 0) {
             OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
@@ -97,7 +97,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void cxt(std.oo* self) {
+    internal static unsafe void Tidy(std.oo* self) {
         if (*(int*)self != 0) {
             OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
@@ -108,7 +108,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void cxv(std.oi* self) {
+    internal static unsafe void Tidy(std.oi* self) {
         if (*(int*)self != 0) {
             OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
@@ -119,22 +119,22 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe std.op* cxz(std.op* self, std.oh* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.op* Construct(std.op* self, std.oh* _Parg, std._Container_base0* _Pvector) {
         *(std.oh**)self = _Parg;
         return self;
     }
 
-    internal static unsafe std.oq* cya(std.oq* self, std.og* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.oq* Construct(std.oq* self, std.og* _Parg, std._Container_base0* _Pvector) {
         *(std.og**)self = _Parg;
         return self;
     }
 
-    internal static unsafe std.os* cyb(std.os* self, std.om* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.os* Construct(std.os* self, std.om* _Parg, std._Container_base0* _Pvector) {
         *(std.om**)self = _Parg;
         return self;
     }
 
-    internal static unsafe std.of* cyd(std.of* self, double* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.of* Construct(std.of* self, double* _Parg, std._Container_base0* _Pvector) {
         *(double**)self = _Parg;
         return self;
     }
@@ -199,7 +199,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void cze(std.om* _First, std.om* _Mid, std.om* _Last, w.__l46.nz _Pred) {
+    internal static unsafe void Median(std.om* _First, std.om* _Mid, std.om* _Last, w.__l46.nz _Pred) {
         int span;
         std.om* upperMid;
         int doubleSpan;
@@ -224,7 +224,7 @@ internal unsafe partial class Module1 {
     /// Repeats PopHeap on a range that loses one 16-byte element from the back on each pass, and stops
     /// once one element or fewer remains. The &amp; -16 rounds a byte count down to whole elements.
     /// </summary>
-    internal static unsafe void czg(std.om* _First, std.om* _Last, w.__l46.nz _Pred) {
+    internal static unsafe void SortHeap(std.om* _First, std.om* _Last, w.__l46.nz _Pred) {
         int remaining;
         int byteCount = (int)((nint)_Last - (nint)_First);
         if (16 < (byteCount & -16)) {
@@ -243,7 +243,7 @@ internal unsafe partial class Module1 {
     /// Same pattern as cyy, but with 104-byte elements. Example: 50 elements gives eighth = 6 and
     /// span = 624 bytes.
     /// </summary>
-    internal static unsafe void czi(std.oh* _First, std.oh* _Mid, std.oh* _Last, w.__l47.ob _Pred) {
+    internal static unsafe void Median(std.oh* _First, std.oh* _Mid, std.oh* _Last, w.__l47.ob _Pred) {
         int span;
         std.oh* upperMid;
         int doubleSpan;
@@ -268,7 +268,7 @@ internal unsafe partial class Module1 {
     /// Same pattern over 4-byte ints. The lower middle point is computed once and reused by the
     /// final call.
     /// </summary>
-    internal static unsafe void czl(int* _First, int* _Mid, int* _Last, f.__l27.od _Pred) {
+    internal static unsafe void Median(int* _First, int* _Mid, int* _Last, f.__l27.od _Pred) {
         uint eighth;
         int* upperMid;
         int* lowerMid;
@@ -287,75 +287,75 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe uint* czq(uint* _First, uint* _Last, uint* _Dest, std.ow* allocator, uint* valueTag, std._Scalar_ptr_iterator_tag iteratorTag) {
+    internal static unsafe uint* UninitMove(uint* _First, uint* _Last, uint* _Dest, std.ow* allocator, uint* valueTag, std._Scalar_ptr_iterator_tag iteratorTag) {
         uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
         return (uint*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
-    internal static unsafe void dal(double* _Left, double* _Right) {
+    internal static unsafe void Swap(double* _Left, double* _Right) {
         double temp = *_Left;
         *_Left = *_Right;
         *_Right = temp;
         return;
     }
 
-    internal static unsafe void dam(uint* _Left, uint* _Right) {
+    internal static unsafe void Swap(uint* _Left, uint* _Right) {
         uint temp = *_Left;
         *_Left = *_Right;
         *_Right = temp;
         return;
     }
 
-    internal static unsafe AFX_MSGMAP* das(CSilentConverterApp* self) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CSilentConverterApp* self) {
         return CSilentConverterAppGetThisMessageMap();
     }
 
-    internal static unsafe void dav(CSilentConverterApp* self) {
+    internal static unsafe void Destroy(CSilentConverterApp* self) {
         Destroy((CWinApp*)self);
         return;
     }
 
-    internal static unsafe uint dbb(CWinApp* self) {
+    internal static unsafe uint GetApplicationRecoveryPingInterval(CWinApp* self) {
         return 5000u;
     }
 
-    internal static unsafe void* dbc(CWinApp* self) {
+    internal static unsafe void* GetApplicationRecoveryParameter(CWinApp* self) {
         return null;
     }
 
-    internal static unsafe uint dbd(CWinApp* self) {
+    internal static unsafe uint GetApplicationRestartFlags(CWinApp* self) {
         return 0u;
     }
 
     /// <summary>
-    /// dbe to dbj each return the masked bit itself (32, 16, 8, 4, 2 or 1), not 1. Callers must
+    /// RestoreAutosavedFilesAtRestart to SupportsRestartManager each return the masked bit itself (32, 16, 8, 4, 2 or 1), not 1. Callers must
     /// test for nonzero, not compare with 1.
     /// </summary>
-    internal static unsafe int dbe(CWinApp* self) {
+    internal static unsafe int RestoreAutosavedFilesAtRestart(CWinApp* self) {
         return *(int*)((nint)self + 172) & 32;
     }
 
-    internal static unsafe int dbf(CWinApp* self) {
+    internal static unsafe int ReopenPreviousFilesAtRestart(CWinApp* self) {
         return *(int*)((nint)self + 172) & 16;
     }
 
-    internal static unsafe int dbg(CWinApp* self) {
+    internal static unsafe int SupportsAutosaveAtInterval(CWinApp* self) {
         return *(int*)((nint)self + 172) & 8;
     }
 
-    internal static unsafe int dbh(CWinApp* self) {
+    internal static unsafe int SupportsAutosaveAtRestart(CWinApp* self) {
         return *(int*)((nint)self + 172) & 4;
     }
 
-    internal static unsafe int dbi(CWinApp* self) {
+    internal static unsafe int SupportsApplicationRecovery(CWinApp* self) {
         return *(int*)((nint)self + 172) & 2;
     }
 
-    internal static unsafe int dbj(CWinApp* self) {
+    internal static unsafe int SupportsRestartManager(CWinApp* self) {
         return *(int*)((nint)self + 172) & 1;
     }
 
-    internal static unsafe void dca(CSilentConverterDlg* self, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CSilentConverterDlg* self, CDataExchange* pDX) {
         // Binds dialog control IDs 1000 and 1001 to the control members at these offsets. DDX runs
         // in both directions, depending on pDX.
         DDX_Control(pDX, 1000, (CWnd*)((nint)self + 1208));
@@ -363,14 +363,14 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe AFX_MSGMAP* dcb(CSilentConverterDlg* self) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CSilentConverterDlg* self) {
         return CSilentConverterDlgGetThisMessageMap();
     }
 
     /// <summary>
     /// Member-wise copy assignment. It returns self so that assignments can be chained.
     /// </summary>
-    internal static unsafe CBasicCallavioConv* dce(CBasicCallavioConv* self, CBasicCallavioConv* other) {
+    internal static unsafe CBasicCallavioConv* Assign(CBasicCallavioConv* self, CBasicCallavioConv* other) {
         Assign((ATL.ck*)self, (ATL.ck*)other);
         Assign((ATL.ck*)((nint)self + 4), (ATL.ck*)((nint)other + 4));
         Assign((ATL.ck*)((nint)self + 8), (ATL.ck*)((nint)other + 8));
@@ -380,14 +380,14 @@ internal unsafe partial class Module1 {
         Assign((ATL.ck*)((nint)self + 32), (ATL.ck*)((nint)other + 32));
         *(double*)((nint)self + 40) = *(double*)((nint)other + 40);
         *(double*)((nint)self + 48) = *(double*)((nint)other + 48);
-        dmr((CCallavioTime*)((nint)self + 56), (CCallavioTime*)((nint)other + 56));
-        dmr((CCallavioTime*)((nint)self + 72), (CCallavioTime*)((nint)other + 72));
-        dmr((CCallavioTime*)((nint)self + 88), (CCallavioTime*)((nint)other + 88));
-        dmr((CCallavioTime*)((nint)self + 104), (CCallavioTime*)((nint)other + 104));
+        Assign((CCallavioTime*)((nint)self + 56), (CCallavioTime*)((nint)other + 56));
+        Assign((CCallavioTime*)((nint)self + 72), (CCallavioTime*)((nint)other + 72));
+        Assign((CCallavioTime*)((nint)self + 88), (CCallavioTime*)((nint)other + 88));
+        Assign((CCallavioTime*)((nint)self + 104), (CCallavioTime*)((nint)other + 104));
         return self;
     }
 
-    internal static unsafe HICON__* dcg(CSilentConverterDlg* self) {
+    internal static unsafe HICON__* OnQueryDragIcon(CSilentConverterDlg* self) {
         return (HICON__*)*(int*)((nint)self + 1552);
     }
 
@@ -395,7 +395,7 @@ internal unsafe partial class Module1 {
     /// Fields are copied one by one, so the padding bytes between them (9-11, 20-23, 33-35) are
     /// never copied.
     /// </summary>
-    internal static unsafe CFlashCallavioConv240* dci(CFlashCallavioConv240* self, CFlashCallavioConv240* other) {
+    internal static unsafe CFlashCallavioConv240* Assign(CFlashCallavioConv240* self, CFlashCallavioConv240* other) {
         *(int*)self = *(int*)other;
         *(int*)((nint)self + 4) = *(int*)((nint)other + 4);
         *(byte*)((nint)self + 8) = *(byte*)((nint)other + 8);
@@ -407,17 +407,17 @@ internal unsafe partial class Module1 {
         return self;
     }
 
-    internal static unsafe void dcr(CSilentConverterDlg* self) {
+    internal static unsafe void Destroy(CSilentConverterDlg* self) {
         DestroyDialogBase((CWnd*)self);
         return;
     }
 
-    internal static unsafe void dcs(CSilentConverterDlg* self) {
+    internal static unsafe void DetachHelp(CSilentConverterDlg* self) {
         Detach((COnHelp*)((nint)self + 1464));
         return;
     }
 
-    internal static unsafe void dcz(std.gf* self, std.gf* _Right) {
+    internal static unsafe void Swap(std.gf* self, std.gf* _Right) {
         // Swapping a list with itself is skipped. Otherwise only the head pointer and the size
         // change hands, and no nodes are copied.
         if ((nint)self != (nint)_Right) {
@@ -433,7 +433,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void ddc(std.gf* self, std.gc _Where, std.gf* _Right, std.gc _First, std.gc _Last, uint _Count) {
+    internal static unsafe void Splice(std.gf* self, std.gc _Where, std.gf* _Right, std.gc _First, std.gc _Last, uint _Count) {
         SpliceSame(self, _Where, _Right, _First, _Last, _Count);
         return;
     }
@@ -445,7 +445,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Resets the 64-bit counter and all six double statistics to zero.
     /// </summary>
-    internal static unsafe _WorkStatistic* ddx(_WorkStatistic* self) {
+    internal static unsafe _WorkStatistic* Construct(_WorkStatistic* self) {
         *(long*)self = 0L;
         *(double*)((nint)self + 8) = 0d;
         *(double*)((nint)self + 16) = 0d;
@@ -457,15 +457,15 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Keeps calling dee until every byte is written or dee returns 0 or less. The running total at
+    /// Keeps calling WriteChunk until every byte is written or WriteChunk returns 0 or less. The running total at
     /// offset 12 is always increased by what was actually written, even on a short write. A size of
     /// 0 or less writes nothing and returns 0.
     /// </summary>
-    internal static unsafe int ded(CZdtConverter* self, byte* data, int size) {
+    internal static unsafe int WriteAll(CZdtConverter* self, byte* data, int size) {
         int written = 0;
         if (0 < size) {
             do {
-                int chunk = dee(self, (byte*)(written + (nint)data), size - written);
+                int chunk = WriteChunk(self, (byte*)(written + (nint)data), size - written);
                 if (chunk <= 0) {
                     break;
                 }
@@ -476,12 +476,12 @@ internal unsafe partial class Module1 {
         return written;
     }
 
-    internal static unsafe void dei(_ParameterPackage* self) {
-        dgp((std.qe*)((nint)self + 20));
+    internal static unsafe void Destroy(_ParameterPackage* self) {
+        Tidy((std.qe*)((nint)self + 20));
         return;
     }
 
-    internal static unsafe bool dey(CZdtConverter* self, _ChannelPackage* chan1, _ChannelPackage* chan2) {
+    internal static unsafe bool ChannelPackagesEqual(CZdtConverter* self, _ChannelPackage* chan1, _ChannelPackage* chan2) {
         // Returns false if either channel is null, even when both are. The cheap scalar fields are
         // checked first, and the two raw byte blocks last.
         if (chan1 != null && chan2 != null) {
@@ -530,17 +530,17 @@ internal unsafe partial class Module1 {
         return false;
     }
 
-    internal static unsafe std.pp* dfa(std.kd* self, std.pp* result) {
+    internal static unsafe std.pp* Begin(std.kd* self, std.pp* result) {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.pp* dfb(std.kd* self, std.pp* result) {
+    internal static unsafe std.pp* End(std.kd* self, std.pp* result) {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe void dff(mv* self, ATL.ck* sDirectory) {
+    internal static unsafe void SetDirectory(mv* self, ATL.ck* sDirectory) {
         my* entry;
         // The table holds 560 / 80 = 7 entries of 80 bytes. Each entry's field at offset 4 is set
         // to sDirectory.
@@ -556,41 +556,41 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void dfj(std.qf* self) {
-        dgq(self);
+    internal static unsafe void Destroy(std.qf* self) {
+        Tidy(self);
         return;
     }
 
-    internal static unsafe std.qa* dfl(std.qg* self, std.qa* result) {
+    internal static unsafe std.qa* End(std.qg* self, std.qa* result) {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.pz* dfp(std.qh* self, std.pz* result) {
+    internal static unsafe std.pz* End(std.qh* self, std.pz* result) {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.qc* dft(std.qi* self, std.qc* result) {
+    internal static unsafe std.qc* End(std.qi* self, std.qc* result) {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.py* dfx(std.qj* self, std.py* result) {
+    internal static unsafe std.py* End(std.qj* self, std.py* result) {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe bool dfz(std.ps* self, std.ps* _Right) {
+    internal static unsafe bool IsEqual(std.ps* self, std.ps* _Right) {
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static unsafe void dga(std.qb* self) {
-        dhb(self);
+    internal static unsafe void Destroy(std.qb* self) {
+        Tidy(self);
         return;
     }
 
-    internal static unsafe bool dgf(qn* self, TypeInterpolation type) {
+    internal static unsafe bool SetInterpolationType(qn* self, TypeInterpolation type) {
         // Only Spline sets the ready flag. Any other type leaves the flag as it was, so the return
         // value can still reflect an earlier Spline call.
         if (type == TypeInterpolation.Spline) {
@@ -600,14 +600,14 @@ internal unsafe partial class Module1 {
         return 0 != *(byte*)((nint)self + 4);
     }
 
-    internal static unsafe bool dgg(qn* self, float* pInpXData, float* pInpYData, int iInpSize, float* pOutXData, float* pOutYData, int iOutSize) {
+    internal static unsafe bool Interpolate(qn* self, float* pInpXData, float* pInpYData, int iInpSize, float* pOutXData, float* pOutYData, int iOutSize) {
         float* outY;
-        // Nothing is computed unless dgf has set the ready flag.
+        // Nothing is computed unless SetInterpolationType has set the ready flag.
         bool ok = 0 != *(byte*)((nint)self + 4);
         if (ok) {
-            ok = dhc(self, pInpXData, pInpYData, iInpSize);
+            ok = BuildSpline(self, pInpXData, pInpYData, iInpSize);
             // When iOutSize is 0 or less, the output arrays are left untouched and the result is
-            // that of dhc.
+            // that of BuildSpline.
             if (ok && 0 < iOutSize) {
                 outY = pOutYData;
                 int remaining;
@@ -616,7 +616,7 @@ internal unsafe partial class Module1 {
                 int offset = (int)((nint)pOutXData - (nint)pOutYData);
                 remaining = iOutSize;
                 do {
-                    *outY = dhd(self, *(float*)(offset + (nint)outY));
+                    *outY = EvaluateSpline(self, *(float*)(offset + (nint)outY));
                     outY = (float*)((nint)outY + 4);
                     remaining--;
                 } while ((uint)remaining > 0u);
@@ -625,27 +625,27 @@ internal unsafe partial class Module1 {
         return ok;
     }
 
-    internal static unsafe void dgi(std.qq* self) {
+    internal static unsafe void Destroy(std.qq* self) {
         delete((void*)*(int*)self);
         return;
     }
 
-    internal static unsafe void dgj(std.qr* self) {
+    internal static unsafe void Destroy(std.qr* self) {
         delete((void*)*(int*)self);
         return;
     }
 
-    internal static unsafe void dgk(std.qs* self) {
+    internal static unsafe void Destroy(std.qs* self) {
         delete((void*)*(int*)self);
         return;
     }
 
-    internal static unsafe void dgl(std.qt* self) {
+    internal static unsafe void Destroy(std.qt* self) {
         delete((void*)*(int*)self);
         return;
     }
 
-    internal static unsafe void dgp(std.qe* self) {
+    internal static unsafe void Tidy(std.qe* self) {
         if (*(int*)self != 0) {
             OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
@@ -656,7 +656,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void dgq(std.qf* self) {
+    internal static unsafe void Tidy(std.qf* self) {
         if (*(int*)self != 0) {
             OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
@@ -672,11 +672,11 @@ internal unsafe partial class Module1 {
     /// 8) is freed by recursion and the left child (offset 0) by the loop. The node is deleted only
     /// after its links have been read.
     /// </summary>
-    internal static unsafe void dgr(std.qg* self, std.qy* _Rootnode) {
+    internal static unsafe void EraseSubtree(std.qg* self, std.qy* _Rootnode) {
         std.qy* node = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 13) == 0) {
             do {
-                dgr(self, (std.qy*)*(int*)((nint)node + 8));
+                EraseSubtree(self, (std.qy*)*(int*)((nint)node + 8));
                 node = (std.qy*)*(int*)node;
                 delete(_Rootnode);
                 _Rootnode = node;
@@ -685,20 +685,20 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe std.rh* dgw(std.qj* self, std.rh* result) {
+    internal static unsafe std.rh* End(std.qj* self, std.rh* result) {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe bool dgy(std.qk* self, std.qk* _Right) {
+    internal static unsafe bool IsEqual(std.qk* self, std.qk* _Right) {
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static unsafe bool dgz(std.po* self, std.po* _Right) {
+    internal static unsafe bool IsEqual(std.po* self, std.po* _Right) {
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static unsafe void dhb(std.qb* self) {
+    internal static unsafe void Tidy(std.qb* self) {
         if (*(int*)self != 0) {
             OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
@@ -709,37 +709,37 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void dhj(std.qz* self, std.qy* _Pnode) {
+    internal static unsafe void FreeHeadNode(std.qz* self, std.qy* _Pnode) {
         delete(_Pnode);
         return;
     }
 
-    internal static unsafe void dhl(std.rc* self, std.rb* _Pnode) {
+    internal static unsafe void FreeHeadNode(std.rc* self, std.rb* _Pnode) {
         delete(_Pnode);
         return;
     }
 
-    internal static unsafe std.pn* dhm(std.pn* self, byte* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.pn* Construct(std.pn* self, byte* _Parg, std._Container_base0* _Pvector) {
         *(byte**)self = _Parg;
         return self;
     }
 
-    internal static unsafe std.pu* dhu(std.pu* self, std.ri* _Pnode, std.rk* _Plist) {
+    internal static unsafe std.pu* Construct(std.pu* self, std.ri* _Pnode, std.rk* _Plist) {
         *(std.ri**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe std.rm* dhv(std.rm* self, std.qy* _Pnode, std.rl* _Plist) {
+    internal static unsafe std.rm* Construct(std.rm* self, std.qy* _Pnode, std.rl* _Plist) {
         *(std.qy**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe std.rn* dhw(std.rn* self, std.rb* _Pnode, std.re* _Plist) {
+    internal static unsafe std.rn* Construct(std.rn* self, std.rb* _Pnode, std.re* _Plist) {
         *(std.rb**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe qn.spline_tuple* dhx(qn.spline_tuple* self) {
+    internal static unsafe qn.spline_tuple* Construct(qn.spline_tuple* self) {
         *(float*)self = 0f;
         *(float*)((nint)self + 4) = 0f;
         *(float*)((nint)self + 8) = 0f;
@@ -751,7 +751,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Size starts at 0. The head from BuyHeadNode replaces the null set just before it.
     /// </summary>
-    internal static unsafe std.qz* dia(std.qz* self, std.qx* other) {
+    internal static unsafe std.qz* Construct(std.qz* self, std.qx* other) {
         *(std.qy**)self = null;
         *(uint*)((nint)self + 4) = 0u;
         *(std.qy**)self = BuyHeadNode(self);
@@ -759,13 +759,13 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same walk as dgr, but each node's value member is destroyed before the node is freed.
+    /// Same walk as EraseSubtree, but each node's value member is destroyed before the node is freed.
     /// </summary>
-    internal static unsafe void dib(std.qh* self, std.rb* _Rootnode) {
+    internal static unsafe void EraseSubtree(std.qh* self, std.rb* _Rootnode) {
         std.rb* node = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 13) == 0) {
             do {
-                dib(self, (std.rb*)*(int*)((nint)node + 8));
+                EraseSubtree(self, (std.rb*)*(int*)((nint)node + 8));
                 node = (std.rb*)*(int*)node;
                 std.qm* value = (std.qm*)((nint)_Rootnode + 16);
                 Tidy((std.kd*)((nint)value + 4));
@@ -776,7 +776,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe std.rc* dic(std.rc* self, std.ra* other) {
+    internal static unsafe std.rc* Construct(std.rc* self, std.ra* other) {
         *(std.rb**)self = null;
         *(uint*)((nint)self + 4) = 0u;
         *(std.rb**)self = BuyHeadNode(self);
@@ -789,7 +789,7 @@ internal unsafe partial class Module1 {
     /// with fadc 100 gives 0.3, folded to 0.2, so order 12. fs 1 with fadc 1000 gives exactly
     /// 0.001, which is not above 0.001, so order 2.
     /// </summary>
-    internal static uint dii(double fs, double fadc) {
+    internal static uint FilterOrder(double fs, double fadc) {
         double ratio;
         uint order = 0u;
         if (0d < fs && fs < fadc * 0.5) {
@@ -850,19 +850,19 @@ internal unsafe partial class Module1 {
         return (std.rb*)memory;
     }
 
-    internal static unsafe void diy(std.qg* self, std.qy* _Newnode) {
+    internal static unsafe void DestroyIfNotNil(std.qg* self, std.qy* _Newnode) {
         delete(_Newnode);
         return;
     }
 
-    internal static unsafe void dja(std.qh* self, std.rb* _Newnode) {
+    internal static unsafe void DestroyIfNotNil(std.qh* self, std.rb* _Newnode) {
         std.qm* value = (std.qm*)((nint)_Newnode + 16);
         Tidy((std.kd*)((nint)value + 4));
         delete(_Newnode);
         return;
     }
 
-    internal static unsafe byte* dje(byte* _First, byte* _Mid, byte* _Last) {
+    internal static unsafe byte* Rotate(byte* _First, byte* _Mid, byte* _Last) {
         // If either half is empty, the range is already in place. The return value is where the
         // old first element ends up: _First + (_Last - _Mid).
         if ((nint)_First != (nint)_Mid && (nint)_Mid != (nint)_Last) {
@@ -871,7 +871,7 @@ internal unsafe partial class Module1 {
         return (byte*)((nint)_First - (nint)_Mid + (nint)_Last);
     }
 
-    internal static unsafe byte* diq(byte* _First, byte* _Last, int* _Val, std.de iteratorTag) {
+    internal static unsafe byte* Find(byte* _First, byte* _Last, int* _Val, std.de iteratorTag) {
         int value = *_Val;
         int inRange;
         // A value outside 0..255 cannot equal any byte, so _Last is returned without scanning.
@@ -895,7 +895,7 @@ internal unsafe partial class Module1 {
         return found;
     }
 
-    internal static unsafe byte* dir(byte* _First, byte* _Last, sbyte* _Val, std.de iteratorTag) {
+    internal static unsafe byte* Find(byte* _First, byte* _Last, sbyte* _Val, std.de iteratorTag) {
         sbyte value = *_Val;
         int inRange;
         if (0 <= value && value <= 255) {
@@ -922,12 +922,12 @@ internal unsafe partial class Module1 {
         return (byte*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
-    internal static unsafe byte* djq(byte* _First, byte* _Last, byte* _Dest, std.ke* allocator, std._Scalar_ptr_iterator_tag iteratorTag) {
+    internal static unsafe byte* UninitCopy(byte* _First, byte* _Last, byte* _Dest, std.ke* allocator, std._Scalar_ptr_iterator_tag iteratorTag) {
         uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
         return (byte*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
-    internal static bool djr() {
+    internal static bool IsSafeForManagedCode() {
         int attached;
         // uint.MaxValue means no DllMain reason has been recorded, so this is not running inside
         // DllMain.
@@ -950,31 +950,31 @@ internal unsafe partial class Module1 {
         return ((byte)safe != 0);
     }
 
-    internal static void djs(System.Exception innerException, System.Exception nestedException) {
+    internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException) {
         throw new c.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
-    internal static void djt(string errorMessage) {
+    internal static void ThrowModuleLoadException(string errorMessage) {
         throw new c.ModuleLoadException(errorMessage);
     }
 
-    internal static void djt(string errorMessage, System.Exception innerException) {
+    internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException) {
         throw new c.ModuleLoadException(errorMessage, innerException);
     }
 
-    internal static void dju(System.EventHandler handler) {
+    internal static void RegisterModuleUninitializer(System.EventHandler handler) {
         c.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Guid djv(_GUID* guid) {
+    internal static unsafe System.Guid FromGUID(_GUID* guid) {
         // Native GUID layout: a 32-bit Data1, two 16-bit fields, then 8 single bytes, read in that
         // order.
         return new System.Guid((uint)(*(int*)guid), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe int djy(void* cookie) {
+    internal static unsafe int DoNothing(void* cookie) {
         // Always returns 0. The KeepAlive call has no effect on the cookie.
         System.GC.KeepAlive(int.MaxValue);
         return 0;

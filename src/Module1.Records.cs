@@ -5,7 +5,7 @@ internal partial class Module1
     /// <summary>
     /// The channel record holds plain values only: a copy is a byte copy.
     /// </summary>
-    internal static unsafe void bjl(deviceparcer.channeldata* self, deviceparcer.channeldata* other)
+    internal static unsafe void CopyConstruct(deviceparcer.channeldata* self, deviceparcer.channeldata* other)
     {
         memmove(self, other, 136u);
     }
@@ -13,25 +13,25 @@ internal partial class Module1
     /// <summary>
     /// Nothing is owned inside; bit 0 of the flags frees the record itself.
     /// </summary>
-    internal static unsafe void boj(deviceparcer.channeldata* self, uint flags)
+    internal static unsafe void Destroy(deviceparcer.channeldata* self, uint flags)
     {
         if ((flags & 1u) != 0u)
             delete(self);
     }
 
-    internal static unsafe void biw(CChannel* self, CChannel* other)
+    internal static unsafe void CopyConstruct(CChannel* self, CChannel* other)
     {
         memmove(self, other, 88u);
     }
 
-    internal static unsafe void bix(CChannel* self)
+    internal static unsafe void Destroy(CChannel* self)
     {
     }
 
     /// <summary>
     /// Writes to the output file whose handle is at offset 4; -1 when the write fails.
     /// </summary>
-    internal static unsafe int dee(CZdtConverter* self, byte* data, int size)
+    internal static unsafe int WriteChunk(CZdtConverter* self, byte* data, int size)
     {
         uint written = 0u;
         return WriteFile((uint)*(int*)((nint)self + 4), data, (uint)size, &written, null) != 0 ? (int)written : -1;
@@ -40,16 +40,16 @@ internal partial class Module1
     /// <summary>
     /// CDescriptorFileHelperImpl is the only implementation of the helper.
     /// </summary>
-    internal static unsafe bool ckv(CDescriptorFileHelper* self, ATL.ck* sDirectory, CChannel* channel)
+    internal static unsafe bool SaveDescriptorVirtual(CDescriptorFileHelper* self, ATL.ck* sDirectory, CChannel* channel)
     {
-        return chc((CDescriptorFileHelperImpl*)self, sDirectory, channel);
+        return SaveDescriptorImpl((CDescriptorFileHelperImpl*)self, sDirectory, channel);
     }
 
     /// <summary>
     /// Writes the channel's 88 parameter bytes to desc.dat in the directory, replacing any older
     /// file; false when the file cannot be created or not fully written.
     /// </summary>
-    internal static unsafe bool chc(CDescriptorFileHelperImpl* self, ATL.ck* sDirectory, CChannel* channel)
+    internal static unsafe bool SaveDescriptorImpl(CDescriptorFileHelperImpl* self, ATL.ck* sDirectory, CChannel* channel)
     {
         string directory = new string(GetString((ATL.cl*)sDirectory));
         if (!directory.EndsWith("/") && !directory.EndsWith("\\"))
@@ -65,7 +65,7 @@ internal partial class Module1
         return result != 0 && written == 88u;
     }
 
-    internal static unsafe void cll(mg* self)
+    internal static unsafe void DestroyAndFree(mg* self)
     {
         Destroy((CDriveCheckerImpl*)self);
         delete(self);
@@ -74,7 +74,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the 16-byte time.
     /// </summary>
-    internal static unsafe CCallavioTime* dmr(CCallavioTime* self, CCallavioTime* other)
+    internal static unsafe CCallavioTime* Assign(CCallavioTime* self, CCallavioTime* other)
     {
         *(long*)self = *(long*)other;
         *(long*)((nint)self + 8) = *(long*)((nint)other + 8);

@@ -54,7 +54,7 @@ internal partial class Module1
     /// Moves a sensor of natural frequency f0 to f1 with the same damping h:
     /// H(s) = (s^2 + 2 h w0 s + w0^2) / (s^2 + 2 h w1 s + w1^2), both frequencies prewarped.
     /// </summary>
-    internal static unsafe bool cgj(CIirFiltrSeismoCorrectionDouble* self, TypeFiltr type, double naturalFrequency, double damping, double correctedFrequency)
+    internal static unsafe bool Init(CIirFiltrSeismoCorrectionDouble* self, TypeFiltr type, double naturalFrequency, double damping, double correctedFrequency)
     {
         double fs = IirRate(self, naturalFrequency);
         if (fs <= 0d || IirRate(self, correctedFrequency) <= 0d || type == TypeFiltr.notchFilt)
@@ -70,7 +70,7 @@ internal partial class Module1
     /// Natural cubic spline into the vector at +12 of n - 1 pieces (x, a, b, c, d):
     /// y = a + b t + c t^2 + d t^3 with t = X - x.
     /// </summary>
-    internal static unsafe bool dhc(qn* self, float* x, float* y, int n)
+    internal static unsafe bool BuildSpline(qn* self, float* x, float* y, int n)
     {
         if (n < 2)
             return false;
@@ -110,7 +110,7 @@ internal partial class Module1
     /// <summary>
     /// The first piece also covers x below the range, the last one x above it.
     /// </summary>
-    internal static unsafe float dhd(qn* self, float x)
+    internal static unsafe float EvaluateSpline(qn* self, float x)
     {
         float* p = (float*)*(int*)((nint)self + 16) - 5;
         while (p > (float*)*(int*)((nint)self + 12) && x < p[0])

@@ -183,7 +183,7 @@ internal partial class Module1
         {
             do
             {
-                boj(current, 0u);
+                Destroy(current, 0u);
                 current = (deviceparcer.channeldata*)((nint)current + 136);
             }
             while ((nint)current != (nint)last);
@@ -392,7 +392,7 @@ internal partial class Module1
         {
             do
             {
-                boj(current, 0u);
+                Destroy(current, 0u);
                 current = (deviceparcer.channeldata*)((nint)current + 136);
             }
             while ((nint)current != (nint)_Last);
@@ -966,7 +966,7 @@ internal partial class Module1
             {
                 if (dest != null)
                 {
-                    bjl(dest, source);
+                    CopyConstruct(dest, source);
                 }
                 copied = true;
             }
@@ -989,7 +989,7 @@ internal partial class Module1
             {
                 if (dest != null)
                 {
-                    bjl(dest, _Val);
+                    CopyConstruct(dest, _Val);
                 }
                 copied = true;
             }
@@ -1018,7 +1018,7 @@ internal partial class Module1
             {
                 do
                 {
-                    boj(current, 0u);
+                    Destroy(current, 0u);
                     current = (deviceparcer.channeldata*)((nint)current + 136);
                 }
                 while ((nint)current != (nint)last);

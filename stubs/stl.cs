@@ -213,7 +213,7 @@ internal partial class Module1
     {
         byte* old = StlGrow(self, count, 136u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 136, to += 136)
-            bjl((deviceparcer.channeldata*)to, (deviceparcer.channeldata*)from);
+            CopyConstruct((deviceparcer.channeldata*)to, (deviceparcer.channeldata*)from);
         DestroyRange(self, (deviceparcer.channeldata*)old, (deviceparcer.channeldata*)from);
         delete(old);
     }
@@ -252,7 +252,7 @@ internal partial class Module1
     {
         byte* old = StlGrow(self, count, 88u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 88, to += 88)
-            biw((CChannel*)to, (CChannel*)from);
+            CopyConstruct((CChannel*)to, (CChannel*)from);
         DestroyRange(self, (CChannel*)old, (CChannel*)from);
         delete(old);
     }

@@ -55,7 +55,7 @@ public unsafe class ContainerTests
             float* pf = own ? At<float>(f, k) : (float*)(v + 16);
             if (i % 2 == 0) { PushBack(d, pd); PushBack(f, pf); } else { PushBackCopy(d, pd); PushBackCopy(f, pf); }
             PushBack(n, own ? At<int>(n, k) : (int*)(v + 8));
-            cxk(u, own ? At<uint>(u, k) : (uint*)(v + 8));
+            PushBack(u, own ? At<uint>(u, k) : (uint*)(v + 8));
             PushBack(h, (HWND__**)(own ? At<int>(h, k) : (int*)(v + 8)));
             PushBack(g, own ? At<std.og>(g, k) : (std.og*)v);
             PushBack(m, own ? At<std.om>(m, k) : (std.om*)v);
@@ -66,7 +66,7 @@ public unsafe class ContainerTests
             Assert.True(*At<double>(d, j) == e && *At<float>(f, j) == e && *At<int>(n, j) == e && *At<uint>(u, j) == e
                 && *At<int>(h, j) == e && *At<double>(g, 2 * j) == e && *At<int>(g, 4 * j + 2) == e && *At<double>(m, 2 * j) == e);
         }
-        Assert.True(Size(d) == 40u && cxm(u) == 40u && Capacity(f) == 42u);
+        Assert.True(Size(d) == 40u && Size(u) == 40u && Capacity(f) == 42u);
         Clear(f);
         var moved = MoveConstruct((std.dy*)New(12), f);
         PopBackN((std.dv*)g, 3u);
@@ -108,7 +108,7 @@ public unsafe class ContainerTests
     public void NodeContainersStartEmptyAndASetClears()
     {
         byte* p = New(64);
-        Construct((std.eb*)p, null, null); dia((std.qz*)(p + 8), null); dic((std.rc*)(p + 16), null);
+        Construct((std.eb*)p, null, null); Construct((std.qz*)(p + 8), null); Construct((std.rc*)(p + 16), null);
         Construct((std.gf*)(p + 24)); Construct((std.gi*)(p + 32), null); Construct((std.gl*)(p + 40), null);
         Construct((std.gp*)(p + 48), null); Construct((std.ni*)(p + 56), null);
         for (int i = 0; i < 64; i += 8)
@@ -136,12 +136,12 @@ public unsafe class ContainerTests
     {
         var a = Construct((std.gf*)New(8)); var b = Construct((std.gf*)New(8));
         Push(a, 1, "a"); Push(a, 2, "b"); Push(b, 3, "c"); Push(b, 4, "d"); Push(b, 5, "e");
-        dcz(a, b);
+        Swap(a, b);
         Assert.Equal("c3d4e5|3", Dump(a));
         int ha = *(int*)a, hb = *(int*)b;
-        ddc(a, Gc(*(int*)*(int*)ha), b, Gc(*(int*)hb), Gc(hb), 2u);
+        Splice(a, Gc(*(int*)*(int*)ha), b, Gc(*(int*)hb), Gc(hb), 2u);
         Assert.Equal("c3a1b2d4e5|5|0", Dump(a) + Dump(b));
-        ddc(a, Gc(*(int*)ha), a, Gc(*(int*)(ha + 4)), Gc(ha), 1u);
+        Splice(a, Gc(*(int*)ha), a, Gc(*(int*)(ha + 4)), Gc(ha), 1u);
         Assert.Equal("e5c3a1b2d4|5", Dump(a));
     }
 
@@ -213,9 +213,9 @@ public unsafe class ContainerTests
                 {
                     case 0: cyy((std.og*)a, (std.og*)mid, (std.og*)last, default); break;
                     case 1: czb((std.og*)a, (std.og*)mid, (std.og*)last, default); break;
-                    case 2: cze((std.om*)a, (std.om*)mid, (std.om*)last, default); break;
-                    case 3: czi((std.oh*)a, (std.oh*)mid, (std.oh*)last, default); break;
-                    default: czl((int*)a, (int*)mid, (int*)last, default); break;
+                    case 2: Median((std.om*)a, (std.om*)mid, (std.om*)last, default); break;
+                    case 3: Median((std.oh*)a, (std.oh*)mid, (std.oh*)last, default); break;
+                    default: Median((int*)a, (int*)mid, (int*)last, default); break;
                 }
                 int[] want = n == 3 ? three : nine;
                 for (int k = 0; k < want.Length / 2; k++)
@@ -233,20 +233,20 @@ public unsafe class ContainerTests
             *(double*)(h + 16 * i) = heap[i];
             *(int*)(h + 16 * i + 8) = heap[i];
         }
-        czg((std.om*)h, (std.om*)(h + 112), default);
+        SortHeap((std.om*)h, (std.om*)(h + 112), default);
         for (int i = 0; i < 7; i++)
             Assert.True(*(double*)(h + 16 * i) == sorted[i] && *(int*)(h + 16 * i + 8) == sorted[i]);
         byte* r = New(8);
         for (int i = 0; i < 7; i++)
             r[i] = (byte)('a' + i);
-        Assert.True(dje(r, r + 3, r + 7) == r + 4);
+        Assert.True(Rotate(r, r + 3, r + 7) == r + 4);
         Assert.Equal("defgabc", new string((sbyte*)r));
         int* value = (int*)New(4);
         *value = 'g';
-        Assert.True(diq(r, r + 7, value, default) == r + 3);
+        Assert.True(Find(r, r + 7, value, default) == r + 3);
         *value = 'g' + 256;
-        Assert.True(diq(r, r + 7, value, default) == r + 7);
+        Assert.True(Find(r, r + 7, value, default) == r + 7);
         *(sbyte*)value = -1;
-        Assert.True(dir(r, r + 7, (sbyte*)value, default) == r + 7);
+        Assert.True(Find(r, r + 7, (sbyte*)value, default) == r + 7);
     }
 }

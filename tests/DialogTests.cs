@@ -174,12 +174,12 @@ public unsafe class DialogTests
         CSilentConverterDlg* main = New<CSilentConverterDlg>();
         DoDataExchange(load, Dialog(load));
         DoDataExchange(trend, Dialog(trend));
-        dca(main, Dialog(main));
+        DoDataExchange(main, Dialog(main));
         foreach ((nint self, int offset, int id) in new[] { ((nint)load, 188, 1032), ((nint)load, 312, 1033), ((nint)trend, 1020, 1032),
             ((nint)trend, 1136, 1034), ((nint)trend, 332, 1037), ((nint)trend, 448, 1038), ((nint)main, 1208, 1000), ((nint)main, 1332, 1001) })
             Assert.Equal(self + offset, (nint)GetDlgItem((CWnd*)self, id));
         I(main, 1552) = 77;
-        Assert.Equal(77, (int)dcg(main));
+        Assert.Equal(77, (int)OnQueryDragIcon(main));
 
         // A teardown destroys the window and its children; their objects forget the handles.
         void TearsDown(void* self, int child, Action teardown)
@@ -188,7 +188,7 @@ public unsafe class DialogTests
             teardown();
             Assert.Equal((0, 0, 0), (H(self), I(self, child + 32), handles.Count(h => Window(h) != null)));
         }
-        TearsDown(main, 1208, () => dcr(main));
+        TearsDown(main, 1208, () => Destroy(main));
         TearsDown(trend, 332, () => Destroy(trend));
         CDCallavioPath* path = New<CDCallavioPath>();
         nq* picker = New<nq>();
@@ -202,11 +202,11 @@ public unsafe class DialogTests
         CSelectDialog* select = New<CSelectDialog>();
         Dialog(select);
         TearsDown(select, 0, () => Destroy(select));
-        TearsDown(load, 312, () => dav(New<CSilentConverterApp>()));
+        TearsDown(load, 312, () => Destroy(New<CSilentConverterApp>()));
 
         foreach ((nint self, int offset) in new[] { ((nint)main, 1464), ((nint)select, 256), ((nint)trend, 304) })
             Attach((COnHelp*)(self + offset), 7, (CWnd*)self);
-        dcs(main);
+        DetachHelp(main);
         DetachHelp(select);
         DetachHelp(trend);
         Assert.Equal(0L, *(long*)((nint)main + 1464) | *(long*)((nint)select + 256) | *(long*)((nint)trend + 304));
@@ -260,7 +260,7 @@ public unsafe class DialogTests
         for (int i = 0; i < 36; i++)
             source[i] = (byte)(i + 1);
         SetText(source, 36, "COM3");
-        dci((CFlashCallavioConv240*)copy, (CFlashCallavioConv240*)source);
+        Assign((CFlashCallavioConv240*)copy, (CFlashCallavioConv240*)source);
         int[] padding = { 9, 10, 11, 20, 21, 22, 23, 33, 34, 35 };
         Assert.All(Enumerable.Range(0, 36), i => Assert.Equal(padding.Contains(i) ? 0 : source[i], copy[i]));
         Assert.Equal("COM3", Text(copy, 36));
@@ -275,7 +275,7 @@ public unsafe class DialogTests
         Assert.Equal(0, I(infoCopy, 12));
 
         mv* table = New<mv>();
-        dff(table, Native.CString(@"D:\out"));
+        SetDirectory(table, Native.CString(@"D:\out"));
         Assert.All(Enumerable.Range(0, 7), i => Assert.Equal(@"D:\out", Text(table, 72 + 80 * i + 4)));
     }
 
@@ -304,7 +304,7 @@ public unsafe class DialogTests
             node[2] = offset == 16 ? 5 : *(int*)Native.CString("x.dat");
         }
 
-        Assert.Equal((nint)copy, (nint)dce(copy, conv));
+        Assert.Equal((nint)copy, (nint)Assign(copy, conv));
         SetFiles(other, (std.gf*)((nint)conv + 24));
         Assert.All(texts, offset => Assert.Equal("s" + offset, Text(copy, offset)));
         Assert.All(Enumerable.Range(10, 20), i => Assert.Equal(4 * i, I(copy, 4 * i)));

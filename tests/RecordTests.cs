@@ -59,14 +59,14 @@ public unsafe class RecordTests : IDisposable
         *(long*)(zdt + 12) = 5;
         const int n = 300000;
         byte* data = Filled(n);
-        Assert.Equal(n, M.ded((CZdtConverter*)zdt, data, n));
+        Assert.Equal(n, M.WriteAll((CZdtConverter*)zdt, data, n));
         close(*(int*)(zdt + 4));
         Assert.Equal(Bytes(data, n), File.ReadAllBytes(Path.Combine(dir, "out.zdt")));
         // A nonblocking pipe takes what fits; the next write fails and ends the loop.
         int* fds = stackalloc int[2];
         Assert.Equal(0, pipe2(fds, 0x800));
         *(int*)(zdt + 4) = fds[1];
-        int part = M.ded((CZdtConverter*)zdt, data, n);
+        int part = M.WriteAll((CZdtConverter*)zdt, data, n);
         close(fds[0]);
         close(fds[1]);
         Assert.InRange(part, 1, n - 1);
@@ -74,12 +74,12 @@ public unsafe class RecordTests : IDisposable
 
         var a = (_ChannelPackage*)Filled(72);
         var b = (_ChannelPackage*)Filled(72);
-        Assert.True(M.dey((CZdtConverter*)zdt, a, b));
+        Assert.True(M.ChannelPackagesEqual((CZdtConverter*)zdt, a, b));
         *(int*)((byte*)b + 68) = 0;
-        Assert.False(M.dey((CZdtConverter*)zdt, a, b));
-        Assert.False(M.dey((CZdtConverter*)zdt, a, null));
+        Assert.False(M.ChannelPackagesEqual((CZdtConverter*)zdt, a, b));
+        Assert.False(M.ChannelPackagesEqual((CZdtConverter*)zdt, a, null));
         *(float*)a = float.NaN;
-        Assert.False(M.dey((CZdtConverter*)zdt, a, a));
+        Assert.False(M.ChannelPackagesEqual((CZdtConverter*)zdt, a, a));
     }
 
     [Fact]
@@ -145,7 +145,7 @@ public unsafe class RecordTests : IDisposable
         Assert.Equal(0, M.FileExists(helper, Native.CString(Path.Combine(dir, "y.dat"))));
     }
 
-    // Growth (Grow, Grow) and OrphanAll are container steps; dei frees a package's vector through OrphanAll.
+    // Growth (Grow, Grow) and OrphanAll are container steps; Destroy frees a package's vector through OrphanAll.
     [Fact]
     public void RecordVectorsGrowCopyAndFree()
     {
@@ -176,7 +176,7 @@ public unsafe class RecordTests : IDisposable
         *(int*)(package + 20) = (int)vector;
         *(int*)(package + 24) = (int)vector + 8;
         *(int*)(package + 28) = (int)vector + 40;
-        M.dei((_ParameterPackage*)package);
+        M.Destroy((_ParameterPackage*)package);
         Assert.Equal(new byte[12], Bytes(package + 20, 12));
         Assert.True(M.@new(40u) == vector);
     }

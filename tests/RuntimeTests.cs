@@ -183,7 +183,7 @@ public unsafe class RuntimeTests
         for (int i = 0; i < 56; i++)
             work[i] = 0xFF;
         Module1.Construct((_ChannelStatistic*)channel);
-        Module1.ddx((_WorkStatistic*)work);
+        Module1.Construct((_WorkStatistic*)work);
         for (int i = 0; i < 44; i++)
             Assert.Equal(0, channel[i]);
         for (int i = 0; i < 56; i++)
@@ -193,15 +193,15 @@ public unsafe class RuntimeTests
     [Fact]
     public void ModuleSupportRoutines()
     {
-        Assert.True(Module1.djr());
-        var error = Assert.Throws<c.ModuleLoadException>(() => Module1.djt("load failed"));
+        Assert.True(Module1.IsSafeForManagedCode());
+        var error = Assert.Throws<c.ModuleLoadException>(() => Module1.ThrowModuleLoadException("load failed"));
         Assert.Equal("load failed", error.Message);
         Guid expected = Guid.NewGuid();
         _GUID* native = (_GUID*)Module1.@new(16u);
         byte[] bytes = expected.ToByteArray();
         for (int i = 0; i < 16; i++)
             ((byte*)native)[i] = bytes[i];
-        Assert.Equal(expected, Module1.djv(native));
+        Assert.Equal(expected, Module1.FromGUID(native));
     }
 
     [Fact]
@@ -209,6 +209,6 @@ public unsafe class RuntimeTests
     {
         CWinApp* app = (CWinApp*)Module1.@new(176u);
         *(int*)((byte*)app + 172) = 0x2A;
-        Assert.Equal(new[] { 32, 0, 8, 0, 2, 0 }, new[] { Module1.dbe(app), Module1.dbf(app), Module1.dbg(app), Module1.dbh(app), Module1.dbi(app), Module1.dbj(app) });
+        Assert.Equal(new[] { 32, 0, 8, 0, 2, 0 }, new[] { Module1.RestoreAutosavedFilesAtRestart(app), Module1.ReopenPreviousFilesAtRestart(app), Module1.SupportsAutosaveAtInterval(app), Module1.SupportsAutosaveAtRestart(app), Module1.SupportsApplicationRecovery(app), Module1.SupportsRestartManager(app) });
     }
 }

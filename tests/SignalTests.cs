@@ -61,8 +61,8 @@ public unsafe class SignalTests
         Assert.False(Module1.Reinit(s));
 
         Assert.Equal(new uint[] { 0, 12, 12, 10, 8, 6, 4, 2 },
-            new[] { Module1.dii(60, 100), Module1.dii(30, 100), Module1.dii(15, 100), Module1.dii(7, 100),
-                Module1.dii(3, 100), Module1.dii(1, 100), Module1.dii(0.2, 100), Module1.dii(1, 1000) });
+            new[] { Module1.FilterOrder(60, 100), Module1.FilterOrder(30, 100), Module1.FilterOrder(15, 100), Module1.FilterOrder(7, 100),
+                Module1.FilterOrder(3, 100), Module1.FilterOrder(1, 100), Module1.FilterOrder(0.2, 100), Module1.FilterOrder(1, 1000) });
     }
 
     static float* F(params float[] v)
@@ -78,24 +78,24 @@ public unsafe class SignalTests
     {
         var q = (qn*)Module1.@new(24u);
         float* o = F(0, 0, 0, 0, 0, 0);
-        Assert.False(Module1.dgf(q, 0));
-        Assert.False(Module1.dgg(q, F(0, 1), F(0, 1), 2, F(0), o, 1));
-        Assert.True(Module1.dgf(q, TypeInterpolation.Spline));
-        Assert.True(Module1.dgf(q, 0));
+        Assert.False(Module1.SetInterpolationType(q, 0));
+        Assert.False(Module1.Interpolate(q, F(0, 1), F(0, 1), 2, F(0), o, 1));
+        Assert.True(Module1.SetInterpolationType(q, TypeInterpolation.Spline));
+        Assert.True(Module1.SetInterpolationType(q, 0));
         // Points on a line give that line, past the ends too.
-        Assert.True(Module1.dgg(q, F(0, 1, 3, 4), F(1, 3, 7, 9), 4, F(-1, 0.5f, 2, 5), o, 4));
+        Assert.True(Module1.Interpolate(q, F(0, 1, 3, 4), F(1, 3, 7, 9), 4, F(-1, 0.5f, 2, 5), o, 4));
         Assert.Equal(new float[] { -1, 2, 5, 11 }, new[] { o[0], o[1], o[2], o[3] });
         float* x = F(0, 1, 2, 4, 5), y = F(1, 3, 2, 0, 1);
-        Assert.True(Module1.dgg(q, x, y, 5, x, o, 5));
+        Assert.True(Module1.Interpolate(q, x, y, 5, x, o, 5));
         for (int i = 0; i < 5; i++)
             Assert.Equal(y[i], o[i], 4);
         // Slopes and curvature match on both sides of the knot at 2.
         const float e = 0.01f;
-        Assert.True(Module1.dgg(q, x, y, 5, F(2 - 2 * e, 2 - e, 2, 2 + e, 2 + 2 * e), o, 5));
+        Assert.True(Module1.Interpolate(q, x, y, 5, F(2 - 2 * e, 2 - e, 2, 2 + e, 2 + 2 * e), o, 5));
         Assert.Equal((o[2] - o[1]) / e, (o[3] - o[2]) / e, 1);
         Assert.Equal((o[2] - 2 * o[1] + o[0]) / (e * e), (o[4] - 2 * o[3] + o[2]) / (e * e), 0);
-        Assert.False(Module1.dgg(q, x, y, 1, x, o, 5));
-        Assert.False(Module1.dgg(q, F(0, 2, 1), y, 3, x, o, 5));
+        Assert.False(Module1.Interpolate(q, x, y, 1, x, o, 5));
+        Assert.False(Module1.Interpolate(q, F(0, 2, 1), y, 3, x, o, 5));
     }
 
     [Fact]
