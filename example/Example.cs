@@ -23,7 +23,7 @@ internal static unsafe class Example
         Console.WriteLine("selection: " + *(int*)((nint)dialog + 196));
         Console.WriteLine("enabled: " + string.Join(" ", controls.Where(id => Module1.Window(Handle(dialog, id)).Enabled)));
         Console.WriteLine("shown: " + string.Join(" ", new[] { 1024, 1031 }.Where(id => Module1.Window(Handle(dialog, id)).Visible)));
-        Console.WriteLine("date picker: " + Module1.GetControl((Microsoft.VisualC.MFC.nq*)((nint)dialog + 452)).Value);
+        Console.WriteLine("date picker: " + Module1.GetControl((Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker*)((nint)dialog + 452)).Value);
 
         // A 50 Hz sine at 1000 samples a second through a 50 Hz notch.
         var rate = (double*)Module1.@new(8u);

@@ -40,7 +40,7 @@ internal unsafe partial class Module1
 
     public static unsafe void Destroy(CGpsLogWriter* this_ptr)
     {
-        Tidy((std.dp*)this_ptr, true, 0u);
+        Tidy((std.wstring*)this_ptr, true, 0u);
     }
 
     public static unsafe void DestroyStream(std.ie* _this)
@@ -50,7 +50,7 @@ internal unsafe partial class Module1
         Destroy((std.hp*)p);
     }
 
-    public static unsafe std.dp* Construct(std.dp* _this, char* _Ptr)
+    public static unsafe std.wstring* Construct(std.wstring* _this, char* _Ptr)
     {
         *(int*)((byte*)_this + 16) = 0;
         *(int*)((byte*)_this + 20) = 0;
@@ -70,7 +70,7 @@ internal unsafe partial class Module1
         return _this;
     }
 
-    public static unsafe std.dp* Assign(std.dp* _this, std.dp* _Right)
+    public static unsafe std.wstring* Assign(std.wstring* _this, std.wstring* _Right)
     {
         // Self-assignment is skipped because Tidy runs on this object before AssignRv copies, and with
         // equal pointers that would act on the source too.
@@ -85,9 +85,9 @@ internal unsafe partial class Module1
     /// <summary>
     /// Put a character back into the read buffer. Returns eof on failure
     /// </summary>
-    public static unsafe ushort PBackFail(std.ig* _this, ushort _Meta)
+    public static unsafe ushort PBackFail(std.wstringbuf* _this, ushort _Meta)
     {
-        std.ho* buffer = (std.ho*)_this;
+        std.wstreambuf* buffer = (std.wstreambuf*)_this;
         // Putback needs a current position past the start of the buffer.
         if (Gptr(buffer) != null && Gptr(buffer) > Eback(buffer))
         {
@@ -108,9 +108,9 @@ internal unsafe partial class Module1
     /// <summary>
     /// Get the current character of the read buffer. Returns eof on failure
     /// </summary>
-    public static unsafe ushort Underflow(std.ig* _this)
+    public static unsafe ushort Underflow(std.wstringbuf* _this)
     {
-        std.ho* buffer = (std.ho*)_this;
+        std.wstreambuf* buffer = (std.wstreambuf*)_this;
         if (Gptr(buffer) == null)
             return 65535;
         if (Gptr(buffer) < Egptr(buffer))
@@ -136,9 +136,9 @@ internal unsafe partial class Module1
     /// <summary>
     /// Free read buffer
     /// </summary>
-    public static unsafe void Tidy(std.ig* _this)
+    public static unsafe void Tidy(std.wstringbuf* _this)
     {
-        std.ho* buffer = (std.ho*)_this;
+        std.wstreambuf* buffer = (std.wstreambuf*)_this;
         // Storage is deleted only when bit 1 of the flags marks it as owned.
         if ((*(int*)((byte*)_this + 60) & 1) != 0)
         {
@@ -160,7 +160,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Convert read mode flags to seekg() mode
     /// </summary>
-    public static unsafe int GetState(std.ig* _this, int _Mode)
+    public static unsafe int GetState(std.wstringbuf* _this, int _Mode)
     {
         // Example: mode 1 gives 2, mode 2 gives 4, mode 0 gives 6, and mode 1 | 2 | 8 gives 8.
         int _Omode = 0;
@@ -252,7 +252,7 @@ internal unsafe partial class Module1
         return ApplyFilter(this_ptr, pInpOutData, pInpOutData, num, true);
     }
 
-    public static unsafe void PushBack(std.jz* _this, double* _Val)
+    public static unsafe void PushBack(std.vector_double* _this, double* _Val)
     {
         double* first = (double*)*(int*)_this;
         double* last = (double*)*(int*)((byte*)_this + 4);
@@ -280,7 +280,7 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe void Destroy(std.jz* _this)
+    public static unsafe void Destroy(std.vector_double* _this)
     {
         Tidy(_this);
     }
@@ -288,17 +288,17 @@ internal unsafe partial class Module1
     /// <summary>
     /// Get the size of the vector
     /// </summary>
-    public static unsafe uint Size(std.jz* _this)
+    public static unsafe uint Size(std.vector_double* _this)
     {
         // Byte distance divided by 8, the size of a double: 40 bytes give 5 elements.
         return (uint)((*(int*)((byte*)_this + 4) - *(int*)_this) >> 3);
     }
 
-    public static unsafe void DestroyRange(std.jz* this_ptr, double* _First, double* _Last)
+    public static unsafe void DestroyRange(std.vector_double* this_ptr, double* _First, double* _Last)
     {
     }
 
-    public static unsafe void Tidy(std.jz* _this)
+    public static unsafe void Tidy(std.vector_double* _this)
     {
         // Nothing happens when no storage is held; after freeing, all three pointers are zeroed so
         // a repeat call does nothing.
@@ -312,7 +312,7 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe double* UninitializedCopy(double* _First, double* _Last, double* _Dest, std.ka* _U1, double* _U2, std._Scalar_ptr_iterator_tag _U3)
+    public static unsafe double* UninitializedCopy(double* _First, double* _Last, double* _Dest, std._Wrap_alloc_double* _U1, double* _U2, std._Scalar_ptr_iterator_tag _U3)
     {
         uint _Count = (uint)((sbyte*)_Last - (sbyte*)_First);
         // memmove tolerates overlapping ranges; the count is in bytes and the return points past
@@ -333,25 +333,25 @@ internal unsafe partial class Module1
         return *(int*)((sbyte*)this_ptr + 0x38);
     }
 
-    public static unsafe void Destroy(std.kd* _this)
+    public static unsafe void Destroy(std.vector_byte* _this)
     {
         Tidy(_this);
     }
 
-    public static unsafe uint Size(std.kd* _this)
+    public static unsafe uint Size(std.vector_byte* _this)
     {
         // Elements are one byte each, so the byte distance is the count.
         return (uint)(*(int*)((byte*)_this + 4) - *(int*)_this);
     }
 
-    public static unsafe void Clear(std.kd* _this)
+    public static unsafe void Clear(std.vector_byte* _this)
     {
         // Clearing moves the end back to the start and keeps the storage.
         OrphanAll((std._Container_base0*)_this);
         *(int*)((byte*)_this + 4) = *(int*)_this;
     }
 
-    public static unsafe void Tidy(std.kd* _this)
+    public static unsafe void Tidy(std.vector_byte* _this)
     {
         if (*(int*)_this != 0)
         {
@@ -363,7 +363,7 @@ internal unsafe partial class Module1
         }
     }
 
-    public static unsafe byte* UninitializedCopy(byte* _First, byte* _Last, byte* _Dest, std.ke* _Al)
+    public static unsafe byte* UninitializedCopy(byte* _First, byte* _Last, byte* _Dest, std._Wrap_alloc_byte* _Al)
     {
         uint _Count = (uint)((sbyte*)_Last - (sbyte*)_First);
         return (byte*)((sbyte*)memmove(_Dest, _First, _Count) + _Count);
@@ -382,7 +382,7 @@ internal unsafe partial class Module1
         return false;
     }
 
-    public static unsafe bool SaveDescriptor(CDescriptorFileHelperImpl* this_ptr, ATL.ck* sDirectory, CChannel* channel)
+    public static unsafe bool SaveDescriptor(CDescriptorFileHelperImpl* this_ptr, ATL.CStringT* sDirectory, CChannel* channel)
     {
         return SaveDescriptorImpl(this_ptr, sDirectory, channel);
     }
@@ -399,7 +399,7 @@ internal unsafe partial class Module1
         return result;
     }
 
-    public static unsafe void PushBack(std.lc* this_ptr, CChannel* _Val)
+    public static unsafe void PushBack(std.vector_CChannel* this_ptr, CChannel* _Val)
     {
         byte* first = (byte*)*(int*)this_ptr;
         byte* last = (byte*)*(int*)((byte*)this_ptr + 4);
@@ -447,13 +447,13 @@ internal unsafe partial class Module1
         delete(*(int*)_this);
     }
 
-    public static unsafe std.lf* Construct(std.lf* _this, CChannelEx* _Parg, std._Container_base0* _Pvector)
+    public static unsafe std.vector_CChannelEx_const_iterator* Construct(std.vector_CChannelEx_const_iterator* _this, CChannelEx* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)_this = (int)_Parg;
         return _this;
     }
 
-    public static unsafe void DestroyRange(std.lc* this_ptr, CChannel* _First, CChannel* _Last)
+    public static unsafe void DestroyRange(std.vector_CChannel* this_ptr, CChannel* _First, CChannel* _Last)
     {
         CChannel* current = _First;
         while (current != _Last)
@@ -532,7 +532,7 @@ internal unsafe partial class Module1
         return (std.lm*)memory;
     }
 
-    public static unsafe void Tidy(std.lc* this_ptr)
+    public static unsafe void Tidy(std.vector_CChannel* this_ptr)
     {
         if (*(int*)this_ptr != 0)
         {
@@ -585,7 +585,7 @@ internal unsafe partial class Module1
         return (CChannel*)((byte*)this_ptr + 32);
     }
 
-    public static unsafe bool SaveDescriptor(CDescriptorFileHelper* this_ptr, ATL.ck* sDirectory, CChannel* channel)
+    public static unsafe bool SaveDescriptor(CDescriptorFileHelper* this_ptr, ATL.CStringT* sDirectory, CChannel* channel)
     {
         return SaveDescriptorVirtual(this_ptr, sDirectory, channel);
     }
@@ -612,12 +612,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Check for file exist
     /// </summary>
-    public static unsafe int FileExists(CFileHelper* _this, ATL.ck* sFileName)
+    public static unsafe int FileExists(CFileHelper* _this, ATL.CStringT* sFileName)
     {
-        return zfFileExistsW(GetString((ATL.cl*)sFileName));
+        return zfFileExistsW(GetString((ATL.CSimpleStringT*)sFileName));
     }
 
-    public static unsafe void SetStr(std.ig* _this, std.dp* _Newstr)
+    public static unsafe void SetStr(std.wstringbuf* _this, std.wstring* _Newstr)
     {
         Tidy(_this);
         uint size = (uint)*(int*)((byte*)_Newstr + 16);
@@ -634,7 +634,7 @@ internal unsafe partial class Module1
 
     public static unsafe void Destroy(CSingleTrendWriter* this_ptr)
     {
-        Destroy((ATL.cl*)((byte*)this_ptr + 264));
+        Destroy((ATL.CSimpleStringT*)((byte*)this_ptr + 264));
         uint buffer = (uint)*(int*)((byte*)this_ptr + 280);
         // The buffer pointer is zeroed after release so it is not released twice.
         if (buffer != 0u)
@@ -655,7 +655,7 @@ internal unsafe partial class Module1
 
     public static unsafe CompressionInfo* Construct(CompressionInfo* _this)
     {
-        Construct((ATL.ck*)((byte*)_this + 12));
+        Construct((ATL.CStringT*)((byte*)_this + 12));
         return _this;
     }
 
@@ -919,7 +919,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Iterator by position
     /// </summary>
-    public static unsafe std.mu* Construct(std.mu* _this, std.gk* _Pnode, std.gm* _Plist)
+    public static unsafe std.mu* Construct(std.mu* _this, std.list_int_node* _Pnode, std.list_int_val* _Plist)
     {
         *(int*)_this = (int)_Pnode;
         return _this;
@@ -961,7 +961,7 @@ internal unsafe partial class Module1
         return false;
     }
 
-    public static unsafe void Clear(std.dy* _this)
+    public static unsafe void Clear(std.vector_float* _this)
     {
         OrphanAll((std._Container_base0*)_this);
         *(int*)((byte*)_this + 4) = *(int*)_this;
@@ -1001,13 +1001,13 @@ internal unsafe partial class Module1
 
     public static unsafe CFlashCallavioConv240* Construct(CFlashCallavioConv240* _this)
     {
-        Construct((ATL.ck*)((byte*)_this + 36));
+        Construct((ATL.CStringT*)((byte*)_this + 36));
         return _this;
     }
 
     public static unsafe void Destroy(CFlashCallavioConv240* _this)
     {
-        Destroy((ATL.ck*)((byte*)_this + 36));
+        Destroy((ATL.CStringT*)((byte*)_this + 36));
     }
 
     public static unsafe HWND__* GetHwnd(CFlashCallavioConv240* _this)

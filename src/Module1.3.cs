@@ -134,8 +134,8 @@ internal partial class Module1 {
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool Matches(CFileParam* self, CFileParam* file1) {
-        int selfInOther = Find((ATL.ck*)file1, GetString((ATL.cl*)self), 0);
-        int otherInSelf = Find((ATL.ck*)self, GetString((ATL.cl*)file1), 0);
+        int selfInOther = Find((ATL.CStringT*)file1, GetString((ATL.CSimpleStringT*)self), 0);
+        int otherInSelf = Find((ATL.CStringT*)self, GetString((ATL.CSimpleStringT*)file1), 0);
         if (selfInOther < 0 && otherInSelf < 0) {
             return false;
         }
@@ -147,10 +147,10 @@ internal partial class Module1 {
     internal static unsafe System.Windows.Forms.Control GetControl(Microsoft.VisualC.MFC.CWinFormsControlSite* self) {
         System.Windows.Forms.Control control;
         Microsoft.VisualC.MFC.CWinFormsControlSite* helperHandle = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)self + 240);
-        control = GetTarget((ns*)helperHandle) == null ? null : OperatorArrow((ns*)helperHandle).m_pControl;
+        control = GetTarget((gcroot_CWinFormsEventsHelper*)helperHandle) == null ? null : OperatorArrow((gcroot_CWinFormsEventsHelper*)helperHandle).m_pControl;
         // Throws if either the events helper or its control is missing, so callers never receive
         // null.
-        if (GetTarget((ns*)helperHandle) == null || control == null) {
+        if (GetTarget((gcroot_CWinFormsEventsHelper*)helperHandle) == null || control == null) {
             AfxThrowInvalidArgException();
         }
         return control;
@@ -164,7 +164,7 @@ internal partial class Module1 {
         handle.Free();
         *(int*)((nint)self + 4) = 0;
     }
-    internal static unsafe void Destroy(Microsoft.VisualC.MFC.nq* self) {
+    internal static unsafe void Destroy(Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker* self) {
         Destroy((CWnd*)self);
     }
     internal static unsafe void SetDeviceOrFlash(CSelectDialog* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool deviceOrFlash_) {
@@ -179,16 +179,16 @@ internal partial class Module1 {
     /// failed creation throws, so the dialog never runs with a missing picker.
     /// </summary>
     internal static unsafe void DoDataExchange(CSelectDialog* self, CDataExchange* pDX) {
-        Microsoft.VisualC.MFC.nq* thirdControl, secondControl;
-        Microsoft.VisualC.MFC.nq* firstControl = (Microsoft.VisualC.MFC.nq*)((nint)self + 452);
+        Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker* thirdControl, secondControl;
+        Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker* firstControl = (Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker*)((nint)self + 452);
         if (*(int*)((nint)firstControl + 32) == 0 && GetControlSite((CWnd*)firstControl) == null && CreateManagedControl(firstControl, 0u, 1026, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
-        secondControl = (Microsoft.VisualC.MFC.nq*)((nint)self + 568);
+        secondControl = (Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker*)((nint)self + 568);
         if (*(int*)((nint)secondControl + 32) == 0 && GetControlSite((CWnd*)secondControl) == null && CreateManagedControl(secondControl, 0u, 1027, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
-        thirdControl = (Microsoft.VisualC.MFC.nq*)((nint)self + 684);
+        thirdControl = (Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker*)((nint)self + 684);
         if (*(int*)((nint)thirdControl + 32) == 0 && GetControlSite((CWnd*)thirdControl) == null && CreateManagedControl(thirdControl, 0u, 1028, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
@@ -339,10 +339,10 @@ internal partial class Module1 {
     /// <summary>
     /// Only the pointer is stored. The caller's list is not copied.
     /// </summary>
-    internal static unsafe void SetCurrentFilesList(CSelectDialog* self, std.gf* currentFilesList_) {
+    internal static unsafe void SetCurrentFilesList(CSelectDialog* self, std.list_CFileParam* currentFilesList_) {
         *(int*)((nint)self + 328) = (int)currentFilesList_;
     }
-    internal static unsafe void SetConfigFilesList(CSelectDialog* self, std.gf* configFilesList_) {
+    internal static unsafe void SetConfigFilesList(CSelectDialog* self, std.list_CFileParam* configFilesList_) {
         *(int*)((nint)self + 332) = (int)configFilesList_;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -356,7 +356,7 @@ internal partial class Module1 {
     /// Copies every field of other and returns self, so assignments can be chained.
     /// </summary>
     internal static unsafe CFileParam* Assign(CFileParam* self, CFileParam* other) {
-        Assign((ATL.ck*)self, (ATL.ck*)other);
+        Assign((ATL.CStringT*)self, (ATL.CStringT*)other);
         Assign((CCallavioTime*)((nint)self + 8), (CCallavioTime*)((nint)other + 8));
         *(int*)((nint)self + 24) = *(int*)((nint)other + 24);
         *(byte*)((nint)self + 28) = *(byte*)((nint)other + 28);
@@ -369,13 +369,13 @@ internal partial class Module1 {
         DestroyDialogBase((CWnd*)self);
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper GetTarget(ns* self) {
+    internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper GetTarget(gcroot_CWinFormsEventsHelper* self) {
         nint pointer = new System.IntPtr(*(int*)self);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
         return (Microsoft.VisualC.MFC.CWinFormsEventsHelper)handle.Target;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper OperatorArrow(ns* self) {
+    internal static unsafe Microsoft.VisualC.MFC.CWinFormsEventsHelper OperatorArrow(gcroot_CWinFormsEventsHelper* self) {
         nint pointer = new System.IntPtr(*(int*)self);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
         return (Microsoft.VisualC.MFC.CWinFormsEventsHelper)handle.Target;
@@ -389,7 +389,7 @@ internal partial class Module1 {
     /// Returns null when no site is attached. It throws if the hosted control is not a
     /// DateTimePicker.
     /// </summary>
-    internal static unsafe System.Windows.Forms.DateTimePicker GetControl(Microsoft.VisualC.MFC.nq* self) {
+    internal static unsafe System.Windows.Forms.DateTimePicker GetControl(Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker* self) {
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)self + 108);
         System.Windows.Forms.Control control = null;
         if (site != null) {
@@ -397,7 +397,7 @@ internal partial class Module1 {
         }
         return (System.Windows.Forms.DateTimePicker)control;
     }
-    internal static unsafe HWND__* GetControlHandle(Microsoft.VisualC.MFC.nq* self) {
+    internal static unsafe HWND__* GetControlHandle(Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker* self) {
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)self + 108);
         System.Windows.Forms.Control control = null;
         if (site != null) {
@@ -639,7 +639,7 @@ internal partial class Module1 {
     /// Appends a copy of *_Val to the vector of doubles. Slot 0 is the first element, slot 4 is one
     /// past the last element, and slot 8 is the end of the buffer.
     /// </summary>
-    internal static unsafe void PushBackCopy(std.jz* self, double* _Val) {
+    internal static unsafe void PushBackCopy(std.vector_double* self, double* _Val) {
         uint last = (uint)(*(int*)((nint)self + 4));
         int inside;
         // True only when _Val points into the vector's own live elements, first <= _Val < last. An
@@ -686,7 +686,7 @@ internal partial class Module1 {
     /// <summary>
     /// Same push logic as the double version, with 4-byte float elements, so the index shift is 2.
     /// </summary>
-    internal static unsafe void PushBackCopy(std.dy* self, float* _Val) {
+    internal static unsafe void PushBackCopy(std.vector_float* self, float* _Val) {
         uint last = (uint)(*(int*)((nint)self + 4));
         int inside;
         if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)self) > (nuint)(nint)_Val)) {
@@ -876,7 +876,7 @@ internal partial class Module1 {
     /// <summary>
     /// Same push logic with 4-byte int elements.
     /// </summary>
-    internal static unsafe void PushBack(std.dr* self, int* _Val) {
+    internal static unsafe void PushBack(std.vector_int* self, int* _Val) {
         uint last = (uint)(*(int*)((nint)self + 4));
         int inside;
         if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)self) > (nuint)(nint)_Val)) {

@@ -6,7 +6,7 @@ internal unsafe partial class Module1 {
     /// 8). _Val may point into this same vector, so that case is handled apart: growing can move
     /// the buffer and leave _Val dangling.
     /// </summary>
-    internal static unsafe void PushBack(std.oi* self, uint* _Val) {
+    internal static unsafe void PushBack(std.vector_uint* self, uint* _Val) {
         uint end = (uint)(*(int*)((nint)self + 4));
         int inside;
         // Inside means first <= _Val < last. The end-of-storage slack is not counted, since no
@@ -62,12 +62,12 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void Destroy(std.oi* self) {
+    internal static unsafe void Destroy(std.vector_uint* self) {
         Tidy(self);
         return;
     }
 
-    internal static unsafe uint Size(std.oi* self) {
+    internal static unsafe uint Size(std.vector_uint* self) {
         // Element count is the byte distance divided by 4, e.g. first 0x1000 and last 0x100C gives
         // 3.
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
@@ -108,7 +108,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void Tidy(std.oi* self) {
+    internal static unsafe void Tidy(std.vector_uint* self) {
         if (*(int*)self != 0) {
             OrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
@@ -134,19 +134,19 @@ internal unsafe partial class Module1 {
         return self;
     }
 
-    internal static unsafe std.of* Construct(std.of* self, double* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.vector_double_const_iterator* Construct(std.vector_double_const_iterator* self, double* _Parg, std._Container_base0* _Pvector) {
         *(double**)self = _Parg;
         return self;
     }
 
-    internal static unsafe float* cyq(float* _First, float* _Last, float* _Dest, std.ep* _Al) {
+    internal static unsafe float* cyq(float* _First, float* _Last, float* _Dest, std._Wrap_alloc_float* _Al) {
         // The byte count is built from whole 4-byte elements. memmove copes with overlapping
         // source and destination, and the result points just past the last element written.
         uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
         return (float*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
-    internal static unsafe float* cyx(float* _First, float* _Last, float* _Dest, std.ep* _Al) {
+    internal static unsafe float* cyx(float* _First, float* _Last, float* _Dest, std._Wrap_alloc_float* _Al) {
         uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
         return (float*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
@@ -157,7 +157,7 @@ internal unsafe partial class Module1 {
     /// middle positions. Example: 100 elements gives eighth = 101/8 = 12, span = 12 elements (192
     /// bytes), doubleSpan = 384 bytes.
     /// </summary>
-    internal static unsafe void cyy(std.og* _First, std.og* _Mid, std.og* _Last, w.__l44.nw _Pred) {
+    internal static unsafe void cyy(std.og* _First, std.og* _Mid, std.og* _Last, w.__l44.LessByLeadingDouble _Pred) {
         int span;
         std.og* upperMid;
         int doubleSpan;
@@ -178,7 +178,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void czb(std.og* _First, std.og* _Mid, std.og* _Last, w.__l45.ny _Pred) {
+    internal static unsafe void czb(std.og* _First, std.og* _Mid, std.og* _Last, w.__l45.LessByLeadingDouble _Pred) {
         int span;
         std.og* upperMid;
         int doubleSpan;
@@ -199,7 +199,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void Median(std.om* _First, std.om* _Mid, std.om* _Last, w.__l46.nz _Pred) {
+    internal static unsafe void Median(std.om* _First, std.om* _Mid, std.om* _Last, w.__l46.LessByLeadingDouble _Pred) {
         int span;
         std.om* upperMid;
         int doubleSpan;
@@ -224,13 +224,13 @@ internal unsafe partial class Module1 {
     /// Repeats PopHeap on a range that loses one 16-byte element from the back on each pass, and stops
     /// once one element or fewer remains. The &amp; -16 rounds a byte count down to whole elements.
     /// </summary>
-    internal static unsafe void SortHeap(std.om* _First, std.om* _Last, w.__l46.nz _Pred) {
+    internal static unsafe void SortHeap(std.om* _First, std.om* _Last, w.__l46.LessByLeadingDouble _Pred) {
         int remaining;
         int byteCount = (int)((nint)_Last - (nint)_First);
         if (16 < (byteCount & -16)) {
             remaining = byteCount;
             do {
-                w.__l46.nz predicate = _Pred;
+                w.__l46.LessByLeadingDouble predicate = _Pred;
                 PopHeap(_First, _Last, predicate, 0);
                 _Last = (std.om*)((nint)_Last - 16);
                 remaining -= 16;
@@ -243,7 +243,7 @@ internal unsafe partial class Module1 {
     /// Same pattern as cyy, but with 104-byte elements. Example: 50 elements gives eighth = 6 and
     /// span = 624 bytes.
     /// </summary>
-    internal static unsafe void Median(std.oh* _First, std.oh* _Mid, std.oh* _Last, w.__l47.ob _Pred) {
+    internal static unsafe void Median(std.oh* _First, std.oh* _Mid, std.oh* _Last, w.__l47.LessByLeadingDouble _Pred) {
         int span;
         std.oh* upperMid;
         int doubleSpan;
@@ -268,7 +268,7 @@ internal unsafe partial class Module1 {
     /// Same pattern over 4-byte ints. The lower middle point is computed once and reused by the
     /// final call.
     /// </summary>
-    internal static unsafe void Median(int* _First, int* _Mid, int* _Last, f.__l27.od _Pred) {
+    internal static unsafe void Median(int* _First, int* _Mid, int* _Last, f.__l27.LessInt _Pred) {
         uint eighth;
         int* upperMid;
         int* lowerMid;
@@ -287,7 +287,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe uint* UninitMove(uint* _First, uint* _Last, uint* _Dest, std.ow* allocator, uint* valueTag, std._Scalar_ptr_iterator_tag iteratorTag) {
+    internal static unsafe uint* UninitMove(uint* _First, uint* _Last, uint* _Dest, std._Wrap_alloc_uint* allocator, uint* valueTag, std._Scalar_ptr_iterator_tag iteratorTag) {
         uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
         return (uint*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
@@ -371,13 +371,13 @@ internal unsafe partial class Module1 {
     /// Member-wise copy assignment. It returns self so that assignments can be chained.
     /// </summary>
     internal static unsafe CBasicCallavioConv* Assign(CBasicCallavioConv* self, CBasicCallavioConv* other) {
-        Assign((ATL.ck*)self, (ATL.ck*)other);
-        Assign((ATL.ck*)((nint)self + 4), (ATL.ck*)((nint)other + 4));
-        Assign((ATL.ck*)((nint)self + 8), (ATL.ck*)((nint)other + 8));
-        Assign((ATL.ck*)((nint)self + 12), (ATL.ck*)((nint)other + 12));
-        Assign((std.gg*)((nint)self + 16), (std.gg*)((nint)other + 16));
-        Assign((std.gf*)((nint)self + 24), (std.gf*)((nint)other + 24));
-        Assign((ATL.ck*)((nint)self + 32), (ATL.ck*)((nint)other + 32));
+        Assign((ATL.CStringT*)self, (ATL.CStringT*)other);
+        Assign((ATL.CStringT*)((nint)self + 4), (ATL.CStringT*)((nint)other + 4));
+        Assign((ATL.CStringT*)((nint)self + 8), (ATL.CStringT*)((nint)other + 8));
+        Assign((ATL.CStringT*)((nint)self + 12), (ATL.CStringT*)((nint)other + 12));
+        Assign((std.list_int*)((nint)self + 16), (std.list_int*)((nint)other + 16));
+        Assign((std.list_CFileParam*)((nint)self + 24), (std.list_CFileParam*)((nint)other + 24));
+        Assign((ATL.CStringT*)((nint)self + 32), (ATL.CStringT*)((nint)other + 32));
         *(double*)((nint)self + 40) = *(double*)((nint)other + 40);
         *(double*)((nint)self + 48) = *(double*)((nint)other + 48);
         Assign((CCallavioTime*)((nint)self + 56), (CCallavioTime*)((nint)other + 56));
@@ -403,7 +403,7 @@ internal unsafe partial class Module1 {
         *(int*)((nint)self + 16) = *(int*)((nint)other + 16);
         *(long*)((nint)self + 24) = *(long*)((nint)other + 24);
         *(byte*)((nint)self + 32) = *(byte*)((nint)other + 32);
-        Assign((ATL.ck*)((nint)self + 36), (ATL.ck*)((nint)other + 36));
+        Assign((ATL.CStringT*)((nint)self + 36), (ATL.CStringT*)((nint)other + 36));
         return self;
     }
 
@@ -417,13 +417,13 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void Swap(std.gf* self, std.gf* _Right) {
+    internal static unsafe void Swap(std.list_CFileParam* self, std.list_CFileParam* _Right) {
         // Swapping a list with itself is skipped. Otherwise only the head pointer and the size
         // change hands, and no nodes are copied.
         if ((nint)self != (nint)_Right) {
             SwapAll((std._Container_base0*)self, (std._Container_base0*)_Right);
             uint size;
-            std.go* head = (std.go*)*(int*)self;
+            std.list_CFileParam_node* head = (std.list_CFileParam_node*)*(int*)self;
             *(int*)self = *(int*)_Right;
             *(int*)_Right = (int)head;
             size = (uint)(*(int*)((nint)self + 4));
@@ -433,7 +433,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe void Splice(std.gf* self, std.gc _Where, std.gf* _Right, std.gc _First, std.gc _Last, uint _Count) {
+    internal static unsafe void Splice(std.list_CFileParam* self, std.list_CFileParam_const_iterator _Where, std.list_CFileParam* _Right, std.list_CFileParam_const_iterator _First, std.list_CFileParam_const_iterator _Last, uint _Count) {
         SpliceSame(self, _Where, _Right, _First, _Last, _Count);
         return;
     }
@@ -530,26 +530,26 @@ internal unsafe partial class Module1 {
         return false;
     }
 
-    internal static unsafe std.pp* Begin(std.kd* self, std.pp* result) {
+    internal static unsafe std.vector_byte_iterator* Begin(std.vector_byte* self, std.vector_byte_iterator* result) {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.pp* End(std.kd* self, std.pp* result) {
+    internal static unsafe std.vector_byte_iterator* End(std.vector_byte* self, std.vector_byte_iterator* result) {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe void SetDirectory(mv* self, ATL.ck* sDirectory) {
+    internal static unsafe void SetDirectory(mv* self, ATL.CStringT* sDirectory) {
         my* entry;
         // The table holds 560 / 80 = 7 entries of 80 bytes. Each entry's field at offset 4 is set
         // to sDirectory.
-        b.nc* entries = (b.nc*)((nint)self + 72);
+        b.array_my_7* entries = (b.array_my_7*)((nint)self + 72);
         entry = (my*)entries;
         my* end = (my*)((nint)entries + 560);
         if ((nint)entries != (nint)end) {
             do {
-                Assign((ATL.ck*)((nint)entry + 4), sDirectory);
+                Assign((ATL.CStringT*)((nint)entry + 4), sDirectory);
                 entry = (my*)((nint)entry + 80);
             } while ((nint)entry != (nint)end);
         }
@@ -590,7 +590,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe bool SetInterpolationType(qn* self, TypeInterpolation type) {
+    internal static unsafe bool SetInterpolationType(Interpolator* self, TypeInterpolation type) {
         // Only Spline sets the ready flag. Any other type leaves the flag as it was, so the return
         // value can still reflect an earlier Spline call.
         if (type == TypeInterpolation.Spline) {
@@ -600,7 +600,7 @@ internal unsafe partial class Module1 {
         return 0 != *(byte*)((nint)self + 4);
     }
 
-    internal static unsafe bool Interpolate(qn* self, float* pInpXData, float* pInpYData, int iInpSize, float* pOutXData, float* pOutYData, int iOutSize) {
+    internal static unsafe bool Interpolate(Interpolator* self, float* pInpXData, float* pInpYData, int iInpSize, float* pOutXData, float* pOutYData, int iOutSize) {
         float* outY;
         // Nothing is computed unless SetInterpolationType has set the ready flag.
         bool ok = 0 != *(byte*)((nint)self + 4);
@@ -719,7 +719,7 @@ internal unsafe partial class Module1 {
         return;
     }
 
-    internal static unsafe std.pn* Construct(std.pn* self, byte* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.vector_byte_const_iterator* Construct(std.vector_byte_const_iterator* self, byte* _Parg, std._Container_base0* _Pvector) {
         *(byte**)self = _Parg;
         return self;
     }
@@ -739,7 +739,7 @@ internal unsafe partial class Module1 {
         return self;
     }
 
-    internal static unsafe qn.spline_tuple* Construct(qn.spline_tuple* self) {
+    internal static unsafe Interpolator.spline_tuple* Construct(Interpolator.spline_tuple* self) {
         *(float*)self = 0f;
         *(float*)((nint)self + 4) = 0f;
         *(float*)((nint)self + 8) = 0f;
@@ -768,7 +768,7 @@ internal unsafe partial class Module1 {
                 EraseSubtree(self, (std.rb*)*(int*)((nint)node + 8));
                 node = (std.rb*)*(int*)node;
                 std.qm* value = (std.qm*)((nint)_Rootnode + 16);
-                Tidy((std.kd*)((nint)value + 4));
+                Tidy((std.vector_byte*)((nint)value + 4));
                 delete(_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 13) == 0);
@@ -857,7 +857,7 @@ internal unsafe partial class Module1 {
 
     internal static unsafe void DestroyIfNotNil(std.qh* self, std.rb* _Newnode) {
         std.qm* value = (std.qm*)((nint)_Newnode + 16);
-        Tidy((std.kd*)((nint)value + 4));
+        Tidy((std.vector_byte*)((nint)value + 4));
         delete(_Newnode);
         return;
     }
@@ -871,7 +871,7 @@ internal unsafe partial class Module1 {
         return (byte*)((nint)_First - (nint)_Mid + (nint)_Last);
     }
 
-    internal static unsafe byte* Find(byte* _First, byte* _Last, int* _Val, std.de iteratorTag) {
+    internal static unsafe byte* Find(byte* _First, byte* _Last, int* _Val, std.true_type iteratorTag) {
         int value = *_Val;
         int inRange;
         // A value outside 0..255 cannot equal any byte, so _Last is returned without scanning.
@@ -895,7 +895,7 @@ internal unsafe partial class Module1 {
         return found;
     }
 
-    internal static unsafe byte* Find(byte* _First, byte* _Last, sbyte* _Val, std.de iteratorTag) {
+    internal static unsafe byte* Find(byte* _First, byte* _Last, sbyte* _Val, std.true_type iteratorTag) {
         sbyte value = *_Val;
         int inRange;
         if (0 <= value && value <= 255) {
@@ -917,12 +917,12 @@ internal unsafe partial class Module1 {
         return found;
     }
 
-    internal static unsafe byte* djm(byte* _First, byte* _Last, byte* _Dest, std.ke* _Al) {
+    internal static unsafe byte* djm(byte* _First, byte* _Last, byte* _Dest, std._Wrap_alloc_byte* _Al) {
         uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
         return (byte*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
-    internal static unsafe byte* UninitCopy(byte* _First, byte* _Last, byte* _Dest, std.ke* allocator, std._Scalar_ptr_iterator_tag iteratorTag) {
+    internal static unsafe byte* UninitCopy(byte* _First, byte* _Last, byte* _Dest, std._Wrap_alloc_byte* allocator, std._Scalar_ptr_iterator_tag iteratorTag) {
         uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
         return (byte*)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }

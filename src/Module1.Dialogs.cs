@@ -40,7 +40,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ClampRangeEnd(CSelectDialog* self)
     {
-        DateTimePicker start = GetControl((nq*)((nint)self + 568)), end = GetControl((nq*)((nint)self + 684));
+        DateTimePicker start = GetControl((CWinFormsControl_DateTimePicker*)((nint)self + 568)), end = GetControl((CWinFormsControl_DateTimePicker*)((nint)self + 684));
         if (end.Value < start.Value)
             end.Value = start.Value;
     }

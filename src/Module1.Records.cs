@@ -40,7 +40,7 @@ internal partial class Module1
     /// <summary>
     /// CDescriptorFileHelperImpl is the only implementation of the helper.
     /// </summary>
-    internal static unsafe bool SaveDescriptorVirtual(CDescriptorFileHelper* self, ATL.ck* sDirectory, CChannel* channel)
+    internal static unsafe bool SaveDescriptorVirtual(CDescriptorFileHelper* self, ATL.CStringT* sDirectory, CChannel* channel)
     {
         return SaveDescriptorImpl((CDescriptorFileHelperImpl*)self, sDirectory, channel);
     }
@@ -49,9 +49,9 @@ internal partial class Module1
     /// Writes the channel's 88 parameter bytes to desc.dat in the directory, replacing any older
     /// file; false when the file cannot be created or not fully written.
     /// </summary>
-    internal static unsafe bool SaveDescriptorImpl(CDescriptorFileHelperImpl* self, ATL.ck* sDirectory, CChannel* channel)
+    internal static unsafe bool SaveDescriptorImpl(CDescriptorFileHelperImpl* self, ATL.CStringT* sDirectory, CChannel* channel)
     {
-        string directory = new string(GetString((ATL.cl*)sDirectory));
+        string directory = new string(GetString((ATL.CSimpleStringT*)sDirectory));
         if (!directory.EndsWith("/") && !directory.EndsWith("\\"))
             directory += "/";
         uint file;

@@ -70,7 +70,7 @@ internal partial class Module1
     /// Natural cubic spline into the vector at +12 of n - 1 pieces (x, a, b, c, d):
     /// y = a + b t + c t^2 + d t^3 with t = X - x.
     /// </summary>
-    internal static unsafe bool BuildSpline(qn* self, float* x, float* y, int n)
+    internal static unsafe bool BuildSpline(Interpolator* self, float* x, float* y, int n)
     {
         if (n < 2)
             return false;
@@ -110,7 +110,7 @@ internal partial class Module1
     /// <summary>
     /// The first piece also covers x below the range, the last one x above it.
     /// </summary>
-    internal static unsafe float EvaluateSpline(qn* self, float x)
+    internal static unsafe float EvaluateSpline(Interpolator* self, float x)
     {
         float* p = (float*)*(int*)((nint)self + 16) - 5;
         while (p > (float*)*(int*)((nint)self + 12) && x < p[0])

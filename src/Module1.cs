@@ -118,7 +118,7 @@ internal partial class Module1
 
     internal static unsafe void Destroy(WMInfo* self)
     {
-        Tidy((std.dr*)((nint)self + 20));
+        Tidy((std.vector_int*)((nint)self + 20));
     }
 
     internal static unsafe void ResetPpsErrors(CDatConverter* self)
@@ -151,7 +151,7 @@ internal partial class Module1
     /// Zeroes both length fields before Tidy runs and then copies all of _Right. A count of
     /// uint.MaxValue means copy up to its end.
     /// </summary>
-    internal static unsafe std.dp* Construct(std.dp* self, std.dp* _Right)
+    internal static unsafe std.wstring* Construct(std.wstring* self, std.wstring* _Right)
     {
         *(int_t*)((nint)self + 16) = 0;
         *(int_t*)((nint)self + 20) = 0;
@@ -164,7 +164,7 @@ internal partial class Module1
     /// Counts used elements: the bytes from first to last divided by 136. Example: 408 bytes gives
     /// 3.
     /// </summary>
-    internal static unsafe uint32_t Size(std.dq* self)
+    internal static unsafe uint32_t Size(std.vector_channeldata* self)
     {
         return (uint32_t)((*(int_t*)((nint)self + 4) - *(int_t*)self) / 136);
     }
@@ -173,7 +173,7 @@ internal partial class Module1
     /// Destroys each 136-byte channel entry and then sets last back to first. The storage stays
     /// allocated for reuse.
     /// </summary>
-    internal static unsafe void Clear(std.dq* self)
+    internal static unsafe void Clear(std.vector_channeldata* self)
     {
         OrphanAll((std._Container_base0*)self);
         deviceparcer.channeldata* current;
@@ -191,7 +191,7 @@ internal partial class Module1
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
-    internal static unsafe void Destroy(std.dr* self)
+    internal static unsafe void Destroy(std.vector_int* self)
     {
         Tidy(self);
     }
@@ -202,18 +202,18 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void Destroy(std.dt* self)
+    internal static unsafe void Destroy(std.vector_WMInfo* self)
     {
         Tidy(self);
     }
 
-    internal static unsafe std.dk* Begin(std.dt* self, std.dk* result)
+    internal static unsafe std.vector_WMInfo_iterator* Begin(std.vector_WMInfo* self, std.vector_WMInfo_iterator* result)
     {
         *(int_t*)result = *(int_t*)self;
         return result;
     }
 
-    internal static unsafe std.dk* End(std.dt* self, std.dk* result)
+    internal static unsafe std.vector_WMInfo_iterator* End(std.vector_WMInfo* self, std.vector_WMInfo_iterator* result)
     {
         *(int_t*)result = *(int_t*)((nint)self + 4);
         return result;
@@ -222,7 +222,7 @@ internal partial class Module1
     /// <summary>
     /// Shifting right by 5 divides by 32, the size of one WMInfo.
     /// </summary>
-    internal static unsafe uint32_t Size(std.dt* self)
+    internal static unsafe uint32_t Size(std.vector_WMInfo* self)
     {
         return (uint32_t)((*(int_t*)((nint)self + 4) - *(int_t*)self) >>5);
     }
@@ -231,7 +231,7 @@ internal partial class Module1
     /// Appends a copy of *_Val as a 32-byte WMInfo. It grows by one slot only when the end pointer
     /// at offset 4 has reached the capacity pointer at offset 8.
     /// </summary>
-    internal static unsafe void PushBack(std.dt* self, WMInfo* _Val)
+    internal static unsafe void PushBack(std.vector_WMInfo* self, WMInfo* _Val)
     {
         WMInfo* dest, source;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
@@ -254,7 +254,7 @@ internal partial class Module1
                     *(int_t*)dest = *(int_t*)source;
                     *(int64_t*)((nint)dest + 8) = *(int64_t*)((nint)source + 8);
                     *(byte_t*)((nint)dest + 16) = *(byte_t*)((nint)source + 16);
-                    CopyConstruct((std.dr*)((nint)dest + 20), (std.dr*)((nint)source + 20));
+                    CopyConstruct((std.vector_int*)((nint)dest + 20), (std.vector_int*)((nint)source + 20));
                 }
 
                 copied = true;
@@ -281,7 +281,7 @@ internal partial class Module1
                     *(int_t*)dest = *(int_t*)_Val;
                     *(int64_t*)((nint)dest + 8) = *(int64_t*)((nint)_Val + 8);
                     *(byte_t*)((nint)dest + 16) = *(byte_t*)((nint)_Val + 16);
-                    CopyConstruct((std.dr*)((nint)dest + 20), (std.dr*)((nint)_Val + 20));
+                    CopyConstruct((std.vector_int*)((nint)dest + 20), (std.vector_int*)((nint)_Val + 20));
                 }
 
                 copied = true;
@@ -302,7 +302,7 @@ internal partial class Module1
         Tidy(self);
     }
 
-    internal static unsafe void Destroy(std.dv* self)
+    internal static unsafe void Destroy(std.vector_datQualityStruct* self)
     {
         Tidy(self);
     }
@@ -329,12 +329,12 @@ internal partial class Module1
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
-    internal static unsafe void Destroy(std.dj* self)
+    internal static unsafe void Destroy(std.vector_vector_float* self)
     {
         Tidy(self);
     }
 
-    internal static unsafe void PushBack(std.dy* self, float_t* _Val)
+    internal static unsafe void PushBack(std.vector_float* self, float_t* _Val)
     {
         float_t* dest;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
@@ -385,7 +385,7 @@ internal partial class Module1
         delete((void*)(*(int_t*)self));
     }
 
-    internal static unsafe void DestroyRange(std.dq* self, deviceparcer.channeldata* _First, deviceparcer.channeldata* _Last)
+    internal static unsafe void DestroyRange(std.vector_channeldata* self, deviceparcer.channeldata* _First, deviceparcer.channeldata* _Last)
     {
         deviceparcer.channeldata* current = _First;
         if ((nint)_First != (nint)_Last)
@@ -402,7 +402,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the storage and nulls all three pointers, so calling again does nothing.
     /// </summary>
-    internal static unsafe void Tidy(std.dr* self)
+    internal static unsafe void Tidy(std.vector_int* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -435,14 +435,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void DestroyRange(std.dt* self, WMInfo* _First, WMInfo* _Last)
+    internal static unsafe void DestroyRange(std.vector_WMInfo* self, WMInfo* _First, WMInfo* _Last)
     {
         WMInfo* current = _First;
         if ((nint)_First != (nint)_Last)
         {
             do
             {
-                Tidy((std.dr*)((nint)current + 20));
+                Tidy((std.vector_int*)((nint)current + 20));
                 current = (WMInfo*)((nint)current + 32);
             }
             while ((nint)current != (nint)_Last);
@@ -452,7 +452,7 @@ internal partial class Module1
     /// <summary>
     /// Releases the buffer at offset 20 of every 32-byte WMInfo before freeing the array itself.
     /// </summary>
-    internal static unsafe void Tidy(std.dt* self)
+    internal static unsafe void Tidy(std.vector_WMInfo* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -469,13 +469,13 @@ internal partial class Module1
     /// Drops the last _Count 16-byte elements by moving only the end pointer, so nothing is
     /// destroyed or freed. Example: a _Count of 3 moves it back 48 bytes.
     /// </summary>
-    internal static unsafe void PopBackN(std.dv* self, uint32_t _Count)
+    internal static unsafe void PopBackN(std.vector_datQualityStruct* self, uint32_t _Count)
     {
         datQualityStruct* newLast = (datQualityStruct*)(*(int_t*)((nint)self + 4) - (int_t)(_Count * 16u));
         *(int_t*)((nint)self + 4) = (int_t)newLast;
     }
 
-    internal static unsafe void Tidy(std.dv* self)
+    internal static unsafe void Tidy(std.vector_datQualityStruct* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -515,17 +515,17 @@ internal partial class Module1
     /// This reads offset 8, the capacity end, so it counts allocated 12-byte slots rather than used
     /// ones.
     /// </summary>
-    internal static unsafe uint32_t Capacity(std.dj* self)
+    internal static unsafe uint32_t Capacity(std.vector_vector_float* self)
     {
         return (uint32_t)((*(int_t*)((nint)self + 8) - *(int_t*)self) / 12);
     }
 
-    internal static unsafe void Tidy(std.dj* self)
+    internal static unsafe void Tidy(std.vector_vector_float* self)
     {
         if (*(int_t*)self != 0)
         {
             OrphanAll((std._Container_base0*)self);
-            DestroyRange(self, (std.dy*)(*(int_t*)self), (std.dy*)(*(int_t*)((nint)self + 4)));
+            DestroyRange(self, (std.vector_float*)(*(int_t*)self), (std.vector_float*)(*(int_t*)((nint)self + 4)));
             delete((void*)(*(int_t*)self));
             *(int_t*)self = 0;
             *(int_t*)((nint)self + 4) = 0;
@@ -556,33 +556,33 @@ internal partial class Module1
         delete(_Pnode);
     }
 
-    internal static unsafe void DestroyRange(std.dj* self, std.dy* _First, std.dy* _Last)
+    internal static unsafe void DestroyRange(std.vector_vector_float* self, std.vector_float* _First, std.vector_float* _Last)
     {
-        std.dy* current = _First;
+        std.vector_float* current = _First;
         if ((nint)_First != (nint)_Last)
         {
             do
             {
                 Tidy(current);
-                current = (std.dy*)((nint)current + 12);
+                current = (std.vector_float*)((nint)current + 12);
             }
             while ((nint)current != (nint)_Last);
         }
     }
 
-    internal static unsafe std.cp* Construct(std.cp* self, WMInfo* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.vector_WMInfo_const_iterator* Construct(std.vector_WMInfo_const_iterator* self, WMInfo* _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
     }
 
-    internal static unsafe std.eq* Construct(std.eq* self, CSingleTrendWriter* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.vector_CSingleTrendWriter_const_iterator* Construct(std.vector_CSingleTrendWriter_const_iterator* self, CSingleTrendWriter* _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
     }
 
-    internal static unsafe std.dz* Construct(std.dz* self, deviceparcer.channeldata* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.vector_channeldata_const_iterator* Construct(std.vector_channeldata_const_iterator* self, deviceparcer.channeldata* _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
@@ -591,12 +591,12 @@ internal partial class Module1
     /// <summary>
     /// Gives the capacity in floats: the bytes up to offset 8, shifted right by 2.
     /// </summary>
-    internal static unsafe uint32_t Capacity(std.dy* self)
+    internal static unsafe uint32_t Capacity(std.vector_float* self)
     {
         return (uint32_t)(*(int_t*)((nint)self + 8) - *(int_t*)self >> 2);
     }
 
-    internal static unsafe void DestroyRange(std.dy* self, float_t* _First, float_t* _Last)
+    internal static unsafe void DestroyRange(std.vector_float* self, float_t* _First, float_t* _Last)
     {
         /* do nothing*/
     }
@@ -628,7 +628,7 @@ internal partial class Module1
                 *(int64_t*)((nint)dest + 8) = *(int64_t*)((nint)dest + distance + 8);
                 tail = (WMInfo*)((nint)source + 20);
                 *(byte_t*)((nint)dest + 16) = *(byte_t*)((nint)tail - 4);
-                Assign((std.dr*)((nint)dest + 20), (std.dr*)tail);
+                Assign((std.vector_int*)((nint)dest + 20), (std.vector_int*)tail);
                 dest = (WMInfo*)((nint)dest + 32);
                 source = (WMInfo*)((nint)source + 32);
             }
@@ -637,12 +637,12 @@ internal partial class Module1
         return dest;
     }
 
-    internal static unsafe void DestroyRange(int_t* _First, int_t* _Last, std.ed* _Al)
+    internal static unsafe void DestroyRange(int_t* _First, int_t* _Last, std._Wrap_alloc_int* _Al)
     {
         /* do nothing*/
     }
 
-    internal static unsafe void DestroyRange(float_t* _First, float_t* _Last, std.ep* _Al)
+    internal static unsafe void DestroyRange(float_t* _First, float_t* _Last, std._Wrap_alloc_float* _Al)
     {
         /* do nothing*/
     }
@@ -676,19 +676,19 @@ internal partial class Module1
         delete(_Newnode);
     }
 
-    internal static unsafe void Clear(std.dr* self)
+    internal static unsafe void Clear(std.vector_int* self)
     {
         OrphanAll((std._Container_base0*)self);
         *(int_t*)((nint)self + 4) = *(int_t*)self;
     }
 
-    internal static unsafe std.dd* Construct(std.dd* self, int_t* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.vector_int_const_iterator* Construct(std.vector_int_const_iterator* self, int_t* _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
     }
 
-    internal static unsafe std.dy* Construct(std.dy* self)
+    internal static unsafe std.vector_float* Construct(std.vector_float* self)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -696,7 +696,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe int_t* UninitMove(int_t* _First, int_t* _Last, int_t* _Dest, std.ed* unusedAlloc, int_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
+    internal static unsafe int_t* UninitMove(int_t* _First, int_t* _Last, int_t* _Dest, std._Wrap_alloc_int* unusedAlloc, int_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
     {
         // The byte count is the element count times 4, and memmove allows the ranges to overlap.
         // The result is one past the last written element. Example: 3 ints move 12 bytes and
@@ -705,30 +705,30 @@ internal partial class Module1
         return (int_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
-    internal static unsafe float_t* UninitMove(float_t* _First, float_t* _Last, float_t* _Dest, std.ep* unusedAlloc, float_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
+    internal static unsafe float_t* UninitMove(float_t* _First, float_t* _Last, float_t* _Dest, std._Wrap_alloc_float* unusedAlloc, float_t* unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
         return (float_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
-    internal static unsafe int_t* bog(int_t* _First, int_t* _Last, int_t* _Dest, std.ed* _Al)
+    internal static unsafe int_t* bog(int_t* _First, int_t* _Last, int_t* _Dest, std._Wrap_alloc_int* _Al)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
         return (int_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
-    internal static unsafe int_t* boi(int_t* _First, int_t* _Last, int_t* _Dest, std.ed* _Al)
+    internal static unsafe int_t* boi(int_t* _First, int_t* _Last, int_t* _Dest, std._Wrap_alloc_int* _Al)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
         return (int_t*)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);
     }
 
-    internal static unsafe void Destroy(std.dy* self)
+    internal static unsafe void Destroy(std.vector_float* self)
     {
         Tidy(self);
     }
 
-    internal static unsafe void Tidy(std.dy* self)
+    internal static unsafe void Tidy(std.vector_float* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -745,20 +745,20 @@ internal partial class Module1
         *(float_t*)self = *(float_t*)other;
         *(float_t*)((nint)self + 4) = *(float_t*)((nint)other + 4);
         *(int_t*)((nint)self + 8) = *(int_t*)((nint)other + 8);
-        Construct((ATL.ck*)((nint)self + 12), (ATL.ck*)((nint)other + 12));
+        Construct((ATL.CStringT*)((nint)self + 12), (ATL.CStringT*)((nint)other + 12));
         return self;
     }
 
     internal static unsafe void Destroy(CompressionInfo* self)
     {
-        Destroy((ATL.ck*)((nint)self + 12));
+        Destroy((ATL.CStringT*)((nint)self + 12));
     }
 
     /// <summary>
     /// Moves _Right's three pointers into self and nulls them in _Right, so only self frees the
     /// buffer.
     /// </summary>
-    internal static unsafe std.dy* MoveConstruct(std.dy* self, std.dy* _Right)
+    internal static unsafe std.vector_float* MoveConstruct(std.vector_float* self, std.vector_float* _Right)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -821,7 +821,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void Destroy(std.dp* self)
+    internal static unsafe void Destroy(std.wstring* self)
     {
         Tidy(self, true, 0u);
     }
@@ -836,7 +836,7 @@ internal partial class Module1
 
     internal static unsafe void Destroy(deviceparcer.deviceparcer* self)
     {
-        Tidy((std.dq*)self);
+        Tidy((std.vector_channeldata*)self);
     }
 
     /// <summary>
@@ -945,7 +945,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void PushBack(std.dq* self, deviceparcer.channeldata* _Val)
+    internal static unsafe void PushBack(std.vector_channeldata* self, deviceparcer.channeldata* _Val)
     {
         deviceparcer.channeldata* dest;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
@@ -1006,7 +1006,7 @@ internal partial class Module1
     /// Like Clear, this destroys each 136-byte channel entry, but it also frees the array and zeroes
     /// all three pointers. A vector whose first pointer is null is skipped.
     /// </summary>
-    internal static unsafe void Tidy(std.dq* self)
+    internal static unsafe void Tidy(std.vector_channeldata* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -1082,7 +1082,7 @@ internal partial class Module1
     /// Counts UTF-16 units before the terminator. Example: "abc" advances end three times, and 6
     /// bytes &gt;&gt; 1 gives 3. An empty string gives 0.
     /// </summary>
-    internal static unsafe std.dp* Assign(std.dp* self, char* _Ptr)
+    internal static unsafe std.wstring* Assign(std.wstring* self, char* _Ptr)
     {
         char* end;
         uint32_t length;
@@ -1151,25 +1151,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void Destroy(CBasicCallavioConv* self)
     {
-        Destroy((ATL.cl*)self);
-        Destroy((ATL.cl*)((nint)self + 4));
-        Destroy((ATL.cl*)((nint)self + 8));
-        Destroy((ATL.cl*)((nint)self + 12));
-        Destroy((std.gg*)((nint)self + 16));
-        Destroy((std.gf*)((nint)self + 24));
-        Destroy((ATL.cl*)((nint)self + 32));
+        Destroy((ATL.CSimpleStringT*)self);
+        Destroy((ATL.CSimpleStringT*)((nint)self + 4));
+        Destroy((ATL.CSimpleStringT*)((nint)self + 8));
+        Destroy((ATL.CSimpleStringT*)((nint)self + 12));
+        Destroy((std.list_int*)((nint)self + 16));
+        Destroy((std.list_CFileParam*)((nint)self + 24));
+        Destroy((ATL.CSimpleStringT*)((nint)self + 32));
         *(double_t*)((nint)self + 40) = 0.0;
         *(double_t*)((nint)self + 48) = 0.0;
     }
 
-    internal static unsafe void SetFiles(CBasicCallavioConv* self, std.gf* files_)
+    internal static unsafe void SetFiles(CBasicCallavioConv* self, std.list_CFileParam* files_)
     {
-        Assign((std.gf*)((nint)self + 24), files_);
+        Assign((std.list_CFileParam*)((nint)self + 24), files_);
     }
 
-    internal static unsafe std.gf* GetFiles(CBasicCallavioConv* self)
+    internal static unsafe std.list_CFileParam* GetFiles(CBasicCallavioConv* self)
     {
-        return (std.gf*)((nint)self + 24);
+        return (std.list_CFileParam*)((nint)self + 24);
     }
 
     internal static unsafe double_t bqs(CBasicCallavioConv* self)
@@ -1182,47 +1182,47 @@ internal partial class Module1
         return *(double_t*)((nint)self + 48);
     }
 
-    internal static unsafe std.gg* bqy(CBasicCallavioConv* self)
+    internal static unsafe std.list_int* bqy(CBasicCallavioConv* self)
     {
-        return (std.gg*)((nint)self + 16);
+        return (std.list_int*)((nint)self + 16);
     }
 
     /// <summary>
     /// The head pointer is zeroed before BuyNode runs and is then replaced by its result.
     /// </summary>
-    internal static unsafe std.gf* Construct(std.gf* self)
+    internal static unsafe std.list_CFileParam* Construct(std.list_CFileParam* self)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
-        *(int_t*)self = (int_t)BuyNode((std.gp*)self, 0, 0);
+        *(int_t*)self = (int_t)BuyNode((std.list_CFileParam_alloc*)self, 0, 0);
         return self;
     }
 
-    internal static unsafe void Destroy(std.gh* self)
+    internal static unsafe void Destroy(std.list_int_buy* self)
     {
         delete((void*)(*(int_t*)self));
     }
 
-    internal static unsafe void Destroy(std.gi* self)
+    internal static unsafe void Destroy(std.list_CFileParam_buy* self)
     {
         delete((void*)(*(int_t*)self));
     }
 
-    internal static unsafe std.gi* Construct(std.gi* self, std.gn* _Al)
+    internal static unsafe std.list_CFileParam_buy* Construct(std.list_CFileParam_buy* self, std.allocator_CFileParam* _Al)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
-        *(int_t*)self = (int_t)BuyNode((std.gp*)self, 0, 0);
+        *(int_t*)self = (int_t)BuyNode((std.list_CFileParam_alloc*)self, 0, 0);
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool_t IsEqual(std.gc* self, std.gc* _Right)
+    internal static unsafe bool_t IsEqual(std.list_CFileParam_const_iterator* self, std.list_CFileParam_const_iterator* _Right)
     {
         return *(int_t*)self == *(int_t*)_Right;
     }
 
-    internal static unsafe std.gl* Construct(std.gl* self, std.gj* allocator)
+    internal static unsafe std.list_int_alloc* Construct(std.list_int_alloc* self, std.allocator_int* allocator)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -1230,7 +1230,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.gp* Construct(std.gp* self, std.gn* allocator)
+    internal static unsafe std.list_CFileParam_alloc* Construct(std.list_CFileParam_alloc* self, std.allocator_CFileParam* allocator)
     {
         *(int_t*)self = 0;
         *(int_t*)((nint)self + 4) = 0;
@@ -1238,29 +1238,29 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void FreeHeadNode(std.gp* self, std.go* _Pnode)
+    internal static unsafe void FreeHeadNode(std.list_CFileParam_alloc* self, std.list_CFileParam_node* _Pnode)
     {
         delete(_Pnode);
     }
 
-    internal static unsafe std.ge* Construct(std.ge* self, std.go* _Pnode, std.gq* _Plist)
+    internal static unsafe std.ge* Construct(std.ge* self, std.list_CFileParam_node* _Pnode, std.list_CFileParam_val* _Plist)
     {
         *(int_t*)self = (int_t)_Pnode;
         return self;
     }
 
-    internal static unsafe std.gr* End(std.gf* self, std.gr* result)
+    internal static unsafe std.gr* End(std.list_CFileParam* self, std.gr* result)
     {
         *(int_t*)result = *(int_t*)self;
         return result;
     }
 
-    internal static unsafe void Destroy(std.gv* self)
+    internal static unsafe void Destroy(std.vector_HWND* self)
     {
         Tidy(self);
     }
 
-    internal static unsafe void PushBack(std.gv* self, HWND__** _Val)
+    internal static unsafe void PushBack(std.vector_HWND* self, HWND__** _Val)
     {
         HWND__** dest;
         uint32_t end = (uint32_t)(*(int_t*)((nint)self + 4));
@@ -1305,13 +1305,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.gx* Begin(std.gv* self, std.gx* result)
+    internal static unsafe std.vector_HWND_const_iterator* Begin(std.vector_HWND* self, std.vector_HWND_const_iterator* result)
     {
         *(int_t*)result = *(int_t*)self;
         return result;
     }
 
-    internal static unsafe void Tidy(std.gv* self)
+    internal static unsafe void Tidy(std.vector_HWND* self)
     {
         if (*(int_t*)self != 0)
         {
@@ -1323,7 +1323,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.gx* Construct(std.gx* self, HWND__** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.vector_HWND_const_iterator* Construct(std.vector_HWND_const_iterator* self, HWND__** _Parg, std._Container_base0* _Pvector)
     {
         *(int_t*)self = (int_t)_Parg;
         return self;
@@ -1349,7 +1349,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe HWND__** UninitMove(HWND__** _First, HWND__** _Last, HWND__** _Dest, std.gy* unusedAlloc, HWND__** unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
+    internal static unsafe HWND__** UninitMove(HWND__** _First, HWND__** _Last, HWND__** _Dest, std._Wrap_alloc_HWND* unusedAlloc, HWND__** unusedValue, std._Scalar_ptr_iterator_tag unusedTag)
     {
         uint32_t byteCount = (uint32_t)(int_t)(((nint)_Last - (nint)_First >> 2) * 4);
         return (HWND__**)((nint)memmove(_Dest, _First, byteCount) + (int_t)byteCount);

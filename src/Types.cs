@@ -50,7 +50,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] internal struct mx { }
 [StructLayout(LayoutKind.Sequential, Size = 80)] [NativeCppClass] internal struct my { }
 [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct na { }
-[StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] internal struct qn
+[StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] internal struct Interpolator
 {
     [StructLayout(LayoutKind.Sequential, Size = 20)] [NativeCppClass] internal struct spline_tuple { }
 }
@@ -61,7 +61,7 @@ internal enum TypeDoingAfterError { ExitProgram, SendMessageToWindow }
 
 namespace b
 {
-    [StructLayout(LayoutKind.Sequential, Size = 560)] [NativeCppClass] internal struct nc { }
+    [StructLayout(LayoutKind.Sequential, Size = 560)] [NativeCppClass] internal struct array_my_7 { }
 }
 
 namespace deviceparcer
@@ -73,7 +73,7 @@ namespace deviceparcer
 
 namespace w.__l44
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct nw
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct LessByLeadingDouble
     {
         internal unsafe bool Invoke(std.og* left, std.og* right)
         {
@@ -84,7 +84,7 @@ namespace w.__l44
 
 namespace w.__l45
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ny
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct LessByLeadingDouble
     {
         internal unsafe bool Invoke(std.og* left, std.og* right)
         {
@@ -95,7 +95,7 @@ namespace w.__l45
 
 namespace w.__l46
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct nz
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct LessByLeadingDouble
     {
         internal unsafe bool Invoke(std.om* left, std.om* right)
         {
@@ -106,7 +106,7 @@ namespace w.__l46
 
 namespace w.__l47
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ob
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct LessByLeadingDouble
     {
         internal unsafe bool Invoke(std.oh* left, std.oh* right)
         {
@@ -117,7 +117,7 @@ namespace w.__l47
 
 namespace f.__l27
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct od
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct LessInt
     {
         internal unsafe bool Invoke(int* left, int* right)
         {

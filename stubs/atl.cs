@@ -6,8 +6,8 @@ using System.Runtime.InteropServices;
 
 namespace ATL
 {
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct ck { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct cl { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct CStringT { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct CSimpleStringT { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct CComBSTR { }
 }
 
@@ -33,7 +33,7 @@ internal partial class Module1
     /// <summary>
     /// CString(): empty.
     /// </summary>
-    internal static unsafe ATL.ck* Construct(ATL.ck* self)
+    internal static unsafe ATL.CStringT* Construct(ATL.CStringT* self)
     {
         *(int*)self = 0;
         return self;
@@ -42,20 +42,20 @@ internal partial class Module1
     /// <summary>
     /// CString(const CString&amp;): a copy of the other's text.
     /// </summary>
-    internal static unsafe ATL.ck* Construct(ATL.ck* self, ATL.ck* other)
+    internal static unsafe ATL.CStringT* Construct(ATL.CStringT* self, ATL.CStringT* other)
     {
-        *(int*)self = CopyText(GetString((ATL.cl*)other));
+        *(int*)self = CopyText(GetString((ATL.CSimpleStringT*)other));
         return self;
     }
 
     /// <summary>
     /// operator=: the other's text replaces this one's.
     /// </summary>
-    internal static unsafe ATL.ck* Assign(ATL.ck* self, ATL.ck* other)
+    internal static unsafe ATL.CStringT* Assign(ATL.CStringT* self, ATL.CStringT* other)
     {
         if (self != other)
         {
-            int copy = CopyText(GetString((ATL.cl*)other));
+            int copy = CopyText(GetString((ATL.CSimpleStringT*)other));
             Destroy(self);
             *(int*)self = copy;
         }
@@ -65,21 +65,21 @@ internal partial class Module1
     /// <summary>
     /// ~CString
     /// </summary>
-    internal static unsafe void Destroy(ATL.ck* self)
+    internal static unsafe void Destroy(ATL.CStringT* self)
     {
         delete(*(int*)self);
         *(int*)self = 0;
     }
 
-    internal static unsafe void Destroy(ATL.cl* self)
+    internal static unsafe void Destroy(ATL.CSimpleStringT* self)
     {
-        Destroy((ATL.ck*)self);
+        Destroy((ATL.CStringT*)self);
     }
 
     /// <summary>
     /// operator PCXSTR: the text.
     /// </summary>
-    internal static unsafe char* GetString(ATL.cl* self)
+    internal static unsafe char* GetString(ATL.CSimpleStringT* self)
     {
         return *(int*)self != 0 ? (char*)*(int*)self : emptyText;
     }
@@ -87,9 +87,9 @@ internal partial class Module1
     /// <summary>
     /// Find: the index of sub at or after start, or -1.
     /// </summary>
-    internal static unsafe int Find(ATL.ck* self, char* sub, int start)
+    internal static unsafe int Find(ATL.CStringT* self, char* sub, int start)
     {
-        string text = new string(GetString((ATL.cl*)self));
+        string text = new string(GetString((ATL.CSimpleStringT*)self));
         if (start < 0 || start > text.Length)
             return -1;
         return text.IndexOf(new string(sub), start, StringComparison.Ordinal);

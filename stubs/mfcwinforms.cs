@@ -3,11 +3,11 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-[StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct ns { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct gcroot_CWinFormsEventsHelper { }
 
 namespace Microsoft.VisualC.MFC
 {
-    [StructLayout(LayoutKind.Sequential, Size = 116)] [NativeCppClass] internal struct nq { }
+    [StructLayout(LayoutKind.Sequential, Size = 116)] [NativeCppClass] internal struct CWinFormsControl_DateTimePicker { }
     [StructLayout(LayoutKind.Sequential, Size = 244)] [NativeCppClass] internal struct CWinFormsControlSite { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct CControlCreationInfoEx { }
 
@@ -24,7 +24,7 @@ internal partial class Module1
     /// helper with the picker, and a window at +32 with the control id under the parent, whose
     /// CWnd* the caller passes as an int; the window keeps the picker, which follows it.
     /// </summary>
-    internal static unsafe int CreateManagedControl(Microsoft.VisualC.MFC.nq* self, uint dwStyle, int nID, int pParentWnd)
+    internal static unsafe int CreateManagedControl(Microsoft.VisualC.MFC.CWinFormsControl_DateTimePicker* self, uint dwStyle, int nID, int pParentWnd)
     {
         var helper = new Microsoft.VisualC.MFC.CWinFormsEventsHelper { m_pControl = new System.Windows.Forms.DateTimePicker() };
         int site = (int)@new((uint)sizeof(Microsoft.VisualC.MFC.CWinFormsControlSite));

@@ -9,51 +9,51 @@ namespace std
     // allocator or tag
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct _Container_base0 { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct _Scalar_ptr_iterator_tag { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct de { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ed { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct true_type { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct _Wrap_alloc_int { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ee { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ef { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ep { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct gj { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct gn { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct gy { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ka { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ke { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct _Wrap_alloc_float { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct allocator_int { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct allocator_CFileParam { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct _Wrap_alloc_HWND { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct _Wrap_alloc_double { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct _Wrap_alloc_byte { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct nj { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ow { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct _Wrap_alloc_uint { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct qx { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] [NativeCppClass] internal struct ra { }
     // iterator
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct cp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_WMInfo_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct cz { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct dd { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct dk { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_int_const_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_WMInfo_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct dn { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct dz { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct eq { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_channeldata_const_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_CSingleTrendWriter_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct es { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct gc { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct list_CFileParam_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct ge { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct gr { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct gx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_HWND_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct kt { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct ku { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct lb { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct le { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct lf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_CChannelEx_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct ls { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct lv { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct mu { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct nx { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct oa { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct oc { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct of { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_double_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct op { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct oq { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct os { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct pn { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_byte_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct po { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct pp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct vector_byte_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct ps { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct pu { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct py { }
@@ -65,20 +65,20 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct rm { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct rn { }
     // vector
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct dj { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct dq { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct dr { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct dt { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_vector_float { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_channeldata { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_int { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_WMInfo { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct du { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct dv { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_datQualityStruct { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct dw { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct dx { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct dy { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct gv { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct jz { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct kd { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct lc { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct oi { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_float { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_HWND { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_double { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_byte { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_CChannel { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct vector_uint { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct ok { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct ol { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct oo { }
@@ -86,19 +86,19 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct qe { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct qf { }
     // wide string
-    [StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] internal struct dp { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] internal struct wstring { }
     // list or tree: head node, size
     [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct ds { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct eb { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct eh { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct er { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct gf { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct gg { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct gi { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct gl { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct gm { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct gp { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct gq { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct list_CFileParam { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct list_int { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct list_CFileParam_buy { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct list_int_alloc { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct list_int_val { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct list_CFileParam_alloc { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct list_CFileParam_val { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct la { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct ld { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct lq { }
@@ -121,7 +121,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] internal struct qy { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] [NativeCppClass] internal struct rb { }
     // node holder
-    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct gh { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct list_int_buy { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct lg { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct lh { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct mj { }
@@ -130,17 +130,17 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct qs { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct qt { }
     // list node of int
-    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct gk { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct list_int_node { }
     // list node of CFileParam
-    [StructLayout(LayoutKind.Sequential, Size = 40)] [NativeCppClass] internal struct go { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] [NativeCppClass] internal struct list_CFileParam_node { }
     // stream buffer
-    [StructLayout(LayoutKind.Sequential, Size = 64)] [NativeCppClass] internal struct ho { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] [NativeCppClass] internal struct wstreambuf { }
     // stream buffer base
     [StructLayout(LayoutKind.Sequential, Size = 64)] [NativeCppClass] internal struct hp { }
     // string stream, buffer at 80
     [StructLayout(LayoutKind.Sequential, Size = 144)] [NativeCppClass] internal struct ie { }
     // string read buffer
-    [StructLayout(LayoutKind.Sequential, Size = 64)] [NativeCppClass] internal struct ig { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] [NativeCppClass] internal struct wstringbuf { }
     // element
     [StructLayout(LayoutKind.Sequential, Size = 16)] [NativeCppClass] internal struct og { }
     [StructLayout(LayoutKind.Sequential, Size = 104)] [NativeCppClass] internal struct oh { }
@@ -190,7 +190,7 @@ internal partial class Module1
         return old;
     }
 
-    internal static unsafe void Grow(std.dt* self, uint count)
+    internal static unsafe void Grow(std.vector_WMInfo* self, uint count)
     {
         byte* old = StlGrow(self, count, 32u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 32, to += 32)
@@ -198,18 +198,18 @@ internal partial class Module1
             *(int*)to = *(int*)from;
             *(long*)(to + 8) = *(long*)(from + 8);
             to[16] = from[16];
-            CopyConstruct((std.dr*)(to + 20), (std.dr*)(from + 20));
+            CopyConstruct((std.vector_int*)(to + 20), (std.vector_int*)(from + 20));
         }
         DestroyRange(self, (WMInfo*)old, (WMInfo*)from);
         delete(old);
     }
 
-    internal static unsafe void Grow(std.dy* self, uint count)
+    internal static unsafe void Grow(std.vector_float* self, uint count)
     {
         StlGrow(self, count, 4u, true);
     }
 
-    internal static unsafe void Grow(std.dq* self, uint count)
+    internal static unsafe void Grow(std.vector_channeldata* self, uint count)
     {
         byte* old = StlGrow(self, count, 136u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 136, to += 136)
@@ -218,12 +218,12 @@ internal partial class Module1
         delete(old);
     }
 
-    internal static unsafe void Grow(std.gv* self, uint count)
+    internal static unsafe void Grow(std.vector_HWND* self, uint count)
     {
         StlGrow(self, count, 4u, true);
     }
 
-    internal static unsafe void Grow(std.jz* self, uint count)
+    internal static unsafe void Grow(std.vector_double* self, uint count)
     {
         StlGrow(self, count, 8u, true);
     }
@@ -238,17 +238,17 @@ internal partial class Module1
         StlGrow(self, count, 16u, true);
     }
 
-    internal static unsafe void Grow(std.dr* self, uint count)
+    internal static unsafe void Grow(std.vector_int* self, uint count)
     {
         StlGrow(self, count, 4u, true);
     }
 
-    internal static unsafe void Grow(std.oi* self, uint count)
+    internal static unsafe void Grow(std.vector_uint* self, uint count)
     {
         StlGrow(self, count, 4u, true);
     }
 
-    internal static unsafe void Grow(std.lc* self, uint count)
+    internal static unsafe void Grow(std.vector_CChannel* self, uint count)
     {
         byte* old = StlGrow(self, count, 88u, false), to = (byte*)*(int*)self, from = old;
         for (; to != (byte*)*(int*)((nint)self + 4); from += 88, to += 88)
@@ -260,7 +260,7 @@ internal partial class Module1
     /// <summary>
     /// Copy-constructs an int vector, with storage for exactly right's elements.
     /// </summary>
-    internal static unsafe std.dr* CopyConstruct(std.dr* self, std.dr* right)
+    internal static unsafe std.vector_int* CopyConstruct(std.vector_int* self, std.vector_int* right)
     {
         int bytes = *(int*)((nint)right + 4) - *(int*)right, block = 0;
         if (bytes != 0)
@@ -278,7 +278,7 @@ internal partial class Module1
     /// <summary>
     /// Int vector assignment: reuses the storage when right's elements fit in it.
     /// </summary>
-    internal static unsafe std.dr* Assign(std.dr* self, std.dr* right)
+    internal static unsafe std.vector_int* Assign(std.vector_int* self, std.vector_int* right)
     {
         if (self == right)
             return self;
@@ -341,14 +341,14 @@ internal partial class Module1
         return node;
     }
 
-    internal static unsafe std.go* BuyNode(std.gp* self, int next, int prev)
+    internal static unsafe std.list_CFileParam_node* BuyNode(std.list_CFileParam_alloc* self, int next, int prev)
     {
-        return (std.go*)StlNode(40u, next, prev);
+        return (std.list_CFileParam_node*)StlNode(40u, next, prev);
     }
 
-    internal static unsafe std.gk* BuyNode(std.gl* self, int next, int prev)
+    internal static unsafe std.list_int_node* BuyNode(std.list_int_alloc* self, int next, int prev)
     {
-        return (std.gk*)StlNode(12u, next, prev);
+        return (std.list_int_node*)StlNode(12u, next, prev);
     }
 
     internal static unsafe std.ri* BuyNode(std.nk* self, int next, int prev)
@@ -374,7 +374,7 @@ internal partial class Module1
         *(int*)prev = next;
         *(int*)(next + 4) = prev;
         if (param)
-            Destroy((ATL.ck*)(node + 8));
+            Destroy((ATL.CStringT*)(node + 8));
         delete(node);
         --*(int*)((nint)list + 4);
         return next;
@@ -410,7 +410,7 @@ internal partial class Module1
                 *(int*)prev = *(int*)(head + 4) = node;
                 ++*(int*)((nint)self + 4);
                 if (param)
-                    Construct((ATL.ck*)(node + 8));
+                    Construct((ATL.CStringT*)(node + 8));
             }
             if (param)
                 Assign((CFileParam*)(node + 8), (CFileParam*)(from + 8));
@@ -422,12 +422,12 @@ internal partial class Module1
             node = StlErase(self, node, param);
     }
 
-    internal static unsafe void Destroy(std.gf* self)
+    internal static unsafe void Destroy(std.list_CFileParam* self)
     {
         StlFree(self, true);
     }
 
-    internal static unsafe std.gf* Assign(std.gf* self, std.gf* right)
+    internal static unsafe std.list_CFileParam* Assign(std.list_CFileParam* self, std.list_CFileParam* right)
     {
         StlAssign(self, right, true);
         return self;
@@ -436,7 +436,7 @@ internal partial class Module1
     /// <summary>
     /// Moves the nodes first..last (last excluded) of right in before where.
     /// </summary>
-    internal static unsafe void SpliceSame(std.gf* self, std.gc where, std.gf* right, std.gc first, std.gc last, uint count)
+    internal static unsafe void SpliceSame(std.list_CFileParam* self, std.list_CFileParam_const_iterator where, std.list_CFileParam* right, std.list_CFileParam_const_iterator first, std.list_CFileParam_const_iterator last, uint count)
     {
         int at = *(int*)&where, from = *(int*)&first, to = *(int*)&last;
         if (self != right)
@@ -456,12 +456,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void Destroy(std.gg* self)
+    internal static unsafe void Destroy(std.list_int* self)
     {
         StlFree(self, false);
     }
 
-    internal static unsafe std.gg* Assign(std.gg* self, std.gg* right)
+    internal static unsafe std.list_int* Assign(std.list_int* self, std.list_int* right)
     {
         StlAssign(self, right, false);
         return self;
@@ -470,12 +470,12 @@ internal partial class Module1
     /// <summary>
     /// A wide string's text: inline below a capacity of 8, else on the heap.
     /// </summary>
-    private static unsafe char* StlText(std.dp* self)
+    private static unsafe char* StlText(std.wstring* self)
     {
         return *(uint*)((nint)self + 20) >= 8u ? (char*)*(int*)self : (char*)self;
     }
 
-    internal static unsafe void Tidy(std.dp* self, bool built, uint newSize)
+    internal static unsafe void Tidy(std.wstring* self, bool built, uint newSize)
     {
         if (built && *(uint*)((nint)self + 20) >= 8u)
             delete(*(int*)self);
@@ -484,7 +484,7 @@ internal partial class Module1
         ((char*)self)[newSize] = '\0';
     }
 
-    internal static unsafe std.dp* Assign(std.dp* self, char* ptr, uint count)
+    internal static unsafe std.wstring* Assign(std.wstring* self, char* ptr, uint count)
     {
         char* text = StlText(self);
         if (count > *(uint*)((nint)self + 20))
@@ -509,7 +509,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.dp* Assign(std.dp* self, std.dp* right, uint offset, uint count)
+    internal static unsafe std.wstring* Assign(std.wstring* self, std.wstring* right, uint offset, uint count)
     {
         uint size = *(uint*)((nint)right + 16);
         if (offset > size)
@@ -517,7 +517,7 @@ internal partial class Module1
         return Assign(self, StlText(right) + offset, Math.Min(count, size - offset));
     }
 
-    internal static unsafe std.dp* AssignRv(std.dp* self, std.dp* right)
+    internal static unsafe std.wstring* AssignRv(std.wstring* self, std.wstring* right)
     {
         return Assign(self, right, 0u, uint.MaxValue);
     }
@@ -525,52 +525,52 @@ internal partial class Module1
     /// <summary>
     /// Read buffer: get area first, next, end at 4, 8, 12; put area first, next, end at 16, 20, 24.
     /// </summary>
-    internal static unsafe char* Eback(std.ho* self)
+    internal static unsafe char* Eback(std.wstreambuf* self)
     {
         return (char*)*(int*)((nint)self + 4);
     }
 
-    internal static unsafe char* Gptr(std.ho* self)
+    internal static unsafe char* Gptr(std.wstreambuf* self)
     {
         return (char*)*(int*)((nint)self + 8);
     }
 
-    internal static unsafe char* Egptr(std.ho* self)
+    internal static unsafe char* Egptr(std.wstreambuf* self)
     {
         return (char*)*(int*)((nint)self + 12);
     }
 
-    internal static unsafe char* Pptr(std.ho* self)
+    internal static unsafe char* Pptr(std.wstreambuf* self)
     {
         return (char*)*(int*)((nint)self + 20);
     }
 
-    internal static unsafe char* Epptr(std.ho* self)
+    internal static unsafe char* Epptr(std.wstreambuf* self)
     {
         return (char*)*(int*)((nint)self + 24);
     }
 
-    internal static unsafe void Gbump(std.ho* self, int count)
+    internal static unsafe void Gbump(std.wstreambuf* self, int count)
     {
         *(int*)((nint)self + 8) += count * 2;
     }
 
-    internal static unsafe void Setg(std.ho* self, char* first, char* next, char* last)
+    internal static unsafe void Setg(std.wstreambuf* self, char* first, char* next, char* last)
     {
         *(int*)((nint)self + 4) = (int)first;
         *(int*)((nint)self + 8) = (int)next;
         *(int*)((nint)self + 12) = (int)last;
     }
 
-    internal static unsafe void Setp(std.ho* self, char* first, char* last)
+    internal static unsafe void Setp(std.wstreambuf* self, char* first, char* last)
     {
         *(int*)((nint)self + 16) = *(int*)((nint)self + 20) = (int)first;
         *(int*)((nint)self + 24) = (int)last;
     }
 
-    internal static unsafe void Init(std.ig* self, char* text, uint count, int state)
+    internal static unsafe void Init(std.wstringbuf* self, char* text, uint count, int state)
     {
-        std.ho* buffer = (std.ho*)self;
+        std.wstreambuf* buffer = (std.wstreambuf*)self;
         *(int*)((nint)self + 60) = state;
         if (count == 0u)
             return;
@@ -599,7 +599,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyStringBuf(std.ie* self)
     {
-        Tidy((std.ig*)self);
+        Tidy((std.wstringbuf*)self);
     }
 
     /// <summary>
@@ -634,27 +634,27 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void Med3(std.og* first, std.og* mid, std.og* last, w.__l44.nw pred)
+    internal static unsafe void Med3(std.og* first, std.og* mid, std.og* last, w.__l44.LessByLeadingDouble pred)
     {
         StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
     }
 
-    internal static unsafe void Med3(std.og* first, std.og* mid, std.og* last, w.__l45.ny pred)
+    internal static unsafe void Med3(std.og* first, std.og* mid, std.og* last, w.__l45.LessByLeadingDouble pred)
     {
         StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.og*)l, (std.og*)r));
     }
 
-    internal static unsafe void Med3(std.om* first, std.om* mid, std.om* last, w.__l46.nz pred)
+    internal static unsafe void Med3(std.om* first, std.om* mid, std.om* last, w.__l46.LessByLeadingDouble pred)
     {
         StlMedian(first, mid, last, 16, (l, r) => pred.Invoke((std.om*)l, (std.om*)r));
     }
 
-    internal static unsafe void Med3(std.oh* first, std.oh* mid, std.oh* last, w.__l47.ob pred)
+    internal static unsafe void Med3(std.oh* first, std.oh* mid, std.oh* last, w.__l47.LessByLeadingDouble pred)
     {
         StlMedian(first, mid, last, 104, (l, r) => pred.Invoke((std.oh*)l, (std.oh*)r));
     }
 
-    internal static unsafe void Med3(int* first, int* mid, int* last, f.__l27.od pred)
+    internal static unsafe void Med3(int* first, int* mid, int* last, f.__l27.LessInt pred)
     {
         StlMedian(first, mid, last, 4, (l, r) => pred.Invoke((int*)l, (int*)r));
     }
@@ -663,7 +663,7 @@ internal partial class Module1
     /// Pops the heap: its top goes to the back, and the value from the back sinks from the top
     /// through the larger children of the rest.
     /// </summary>
-    internal static unsafe void PopHeap(std.om* first, std.om* last, w.__l46.nz pred, int unused)
+    internal static unsafe void PopHeap(std.om* first, std.om* last, w.__l46.LessByLeadingDouble pred, int unused)
     {
         int count = (int)(last - first) - 1;
         StlSwap((byte*)first, (byte*)(first + count), 16);

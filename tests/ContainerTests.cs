@@ -9,13 +9,13 @@ public unsafe class ContainerTests
     private static T* At<T>(void* vector, int i) where T : unmanaged => (T*)*(int*)vector + i;
     private static int Count(void* vector, int size) => (*(int*)((byte*)vector + 4) - *(int*)vector) / size;
     private static char* Chars(string text) => (char*)*(int*)Native.CString(text);
-    private static string Str(std.dp* s) => new string(*(int*)((byte*)s + 20) >= 8 ? (char*)*(int*)s : (char*)s);
+    private static string Str(std.wstring* s) => new string(*(int*)((byte*)s + 20) >= 8 ? (char*)*(int*)s : (char*)s);
 
     // Appends a CFileParam holding name and value to a list.
     private static void Push(void* list, int value, string name)
     {
         int head = *(int*)list, prev = *(int*)(head + 4);
-        int* node = (int*)BuyNode((std.gp*)list, head, prev);
+        int* node = (int*)BuyNode((std.list_CFileParam_alloc*)list, head, prev);
         *(int*)prev = *(int*)(head + 4) = (int)node;
         ++*(int*)((byte*)list + 4);
         node[8] = value;
@@ -30,19 +30,19 @@ public unsafe class ContainerTests
         for (int node = *(int*)head; node != head; last = node, node = *(int*)node)
         {
             Assert.Equal(last, *(int*)(node + 4));
-            text += Native.Text((ATL.ck*)(node + 8)) + *(int*)(node + 32);
+            text += Native.Text((ATL.CStringT*)(node + 8)) + *(int*)(node + 32);
         }
         Assert.Equal(last, *(int*)(head + 4));
         return text + "|" + *(int*)((byte*)list + 4);
     }
 
-    private static std.gc Gc(int node) => *(std.gc*)&node;
+    private static std.list_CFileParam_const_iterator Gc(int node) => *(std.list_CFileParam_const_iterator*)&node;
 
     [Fact]
     public void PlainVectorsGrowAndPushTheirOwnElements()
     {
-        var d = (std.jz*)New(12); var f = (std.dy*)New(12); var n = (std.dr*)New(12); var u = (std.oi*)New(12);
-        var h = (std.gv*)New(12); var g = (std.ok*)New(12); var m = (std.ol*)New(12); byte* v = New(32);
+        var d = (std.vector_double*)New(12); var f = (std.vector_float*)New(12); var n = (std.vector_int*)New(12); var u = (std.vector_uint*)New(12);
+        var h = (std.vector_HWND*)New(12); var g = (std.ok*)New(12); var m = (std.ol*)New(12); byte* v = New(32);
         for (int i = 0; i < 40; i++)
         {
             // The second half pushes the vectors' own elements; storage grows at 28.
@@ -68,8 +68,8 @@ public unsafe class ContainerTests
         }
         Assert.True(Size(d) == 40u && Size(u) == 40u && Capacity(f) == 42u);
         Clear(f);
-        var moved = MoveConstruct((std.dy*)New(12), f);
-        PopBackN((std.dv*)g, 3u);
+        var moved = MoveConstruct((std.vector_float*)New(12), f);
+        PopBackN((std.vector_datQualityStruct*)g, 3u);
         Tidy(d);
         Assert.True(Count(moved, 4) == 0 && Capacity(moved) == 42u && *(int*)f == 0 && Count(g, 16) == 37 && *(int*)d == 0);
     }
@@ -77,15 +77,15 @@ public unsafe class ContainerTests
     [Fact]
     public void InfoVectorCopiesTheIntVectorsItHolds()
     {
-        var infos = (std.dt*)New(12);
+        var infos = (std.vector_WMInfo*)New(12);
         byte* info = New(32);
         for (int i = 0; i < 12; i++)
         {
             // Pushes 6 to 11 copy the first six, two of them when the storage is full.
             *(int*)info = i;
             *(long*)(info + 8) = i * 10L;
-            Clear((std.dr*)(info + 20));
-            PushBack((std.dr*)(info + 20), (int*)info);
+            Clear((std.vector_int*)(info + 20));
+            PushBack((std.vector_int*)(info + 20), (int*)info);
             PushBack(infos, i < 6 ? (WMInfo*)info : At<WMInfo>(infos, i - 6));
         }
         Assert.Equal(12u, Size(infos));
@@ -96,7 +96,7 @@ public unsafe class ContainerTests
             Assert.NotEqual(*(int*)(e + 20), *(int*)(info + 20));
         }
         byte* first = (byte*)At<WMInfo>(infos, 0);
-        PushBack((std.dr*)(first + 116), (int*)info);
+        PushBack((std.vector_int*)(first + 116), (int*)info);
         CopyRange(At<WMInfo>(infos, 3), At<WMInfo>(infos, 6), (WMInfo*)first);
         Assert.True(*(int*)first == 3 && Count(first + 20, 4) == 2 && *At<int>(first + 20, 1) == 11 && *At<int>(first + 52, 0) == 4);
         Assert.NotEqual(*(int*)(first + 20), *(int*)(first + 116));
@@ -109,8 +109,8 @@ public unsafe class ContainerTests
     {
         byte* p = New(64);
         Construct((std.eb*)p, null, null); Construct((std.qz*)(p + 8), null); Construct((std.rc*)(p + 16), null);
-        Construct((std.gf*)(p + 24)); Construct((std.gi*)(p + 32), null); Construct((std.gl*)(p + 40), null);
-        Construct((std.gp*)(p + 48), null); Construct((std.ni*)(p + 56), null);
+        Construct((std.list_CFileParam*)(p + 24)); Construct((std.list_CFileParam_buy*)(p + 32), null); Construct((std.list_int_alloc*)(p + 40), null);
+        Construct((std.list_CFileParam_alloc*)(p + 48), null); Construct((std.ni*)(p + 56), null);
         for (int i = 0; i < 64; i += 8)
         {
             int* head = (int*)*(int*)(p + i);
@@ -134,7 +134,7 @@ public unsafe class ContainerTests
     [Fact]
     public void FileListsSwapAndSplice()
     {
-        var a = Construct((std.gf*)New(8)); var b = Construct((std.gf*)New(8));
+        var a = Construct((std.list_CFileParam*)New(8)); var b = Construct((std.list_CFileParam*)New(8));
         Push(a, 1, "a"); Push(a, 2, "b"); Push(b, 3, "c"); Push(b, 4, "d"); Push(b, 5, "e");
         Swap(a, b);
         Assert.Equal("c3d4e5|3", Dump(a));
@@ -157,7 +157,7 @@ public unsafe class ContainerTests
     [Fact]
     public void WideStringsAssignShortAndLongText()
     {
-        var a = Construct((std.dp*)New(24), Chars("short")); var b = Construct((std.dp*)New(24), a);
+        var a = Construct((std.wstring*)New(24), Chars("short")); var b = Construct((std.wstring*)New(24), a);
         Assert.True(Str(b) == "short" && *(int*)((byte*)b + 20) == 7);
         Assign(a, Chars("a text longer than eight"));
         Assign(b, a);
@@ -173,29 +173,29 @@ public unsafe class ContainerTests
     [Fact]
     public void ReadBufferTakesTextPeeksAndPutsBack()
     {
-        var text = Construct((std.dp*)New(24), Chars("xyz"));
+        var text = Construct((std.wstring*)New(24), Chars("xyz"));
         byte* stream = New(144);
-        var r = (std.ig*)(stream + 80);
+        var r = (std.wstringbuf*)(stream + 80);
         *(int*)(stream + 140) = GetState(r, 1);
         SetStr(r, text);
         Assert.Equal('x', (char)Underflow(r));
-        Gbump((std.ho*)r, 2);
+        Gbump((std.wstreambuf*)r, 2);
         Assert.Equal('\uffff', (char)PBackFail(r, 'q'));
         Assert.Equal('y', (char)PBackFail(r, 'y'));
         Assert.Equal('y', (char)Underflow(r));
         DestroyStream((std.ie*)stream);
         Assert.True(Underflow(r) == 65535 && *(int*)(stream + 140) == 2);
         // Writable: another character may be put back; write-only at end: nothing to read.
-        var w = (std.ig*)New(64);
+        var w = (std.wstringbuf*)New(64);
         SetStr(w, text);
-        Gbump((std.ho*)w, 1);
+        Gbump((std.wstreambuf*)w, 1);
         Assert.Equal('q', (char)PBackFail(w, 'q'));
         Assert.Equal('q', (char)Underflow(w));
         *(int*)((byte*)w + 60) |= GetState(w, 6);
         SetStr(w, text);
-        Assert.True(Underflow(w) == 65535 && Pptr((std.ho*)w) == Epptr((std.ho*)w));
+        Assert.True(Underflow(w) == 65535 && Pptr((std.wstreambuf*)w) == Epptr((std.wstreambuf*)w));
         Tidy(w);
-        Assert.True(Eback((std.ho*)w) == null && *(int*)((byte*)w + 60) == 20);
+        Assert.True(Eback((std.wstreambuf*)w) == null && *(int*)((byte*)w + 60) == 20);
     }
 
     [Fact]

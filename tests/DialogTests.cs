@@ -13,7 +13,7 @@ public unsafe class DialogTests
     private static ref int I(void* p, int offset) => ref *(int*)((nint)p + offset);
     private static int H(void* wnd) => I(wnd, 32);
     private static Wnd W(void* wnd) => Window(H(wnd));
-    private static string Text(void* p, int offset) => Native.Text((ATL.ck*)((nint)p + offset));
+    private static string Text(void* p, int offset) => Native.Text((ATL.CStringT*)((nint)p + offset));
     private static void SetText(void* p, int offset, string text) => I(p, offset) = *(int*)Native.CString(text);
     private static void SetCheck(CWnd* box, uint check) => SendMessageW(H(box), 241u, check, 0);
 
@@ -76,7 +76,7 @@ public unsafe class DialogTests
         var error = Console.Error;
         var text = new System.IO.StringWriter();
         Console.SetError(text);
-        int answer = ddi(dlg, GetString((ATL.cl*)Native.CString("Done")), GetString((ATL.cl*)Native.CString("Convert")), 0u);
+        int answer = ddi(dlg, GetString((ATL.CSimpleStringT*)Native.CString("Done")), GetString((ATL.CSimpleStringT*)Native.CString("Convert")), 0u);
         Console.SetError(error);
         Assert.Equal((1, "Convert: Done"), (answer, text.ToString().Trim()));
     }
@@ -101,7 +101,7 @@ public unsafe class DialogTests
         int[] buttons = { 1006, 1009, 1010, 1011, 1012 };
         var options = Enumerable.Range(1013, 10).Concat(Enumerable.Range(1025, 5));
         int[][] enabled = { new int[0], new[] { 1013, 1018 }, new[] { 1014, 1019 }, new[] { 1015, 1020, 1029 }, new[] { 1016, 1021, 1026 }, new[] { 1017, 1022, 1025, 1027, 1028 } };
-        DateTimePicker start = GetControl((nq*)((nint)d + 568)), end = GetControl((nq*)((nint)d + 684));
+        DateTimePicker start = GetControl((CWinFormsControl_DateTimePicker*)((nint)d + 568)), end = GetControl((CWinFormsControl_DateTimePicker*)((nint)d + 684));
         start.Value = new DateTime(2024, 5, 2);
         end.Value = new DateTime(2024, 5, 1);
         CWnd* option = GetDlgItem(dw, 1023);
@@ -120,7 +120,7 @@ public unsafe class DialogTests
             for (int i = 0; i < 5; i++)
                 Assert.Equal(icons[i == source ? 1 + 2 * i : 2 + 2 * i], W(GetDlgItem(dw, buttons[i])).Image);
             Assert.Equal(enabled[source + 1], options.Where(id => W(GetDlgItem(dw, id)).Enabled));
-            Assert.Equal(new[] { 1026, 1027, 1028 }.Intersect(enabled[source + 1]), new[] { 452, 568, 684 }.Where(at => GetControl((nq*)((nint)d + at)).Enabled).Select(at => 1026 + (at - 452) / 116));
+            Assert.Equal(new[] { 1026, 1027, 1028 }.Intersect(enabled[source + 1]), new[] { 452, 568, 684 }.Where(at => GetControl((CWinFormsControl_DateTimePicker*)((nint)d + at)).Enabled).Select(at => 1026 + (at - 452) / 116));
             Assert.Equal((source < 0 ? 19 : source, (false, false)), (I(d, 196), Shown()));
             SetCheck(option, 1u);
             UpdateOptionControls(d);
@@ -132,8 +132,8 @@ public unsafe class DialogTests
 
         SetDeviceOrFlash(d, true);
         SetDsp(d, 7, 9);
-        SetCurrentFilesList(d, (std.gf*)12);
-        SetConfigFilesList(d, (std.gf*)16);
+        SetCurrentFilesList(d, (std.list_CFileParam*)12);
+        SetConfigFilesList(d, (std.list_CFileParam*)16);
         *(float*)((nint)d + 204) = 2.5f;
         Assert.Equal((1, 7, 9, 12, 16, true, 2.5f), (*(byte*)((nint)d + 192), I(d, 212), I(d, 216), I(d, 328), I(d, 332), GetStoredOption(d), cum(d)));
     }
@@ -143,14 +143,14 @@ public unsafe class DialogTests
     {
         CWnd* dlg = New<CWnd>();
         Dialog(dlg);
-        nq* control = New<nq>();
+        CWinFormsControl_DateTimePicker* control = New<CWinFormsControl_DateTimePicker>();
         Assert.Equal(1, CreateManagedControl(control, 0u, 1026, (int)dlg));
         Assert.Equal((1026, H(dlg)), (W(control).Id, W(control).Parent));
         CWinFormsControlSite* site = (CWinFormsControlSite*)GetControlSite((CWnd*)control);
         DateTimePicker picker = GetControl(control);
         Assert.Same(picker, GetControl(site));
         Assert.Equal(picker.Handle, (IntPtr)GetControlHandle(control));
-        Assert.Null(GetControl(New<nq>()));
+        Assert.Null(GetControl(New<CWinFormsControl_DateTimePicker>()));
 
         // A helper that lost its control is refused.
         ((CWinFormsEventsHelper)GCHandle.FromIntPtr((IntPtr)I(site, 240)).Target).m_pControl = null;
@@ -191,7 +191,7 @@ public unsafe class DialogTests
         TearsDown(main, 1208, () => Destroy(main));
         TearsDown(trend, 332, () => Destroy(trend));
         CDCallavioPath* path = New<CDCallavioPath>();
-        nq* picker = New<nq>();
+        CWinFormsControl_DateTimePicker* picker = New<CWinFormsControl_DateTimePicker>();
         Dialog(path);
         CreateManagedControl(picker, 0u, 1026, (int)path);
         TearsDown(picker, 0, () => Destroy(picker));
@@ -286,8 +286,8 @@ public unsafe class DialogTests
         CBasicCallavioConv* conv = New<CBasicCallavioConv>(), copy = New<CBasicCallavioConv>(), other = New<CBasicCallavioConv>();
         foreach (nint c in new[] { (nint)conv, (nint)copy, (nint)other })
         {
-            Construct((std.gl*)(c + 16), null);
-            Construct((std.gf*)(c + 24));
+            Construct((std.list_int_alloc*)(c + 16), null);
+            Construct((std.list_CFileParam*)(c + 24));
         }
         int[] texts = { 0, 4, 8, 12, 32 };
         foreach (int offset in texts)
@@ -305,7 +305,7 @@ public unsafe class DialogTests
         }
 
         Assert.Equal((nint)copy, (nint)Assign(copy, conv));
-        SetFiles(other, (std.gf*)((nint)conv + 24));
+        SetFiles(other, (std.list_CFileParam*)((nint)conv + 24));
         Assert.All(texts, offset => Assert.Equal("s" + offset, Text(copy, offset)));
         Assert.All(Enumerable.Range(10, 20), i => Assert.Equal(4 * i, I(copy, 4 * i)));
         int* Front(void* c, int offset) => (int*)(*(int*)I(c, offset) + 8);

@@ -4,15 +4,15 @@ using System;
 internal static unsafe class Native
 {
     // A CString (a 4-byte field in the low heap) holding text.
-    internal static ATL.ck* CString(string text)
+    internal static ATL.CStringT* CString(string text)
     {
         char* chars = (char*)Module1.@new((uint)(text.Length + 1) * 2u);
         for (int i = 0; i < text.Length; i++)
             chars[i] = text[i];
-        ATL.ck* field = (ATL.ck*)Module1.@new(4u);
+        ATL.CStringT* field = (ATL.CStringT*)Module1.@new(4u);
         *(int*)field = (int)chars;
         return field;
     }
 
-    internal static string Text(ATL.ck* field) => new string(Module1.GetString((ATL.cl*)field));
+    internal static string Text(ATL.CStringT* field) => new string(Module1.GetString((ATL.CSimpleStringT*)field));
 }

@@ -150,7 +150,7 @@ public unsafe class RecordTests : IDisposable
     public void RecordVectorsGrowCopyAndFree()
     {
         byte* rec = Filled(136);
-        var v = (std.dq*)M.@new(12u);
+        var v = (std.vector_channeldata*)M.@new(12u);
         M.PushBack(v, (deviceparcer.channeldata*)rec);
         M.PushBack(v, (deviceparcer.channeldata*)*(int*)v);
         M.PushBack(v, (deviceparcer.channeldata*)rec);
@@ -163,7 +163,7 @@ public unsafe class RecordTests : IDisposable
         M.Tidy(v);
         Assert.Equal(new byte[12], Bytes(v, 12));
 
-        var c = (std.lc*)M.@new(12u);
+        var c = (std.vector_CChannel*)M.@new(12u);
         M.PushBack(c, (CChannel*)rec);
         M.PushBack(c, (CChannel*)*(int*)c);
         first = *(int*)c;

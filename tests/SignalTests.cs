@@ -76,7 +76,7 @@ public unsafe class SignalTests
     [Fact]
     public void SplinePassesThroughItsPointsSmoothly()
     {
-        var q = (qn*)Module1.@new(24u);
+        var q = (Interpolator*)Module1.@new(24u);
         float* o = F(0, 0, 0, 0, 0, 0);
         Assert.False(Module1.SetInterpolationType(q, 0));
         Assert.False(Module1.Interpolate(q, F(0, 1), F(0, 1), 2, F(0), o, 1));
