@@ -484,7 +484,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Allocate storage
     /// </summary>
-    public static unsafe std.lk* cja(uint _Count, std.lk* _)
+    public static unsafe std.lk* Allocate(uint _Count, std.lk* _)
     {
         void* memory = null;
         // A zero count returns null without allocating.
@@ -510,13 +510,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// Allocate storage
     /// </summary>
-    public static unsafe std.lm* cjb(uint _Count, std.lm* _)
+    public static unsafe std.lm* Allocate(uint _Count, std.lm* _)
     {
         void* memory = null;
         if (_Count != 0u)
         {
-            // Same limit as cja: count * 32 must fit in 32 bits, and a zero count allocates
-            // nothing.
+            // Same limit as the other 32-byte node allocator: count * 32 must fit in 32 bits, and a
+            // zero count allocates nothing.
             if (134217727u < _Count)
             {
                 ThrowBadAlloc();

@@ -814,7 +814,7 @@ internal unsafe partial class Module1 {
         return order;
     }
 
-    internal static unsafe std.qy* dim(uint _Count, std.qy* typeTag) {
+    internal static unsafe std.qy* Allocate(uint _Count, std.qy* typeTag) {
         void* memory = null;
         if (_Count != 0u) {
             // 178956970 is the largest count for which _Count * 24 still fits in 32 bits. A larger
@@ -833,7 +833,7 @@ internal unsafe partial class Module1 {
         return (std.qy*)memory;
     }
 
-    internal static unsafe std.rb* din(uint _Count, std.rb* typeTag) {
+    internal static unsafe std.rb* Allocate(uint _Count, std.rb* typeTag) {
         void* memory = null;
         if (_Count != 0u) {
             // 134217727 is the largest count for which _Count * 32 fits in 32 bits.

@@ -651,7 +651,7 @@ internal partial class Module1
     /// Allocates raw storage for _Count 24-byte tree nodes. A count of zero returns null without
     /// being treated as a failure.
     /// </summary>
-    internal static unsafe std.eg* AllocatePpsErrorNodes(uint32_t _Count, std.eg* unusedHint)
+    internal static unsafe std.eg* Allocate(uint32_t _Count, std.eg* unusedHint)
     {
         void* memory = null;
         if (_Count != 0u)

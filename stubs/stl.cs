@@ -315,17 +315,17 @@ internal partial class Module1
 
     internal static unsafe std.eg* BuyHeadNode(std.eh* self)
     {
-        return (std.eg*)StlTreeHead(AllocatePpsErrorNodes(1u, null));
+        return (std.eg*)StlTreeHead(Allocate(1u, (std.eg*)null));
     }
 
     internal static unsafe std.qy* BuyHeadNode(std.qz* self)
     {
-        return (std.qy*)StlTreeHead(dim(1u, null));
+        return (std.qy*)StlTreeHead(Allocate(1u, (std.qy*)null));
     }
 
     internal static unsafe std.rb* BuyHeadNode(std.rc* self)
     {
-        return (std.rb*)StlTreeHead(din(1u, null));
+        return (std.rb*)StlTreeHead(Allocate(1u, (std.rb*)null));
     }
 
     /// <summary>

@@ -121,7 +121,7 @@ public unsafe class ContainerTests
         // A set with two nodes, cleared.
         byte* s = New(36);
         Construct((std.eb*)(s + 28), null, null);
-        int* set = (int*)*(int*)(s + 28), root = (int*)AllocatePpsErrorNodes(1u, null), leaf = (int*)AllocatePpsErrorNodes(1u, null);
+        int* set = (int*)*(int*)(s + 28), root = (int*)Allocate(1u, (std.eg*)null), leaf = (int*)Allocate(1u, (std.eg*)null);
         set[0] = (int)leaf; set[1] = (int)root; set[2] = (int)root;
         root[0] = (int)leaf; root[1] = (int)set; root[2] = (int)set;
         leaf[0] = (int)set; leaf[1] = (int)root; leaf[2] = (int)set;
@@ -148,8 +148,8 @@ public unsafe class ContainerTests
     [Fact]
     public void NodeAllocatorsRefuseCountsPastTheirLimits()
     {
-        Action[] calls = { () => AllocatePpsErrorNodes(178956971u, null), () => dim(178956971u, null),
-            () => din(134217728u, null), () => cja(134217728u, null), () => cjb(134217728u, null) };
+        Action[] calls = { () => Allocate(178956971u, (std.eg*)null), () => Allocate(178956971u, (std.qy*)null),
+            () => Allocate(134217728u, (std.rb*)null), () => Allocate(134217728u, (std.lk*)null), () => Allocate(134217728u, (std.lm*)null) };
         foreach (Action call in calls)
             Assert.Throws<OutOfMemoryException>(call);
     }
