@@ -279,7 +279,7 @@ public unsafe class DialogTests
         Assert.All(Enumerable.Range(0, 7), i => Assert.Equal(@"D:\out", Text(table, 72 + 80 * i + 4)));
     }
 
-    // Runs on the standard library's lists (Construct, Construct, Assign, Assign, Destroy, Destroy).
+    // Runs on the standard library's lists: their construction, assignment and destruction.
     [Fact]
     public void ConverterSettingsCopyWithTheirLists()
     {

@@ -145,7 +145,7 @@ public unsafe class RecordTests : IDisposable
         Assert.Equal(0, M.FileExists(helper, Native.CString(Path.Combine(dir, "y.dat"))));
     }
 
-    // Growth (Grow, Grow) and OrphanAll are container steps; Destroy frees a package's vector through OrphanAll.
+    // Growth and OrphanAll are container steps; Destroy frees a package's vector through OrphanAll.
     [Fact]
     public void RecordVectorsGrowCopyAndFree()
     {
