@@ -864,7 +864,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Keep the minimum
     /// </summary>
-    public static unsafe void KeepMinimum(my* __unnamed000, float* fDst, float* fSrc)
+    public static unsafe void KeepMinimum(my* this_ptr, float* fDst, float* fSrc)
     {
         // Same rules as the CTrendWriter minimum: a non-finite result stays, and a zero or
         // non-finite source gives NaN.
