@@ -158,13 +158,13 @@ internal partial class Module1
     /// Destroys a window and its children; the objects standing for them forget their handles, and
     /// a hosted control is disposed.
     /// </summary>
-    private static unsafe void Destroy(int hWnd)
+    private static unsafe void DestroyWindow(int hWnd)
     {
         Wnd window = Window(hWnd);
         if (window == null)
             return;
         foreach (int child in windows.Where(w => w.Value.Parent == hWnd).Select(w => w.Key).ToList())
-            Destroy(child);
+            DestroyWindow(child);
         windows.Remove(hWnd);
         window.Control?.Dispose();
         if (window.Object != 0)
@@ -173,17 +173,17 @@ internal partial class Module1
 
     internal static unsafe void Destroy(CWnd* self)
     {
-        Destroy(*(int*)((nint)self + 32));
+        DestroyWindow(*(int*)((nint)self + 32));
     }
 
     internal static unsafe void DestroyDialogBase(CWnd* self)
     {
-        Destroy(*(int*)((nint)self + 32));
+        DestroyWindow(*(int*)((nint)self + 32));
     }
 
     internal static unsafe void Destroy(CDialog* self)
     {
-        Destroy(*(int*)((nint)self + 32));
+        DestroyWindow(*(int*)((nint)self + 32));
     }
 
     /// <summary>
@@ -192,7 +192,7 @@ internal partial class Module1
     internal static unsafe void Destroy(CWinApp* self)
     {
         foreach (int hWnd in windows.Keys.ToList())
-            Destroy(hWnd);
+            DestroyWindow(hWnd);
     }
 
     /// <summary>
